@@ -227,6 +227,7 @@ namespace IAStorIcon
             menu.Items.Add(menuWarning);
             menu.Items.Add(menuErrors);
             menu.Items.Add(menuOpenApplication);
+            menu.Items.Add(menuCloseIcon);
             icon.ContextMenuStrip = menu;
         }
 

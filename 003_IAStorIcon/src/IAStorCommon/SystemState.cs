@@ -1,0 +1,4 @@
+namespace IAStorCommon
+{
+    public enum SystemState { Ok, Warning, Error, TrialExpired, TrialEnabled }
+}
