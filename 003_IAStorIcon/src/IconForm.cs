@@ -147,7 +147,12 @@ namespace IAStorIcon
                 if (isBalloonTipDisplayed) {
                     Thread.Sleep(BalloonTipInterval - delay);
                 }
-                icon.ShowBalloonTip(200000, this.ProductName, message, toolTipIcon);
+                // The tip is a window of its own, which belongs to the thread of the form's.
+                if (InvokeRequired) {
+                    Invoke((MethodInvoker)(() => icon.ShowBalloonTip(200000, this.ProductName, message, toolTipIcon)));
+                } else {
+                    icon.ShowBalloonTip(200000, this.ProductName, message, toolTipIcon);
+                }
                 // Taken after the tip is shown, so the next interval is measured from the actual
                 // display.
                 LastBalloonTipTime = DateTime.Now;

@@ -31,7 +31,10 @@ namespace IAStorIcon
         /// </summary>
         public void CheckVolumeStatus()
         {
+            // Programs that save through a new file replace it rather than change it.
             userSettingsProvider.UserSettingsWatcher.Changed += OnUserSettingsChanged;
+            userSettingsProvider.UserSettingsWatcher.Created += OnUserSettingsChanged;
+            userSettingsProvider.UserSettingsWatcher.Renamed += OnUserSettingsChanged;
             popups.Poller.StorageEventRaised += OnStorageEvent;
             if(popups.Initialize())
             {
@@ -47,6 +50,8 @@ namespace IAStorIcon
         public void Dispose()
         {
             userSettingsProvider.UserSettingsWatcher.Changed -= OnUserSettingsChanged;
+            userSettingsProvider.UserSettingsWatcher.Created -= OnUserSettingsChanged;
+            userSettingsProvider.UserSettingsWatcher.Renamed -= OnUserSettingsChanged;
             popups.Poller.StorageEventRaised -= OnStorageEvent;
             popups.Dispose();
             userSettingsProvider.Dispose();
@@ -63,7 +68,14 @@ namespace IAStorIcon
         private void OnStorageEvent(StorageEvent @event)
         {
             @event.WriteEventLogEntry();
-            UpdateTrayIcon();
+            if(IconForm.InvokeRequired)
+            {
+                IconForm.Invoke((MethodInvoker)UpdateTrayIcon);
+            }
+            else
+            {
+                UpdateTrayIcon();
+            }
 
             var settings = userSettingsProvider.IconSettings;
             ToolTipIcon? toolTipIcon = @event.Severity switch
