@@ -256,13 +256,6 @@ namespace Intel.Network
         DISABLED        = 0x40   // the adapter has been disabled
     }
 
-    public struct customTag
-    {
-        public bool bTeam;
-        public bool bTeamMember;
-        public MINIPORT_STATE mState;
-    }
-
     /// <summary>
     /// Values 1..7 are profile identifiers; 98 and 99 are out-of-band markers and must not collide
     /// with new profiles.

@@ -1,4 +1,3 @@
-using Intel.PROSet;
 using Intel.PROSet.CommonInterface;
 using System;
 using System.Drawing;

@@ -412,6 +412,7 @@ namespace Intel.Network
 		public PROSet()
 		{
 			InitializeComponent();
+			CreateWindows(this);
 			SetControlText(AdapterTab, OutputMessages.ACUAdapterTab);
 			SetControlText(ANSTab, OutputMessages.ACUTeamingVLANsTab);
 			SetControlText(ApplyChanges, OutputMessages.ACUApplyChanges);
@@ -492,6 +493,20 @@ namespace Intel.Network
 			MiniportTreeView.ImageList = ilMiniportIcons;
 			Thread thread = new Thread(PopulateAdapterList);
 			thread.Start();
+		}
+
+		/// <summary>
+		/// Creates the windows of every control on this thread. Under Mono a control without a
+		/// window reports no InvokeRequired, so the Set* helpers would show it from a worker
+		/// thread, which would then own its window and never paint it.
+		/// </summary>
+		private static void CreateWindows(Control control)
+		{
+			_ = control.Handle;
+			foreach (Control child in control.Controls)
+			{
+				CreateWindows(child);
+			}
 		}
 
 		/// <summary>
@@ -3909,7 +3924,7 @@ namespace Intel.Network
 			progressBar.Name = "progressBar";
 			progressBar.Size = new Size(289, 22);
 			progressBar.TabIndex = 0;
-			ilMiniportIcons.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("imageList1.ImageStream");
+			ilMiniportIcons.Images.AddRange(new[] { "green_adapter", "green_adapter_down", "grey_adapter", "Caution" }.Select(name => (Image)Resources.ResourceManager.GetObject(name)).ToArray());
 			ilMiniportIcons.TransparentColor = Color.Transparent;
 			ilMiniportIcons.Images.SetKeyName(0, "green-adapter.png");
 			ilMiniportIcons.Images.SetKeyName(1, "green-adapter-down.png");

@@ -7,10 +7,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Net.Sockets;
 using Microsoft.Management.Infrastructure;
-using Microsoft.Tools.CommandLineUtils;
-using IntelNetCmdlets;
-using Intel.PROSet.Miniport;
-using Intel.PROSet;
 using Intel.PROSet.CommonInterface;
 using Intel.Network.Properties;
 

@@ -1,0 +1,121 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+
+namespace Common
+{
+    /// <summary>
+    /// A details ListView that draws a check box in its first column's header, which checks or
+    /// unchecks every item. A click on another column's header sorts by that column, and with
+    /// UseRemoveColumn a click in the last column removes that item.
+    /// </summary>
+    public class CheckListView : ListView
+    {
+        public bool AllowManualSorting { get; set; }
+
+        /// <summary>
+        /// CheckedPressed while the header check box is checking every item.
+        /// </summary>
+        public CheckBoxState HeaderCheckbox { get; set; } = CheckBoxState.UncheckedNormal;
+
+        public string RemoveCaption { get; set; } = "";
+
+        public string RemoveMessage { get; set; } = "";
+
+        public int SortColumn { get; set; }
+
+        public bool UseRemoveColumn { get; set; }
+
+        /// <summary>
+        /// Checks or unchecks every item, as the header check box does.
+        /// </summary>
+        public void CheckAll(bool check)
+        {
+            HeaderCheckbox = check ? CheckBoxState.CheckedPressed : CheckBoxState.UncheckedPressed;
+            foreach(ListViewItem item in Items)
+                item.Checked = check;
+            HeaderCheckbox = check ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal;
+            Invalidate();
+        }
+
+        public void SortBy(int column)
+        {
+            Sorting = SortColumn == column && Sorting == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
+            SortColumn = column;
+            ListViewItemSorter = new ItemComparer(column, Sorting);
+        }
+
+        protected override void OnColumnClick(ColumnClickEventArgs e)
+        {
+            base.OnColumnClick(e);
+            if(e.Column == 0 && CheckBoxes)
+                CheckAll(HeaderCheckbox == CheckBoxState.UncheckedNormal);
+            else if(AllowManualSorting)
+                SortBy(e.Column);
+        }
+
+        protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+        {
+            e.DrawBackground();
+            if(e.ColumnIndex == 0 && CheckBoxes)
+            {
+                var size = CheckBoxRenderer.GetGlyphSize(e.Graphics, HeaderCheckbox);
+                CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.Bounds.Left + 4, e.Bounds.Top + (e.Bounds.Height - size.Height) / 2), HeaderCheckbox);
+            }
+            else
+            {
+                e.DrawText(TextFormatFlags.VerticalCenter);
+            }
+        }
+
+        protected override void OnDrawItem(DrawListViewItemEventArgs e)
+        {
+            e.DrawDefault = true;
+        }
+
+        protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+        {
+            if(UseRemoveColumn && e.ColumnIndex == Columns.Count - 1)
+            {
+                e.DrawBackground();
+                TextRenderer.DrawText(e.Graphics, "X", Font, e.Bounds, Color.Red, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                return;
+            }
+            e.DrawDefault = true;
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            var hit = HitTest(e.Location);
+            if(UseRemoveColumn && hit.Item != null && hit.SubItem != null && hit.Item.SubItems.IndexOf(hit.SubItem) == Columns.Count - 1
+                && (RemoveMessage.Length == 0 || MessageBox.Show(this, RemoveMessage, RemoveCaption, MessageBoxButtons.YesNo) == DialogResult.Yes))
+            {
+                Items.Remove(hit.Item);
+            }
+        }
+
+        private class ItemComparer : IComparer
+        {
+            private readonly int column;
+
+            private readonly SortOrder order;
+
+            public ItemComparer(int column, SortOrder order)
+            {
+                this.column = column;
+                this.order = order;
+            }
+
+            public int Compare(object x, object y)
+            {
+                int result = string.Compare(Text((ListViewItem)x), Text((ListViewItem)y), StringComparison.CurrentCulture);
+                return order == SortOrder.Descending ? -result : result;
+            }
+
+            private string Text(ListViewItem item) => column < item.SubItems.Count ? item.SubItems[column].Text : "";
+        }
+    }
+}
