@@ -267,10 +267,6 @@ namespace Intel.Network
             // The table is stretched down to the control's bottom so it fills the space below the
             // speed and temperature rows.
             PROSet.SetControlHeight(AITable, this.Bottom - AITable.Top);
-
-            // Only the last font created here is disposed; fonts replaced inside the loops are
-            // left to the finalizer.
-            labelFont.Dispose();
         }
 
         public void ClearAdapterInformation()

@@ -484,11 +484,6 @@ namespace Intel.Network
             }
             m_PROSet.ProgressBarFinished();
 
-            // The Font is disposed only after every queued selection that uses it has been
-            // applied. Invoke is synchronous, so all earlier calls have already finished by this
-            // point.
-            myFont.Dispose();
-
             RichTextBoxAppendText(DiagResultTextBox, "_________________________________________\n");
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -7,11 +8,7 @@ namespace Intel.Network.Tests
 {
     public class DebugTests
     {
-        static void Dump(Control c, string indent)
-        {
-            Console.WriteLine($"{indent}{c.GetType().Name} {c.Name} vis={c.Visible} b={c.Bounds} '{(c.Text.Length > 30 ? c.Text.Substring(0, 30) : c.Text)}'");
-            foreach (Control child in c.Controls) if (child.Visible) Dump(child, indent + "  ");
-        }
+        static T F<T>(object o, string n) => (T)o.GetType().GetField(n, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
 
         [Fact]
         public void DumpControls()
@@ -19,10 +16,12 @@ namespace Intel.Network.Tests
             PROSet form = null;
             var t = new Thread(() => { form = new PROSet(); Application.Run(form); });
             t.Start();
-            Thread.Sleep(15000);
-            System.Diagnostics.Process.Start("import", "-window root /tmp/net/d1.png").WaitForExit();
-            form.Invoke((MethodInvoker)(() => { var ea = form.ErrorAdapter; Console.WriteLine($"handle {ea.IsHandleCreated} lbl {ea.ErrorAdapterLabel.IsHandleCreated} parentvis {((Control)typeof(PROSet).GetField("flowLayoutPanel1", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance).GetValue(form)).Visible} en {((Control)typeof(PROSet).GetField("flowLayoutPanel1", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance).GetValue(form)).Enabled}"); ((Control)typeof(PROSet).GetField("ContentAreaPanel", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance).GetValue(form)).Visible = false; ((Control)typeof(PROSet).GetField("ContentAreaPanel", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance).GetValue(form)).Visible = true; }));
-            Thread.Sleep(1000);
+            Thread.Sleep(10000);
+            form.Invoke((MethodInvoker)(() => { var tv = F<TreeView>(form, "MiniportTreeView"); tv.SelectedNode = tv.Nodes[2]; }));
+            for (int i = 0; i < 10; i++) {
+                Thread.Sleep(500);
+                form.Invoke((MethodInvoker)(() => { var ai = form.AdapterInformation; var tvl = F<Label>(ai, "TemperatureValue"); Console.WriteLine($"ai {ai.Bounds} temp {tvl.Bounds} font {tvl.Font.Size} text '{tvl.Text}'"); }));
+            }
             System.Diagnostics.Process.Start("import", "-window root /tmp/net/d2.png").WaitForExit();
             form.Invoke((MethodInvoker)(() => form.Close()));
             t.Join();
