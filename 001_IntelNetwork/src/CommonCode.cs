@@ -57,10 +57,20 @@ namespace Intel.Network
         public static CimInstance First(CimInstance[] instances) => instances?.FirstOrDefault();
 
         /// <summary>
-        /// The adapter's state as the driver reports it now: 1 recovery, 2 rollback, 4 safe mode.
+        /// The adapter's state as the driver reports it now: 1 recovery, 2 rollback, 4 safe mode;
+        /// none for an adapter the driver no longer reports.
         /// </summary>
-        public static long GetAdapterStateBitmask(IntelNetWMIQuery query, CimInstance adapter) =>
-            Convert.ToInt64(query.GetUpdatedObject(adapter).CimInstanceProperties["AdapterState"]?.Value ?? 0u);
+        public static long GetAdapterStateBitmask(IntelNetWMIQuery query, CimInstance adapter)
+        {
+            try
+            {
+                return Convert.ToInt64(query.GetUpdatedObject(adapter).CimInstanceProperties["AdapterState"]?.Value ?? 0u);
+            }
+            catch(CimException)
+            {
+                return 0;
+            }
+        }
 
         /// <summary>
         /// Adds the DeviceID of each adapter in recovery mode to the list.

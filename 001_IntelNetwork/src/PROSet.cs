@@ -2131,6 +2131,9 @@ namespace Intel.Network
 				treeview.Invoke(new ClearTreeViewDelegate(ClearTreeView), treeview);
 				return;
 			}
+			// Mono moves the selection from node to node while clearing, and each move would load
+			// that node; with nothing selected, nothing moves.
+			TreeviewSelectedNodeToNull(treeview);
 			treeview.Nodes.Clear();
 		}
 

@@ -1,0 +1,151 @@
+using Microsoft.Win32;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Intel.Network.Tests
+{
+    /// <summary>
+    /// A simulated machine of the test's own, a copy of the sample in stubs/, and the registry
+    /// that the driver's installer leaves, a copy of stubs/registry.
+    /// </summary>
+    internal sealed class NetworkMachine : IDisposable
+    {
+        public static readonly string Root = FindRoot(new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory));
+
+        private readonly string file = Path.Combine(Path.GetTempPath(), "network-test-" + Guid.NewGuid() + ".xml");
+
+        static NetworkMachine()
+        {
+            string registry = Path.Combine(Path.GetTempPath(), "network-test-registry-" + Guid.NewGuid());
+            foreach(var source in Directory.GetFiles(Path.Combine(Root, "stubs", "registry"), "*", SearchOption.AllDirectories))
+            {
+                string target = registry + source.Substring(Path.Combine(Root, "stubs", "registry").Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(source, target);
+            }
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
+        }
+
+        public NetworkMachine()
+        {
+            File.Copy(Path.Combine(Root, "stubs", "network.xml"), file);
+            Environment.SetEnvironmentVariable("INTELNET_SIMULATION_FILE", file);
+        }
+
+        public XDocument Machine => XDocument.Load(file);
+
+        public static RegistryKey Dmix => Registry.LocalMachine.OpenSubKey("SOFTWARE\\Intel\\NETWORK_SERVICES\\DMIX", true);
+
+        public void Change(string adapterName, string property, string value)
+        {
+            var machine = Machine;
+            Adapter(machine, adapterName).SetAttributeValue(property, value);
+            machine.Save(file);
+        }
+
+        public static XElement Adapter(XDocument machine, string name) =>
+            machine.Root.Elements("IANet_PhysicalEthernetAdapter").First(adapter => (string)adapter.Attribute("Name") == name);
+
+        public void Dispose() => File.Delete(file);
+
+        public static bool Eventually(Func<bool> condition, int seconds = 20)
+        {
+            for(var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(100))
+                if(condition())
+                    return true;
+            return condition();
+        }
+
+        public static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+
+        public static T OnWindowThread<T>(Control control, Func<T> action) => (T)control.Invoke(action);
+
+        /// <summary>
+        /// Calls the control's event handler on the window thread, as a click does.
+        /// </summary>
+        public static void Click(Control owner, string handler) => OnWindowThread(owner, () =>
+            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty }));
+
+        /// <summary>
+        /// The texts of the message boxes open now, each closed once read.
+        /// </summary>
+        public static string[] CloseMessageBoxes() => Application.OpenForms.Cast<Form>().ToArray()
+            .Where(form => form.GetType().Name == "MessageBoxForm")
+            .Select(form => OnWindowThread(form, () =>
+            {
+                string text = Field<string>(form, "msgbox_text");
+                form.Close();
+                return text;
+            })).ToArray();
+
+        /// <summary>
+        /// Opens the main window as Program does and closes it once the action is done; the action
+        /// starts when the adapter list is loaded.
+        /// </summary>
+        public static void RunPROSet(Action<PROSet> whileOpen)
+        {
+            PROSet form = null;
+            var window = new Thread(() =>
+            {
+                form = new PROSet();
+                Application.Run(form);
+            });
+            window.Start();
+            Assert.True(Eventually(() => form != null && form.IsHandleCreated && OnWindowThread(form, () => Field<TreeView>(form, "MiniportTreeView").Nodes.Count > 0)));
+            WaitIdle(form);
+            try
+            {
+                whileOpen(form);
+            }
+            finally
+            {
+                CloseMessageBoxes();
+                // Closed only once no loading thread still reaches for its controls.
+                WaitIdle(form);
+                // The program ends with its window; in a test the status timer must stop with it.
+                Field<System.Timers.Timer>(form, "m_StatusUpdateTimer").Stop();
+                form.Invoke((MethodInvoker)form.Close);
+                Assert.True(window.Join(20000));
+            }
+        }
+
+        /// <summary>
+        /// No loading thread is at work: each clears or hides the progress text when done.
+        /// </summary>
+        /// <summary>
+        /// Idle twice, a second apart, as a selection's loading thread starts a moment after it.
+        /// </summary>
+        public static void WaitIdle(PROSet form)
+        {
+            Assert.True(Eventually(() => Idle(form)), OnWindowThread(form, () => $"tree {Field<TreeView>(form, "MiniportTreeView").Enabled} populating {Field<bool>(form, "m_bPopulatingAdapterList")} label '{Field<Label>(form, "ProgressUpdateLabel").Text}' {Field<Label>(form, "ProgressUpdateLabel").Visible} selected {Field<TreeView>(form, "MiniportTreeView").SelectedNode?.Text}"));
+            Thread.Sleep(1000);
+            Assert.True(Eventually(() => Idle(form)));
+        }
+
+        public static bool Idle(PROSet form) => OnWindowThread(form, () =>
+            Field<TreeView>(form, "MiniportTreeView").Enabled && !Field<bool>(form, "m_bPopulatingAdapterList")
+            && (Field<Label>(form, "ProgressUpdateLabel").Text.Length == 0 || !Field<Label>(form, "ProgressUpdateLabel").Visible));
+
+        public static TreeNode Node(PROSet form, string text) => OnWindowThread(form, () =>
+            Field<TreeView>(form, "MiniportTreeView").Nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(node.Nodes.Cast<TreeNode>())).FirstOrDefault(node => node.Text == text));
+
+        public static void Select(PROSet form, string text)
+        {
+            var node = Node(form, text);
+            WaitIdle(form);
+            OnWindowThread(form, () => node.TreeView.SelectedNode = node);
+        }
+
+        private static string FindRoot(DirectoryInfo folder) =>
+            Directory.Exists(Path.Combine(folder.FullName, "stubs")) ? folder.FullName : FindRoot(folder.Parent);
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using static Intel.Network.Tests.NetworkMachine;
+
+namespace Intel.Network.Tests
+{
+    public class PROSetTests
+    {
+        private const string I350 = "Intel(R) Ethernet Server Adapter I350-T2";
+
+        private const string DisabledI350 = "Intel(R) Ethernet Server Adapter I350-T2 #2";
+
+        private const string RecoveryE810 = "Intel(R) Ethernet Controller E810-C for QSFP";
+
+        private const string UnsupportedI219 = "Intel(R) Ethernet Connection I219-LM";
+
+        private const string X710 = "Intel(R) Ethernet Controller X710 for 10GbE SFP+";
+
+        private const string MissingX710 = "Intel(R) Ethernet Controller X710 for 10GbE SFP+ #3";
+
+        private static (int, string) State(PROSet form, string node) => OnWindowThread(form, () => (Node(form, node)?.ImageIndex ?? -1, Node(form, node)?.ToolTipText));
+
+        private static string Message(string name) => OutputMessages.ResourceManager.GetString(name);
+
+        [Theory]
+        [InlineData(20348, "1.0.0.0", "ACUIncompatibleVersion")]
+        [InlineData(17000, "30.0.0.0", "ACUNoOSSupport")]
+        public void StartUpChecksStopWithTheirMessage(int osBuild, string version, string message)
+        {
+            using var machine = new NetworkMachine();
+            object oldBuild = Dmix.GetValue("OSBuildNumber"), oldVersion = Dmix.GetValue("PROSetVersion");
+            Dmix.SetValue("OSBuildNumber", osBuild);
+            Dmix.SetValue("PROSetVersion", version);
+            try
+            {
+                var main = new Thread(() => typeof(PROSet).Assembly.GetType("Intel.Network.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+                main.Start();
+                string[] shown = null;
+                Assert.True(Eventually(() => (shown = CloseMessageBoxes()).Length > 0));
+                Assert.Equal(new[] { Message(message) }, shown);
+                Assert.True(main.Join(10000));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form is PROSet);
+            }
+            finally
+            {
+                Dmix.SetValue("OSBuildNumber", oldBuild);
+                Dmix.SetValue("PROSetVersion", oldVersion);
+            }
+        }
+
+        [Fact]
+        public void TheTreeShowsAdaptersAndTeamsWithTheirStateAndFollowsChanges()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Assert.Equal((PROSet.GREEN_ADAPTER_ICON, ""), State(form, I350));
+                Assert.Equal((PROSet.GREEN_DOWN_ADAPTER_ICON, Message("ACUDisabledTooltip")), State(form, DisabledI350));
+                Assert.Equal((PROSet.YELLOW_BANG_ICON, Message("ACURecoveryModeTooltip")), State(form, RecoveryE810));
+                Assert.Equal((PROSet.GREY_ADAPTER_ICON, Message("ACUPhantomTooltip")), State(form, MissingX710));
+                Assert.Equal(new[] { X710, X710 + " #2", MissingX710 }, OnWindowThread(form, () => Node(form, "TEAM: Team1").Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray()));
+
+                machine.Change(DisabledI350, "ConfigManagerErrorCode", "u32:0");
+                Click(form, "AdapterRefresh_Click");
+                Assert.True(Eventually(() => State(form, DisabledI350).Item1 == PROSet.GREEN_ADAPTER_ICON));
+
+                // The selected adapter disappears while its status is being followed.
+                Select(form, I350);
+                WaitIdle(form);
+                var changed = machine.Machine;
+                Adapter(changed, I350).Remove();
+                changed.Save(Environment.GetEnvironmentVariable("INTELNET_SIMULATION_FILE"));
+                string[] shown = null;
+                Assert.True(Eventually(() => (shown = CloseMessageBoxes()).Length > 0));
+                Assert.Equal(new[] { Message("ACUChangeDetectedRefresh") }, shown);
+                Assert.True(Eventually(() => OnWindowThread(form, () => !Field<TreeView>(form, "MiniportTreeView").Nodes.Cast<TreeNode>().Any(node => node.Text == I350))));
+            });
+        }
+
+        [Fact]
+        public void AnAdapterShowsItsInformationAndTheTimerFollowsItsStatus()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, I350);
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.Visible
+                    && form.AdapterInformation.AITable.Controls.Cast<Control>().Any(label => label.Text == "e1rexpress"))));
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.SpeedValue.Text) == Message("ACUAISpeedName") + "Not connected"));
+
+                machine.Change(I350, "Speed", "u64:1000000000");
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.SpeedValue.Text) == Message("ACUAISpeedName") + "1 Gbps"));
+            });
+        }
+
+        [Theory]
+        [InlineData(DisabledI350, "ACUAdapterDisabled")]
+        [InlineData(UnsupportedI219, "ACUAdapterNotSupported")]
+        [InlineData(RecoveryE810, "ACURecoveryModePanelTitle")]
+        [InlineData(MissingX710, "ACUHwMissingPanelTitle")]
+        public void AnAdapterThatCantBeManagedShowsItsStatePanel(string adapter, string title)
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, adapter);
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.ErrorAdapter.Visible && form.ErrorAdapter.ErrorAdapterLabel.Text == Message(title))));
+                Assert.False(OnWindowThread(form, () => form.AdapterInformation.Visible));
+            });
+        }
+    }
+}
