@@ -108,9 +108,10 @@ namespace Intel.Network.Tests
             }
             finally
             {
-                CloseMessageBoxes();
+                foreach(var dialog in Application.OpenForms.Cast<Form>().Where(open => open != form).ToArray())
+                    OnWindowThread(dialog, () => { dialog.Close(); return 0; });
                 // Closed only once no loading thread still reaches for its controls.
-                WaitIdle(form);
+                Eventually(() => Idle(form));
                 // The program ends with its window; in a test the status timer must stop with it.
                 Field<System.Timers.Timer>(form, "m_StatusUpdateTimer").Stop();
                 form.Invoke((MethodInvoker)form.Close);

@@ -112,5 +112,80 @@ namespace Intel.Network.Tests
                 Assert.False(OnWindowThread(form, () => form.AdapterInformation.Visible));
             });
         }
+    
+        [Fact]
+        public void DiagnosticsRunTheTestsAndShowTheirResults()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, I350);
+                WaitIdle(form);
+                foreach(var (button, results) in new[]
+                {
+                    ("CableTestsButton_Click", new[] { "Cable Quality : Failed", "Cable fault: open" }),
+                    ("ConnectionTestsButton_Click", new[] { "Link Test : Failed", "No link" }),
+                    ("HWTestButton_Click", new[] { "Register Test\t:Passed" })
+                })
+                {
+                    Click(form.diags, button);
+                    Assert.True(Eventually(() => results.All(OnWindowThread(form, () => form.diags.DiagResultTextBox.Rtf).Contains)));
+                    WaitIdle(form);
+                }
+            });
+        }
+
+        [Fact]
+        public void IdentifyAdapterStartsAndStopsBlinking()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, I350);
+                WaitIdle(form);
+                form.BeginInvoke((MethodInvoker)(() => form.IdentifyAdapterButton_Click(form, EventArgs.Empty)));
+                IdentifyAdapter identify = null;
+                Assert.True(Eventually(() => (identify = Application.OpenForms.OfType<IdentifyAdapter>().FirstOrDefault()) != null && identify.IsHandleCreated
+                    && OnWindowThread(identify, () => Field<Button>(identify, "IABlinkButton").Text) == Message("ACUIDStartBlinking")));
+
+                Click(identify, "IABlinkButton_Click");
+                Assert.True(Eventually(() => Adapter(machine.Machine, I350).Attribute("BlinkingUntil") != null));
+                Click(identify, "IABlinkButton_Click");
+                Assert.True(Eventually(() => Adapter(machine.Machine, I350).Attribute("BlinkingUntil") == null));
+                Click(identify, "IACloseButton_Click");
+                Assert.True(Eventually(() => !Application.OpenForms.OfType<IdentifyAdapter>().Any()));
+            });
+        }
+
+        [Fact]
+        public void HelpIconsOpenTheHelpPaneAndTheSideBarAndPanelsCollapse()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, I350);
+                WaitIdle(form);
+                bool HelpShown() => OnWindowThread(form, () => Field<Panel>(form, "HelpPanel").Visible);
+                foreach(var (panel, icon) in new (Control, string)[] { (form.AdapterInformation, "AdapterInfoHelpIcon_Click"), (form.diags, "DiagHelpIcon_Click") })
+                {
+                    Click(form, "HelpUpDownArrow_Click");
+                    Assert.False(HelpShown());
+                    Click(panel, icon);
+                    Assert.True(HelpShown());
+                }
+
+                Click(form, "picSideBarToggle_Click");
+                Assert.False(OnWindowThread(form, () => Field<Panel>(form, "panSideBar").Visible));
+                Click(form, "picSideBarToggle_Click");
+                Assert.True(OnWindowThread(form, () => Field<Panel>(form, "panSideBar").Visible));
+
+                int height = OnWindowThread(form, () => form.AdapterInformation.Height);
+                Click(form.AdapterInformation, "AIArrow_Click");
+                int collapsed = OnWindowThread(form, () => form.AdapterInformation.Height);
+                Assert.True(collapsed < height);
+                Click(form.AdapterInformation, "AIArrow_Click");
+                Assert.True(OnWindowThread(form, () => form.AdapterInformation.Height) > collapsed);
+            });
+        }
     }
 }
