@@ -32,6 +32,8 @@ namespace Intel.Network.Tests
                 File.Copy(source, target);
             }
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
+            // The tests run in their own folder, so the install folder is given in full.
+            Dmix.SetValue("InstallDir", Path.Combine(Root, "stubs", "install"));
         }
 
         public NetworkMachine()

@@ -101,6 +101,7 @@ namespace Intel.Network.Tests
         [InlineData(DisabledI350, "ACUAdapterDisabled")]
         [InlineData(UnsupportedI219, "ACUAdapterNotSupported")]
         [InlineData(RecoveryE810, "ACURecoveryModePanelTitle")]
+        [InlineData(RecoveryE810 + " #2", "ACUSafeModePanelTitle")]
         [InlineData(MissingX710, "ACUHwMissingPanelTitle")]
         public void AnAdapterThatCantBeManagedShowsItsStatePanel(string adapter, string title)
         {
@@ -158,7 +159,7 @@ namespace Intel.Network.Tests
         }
 
         [Fact]
-        public void HelpIconsOpenTheHelpPaneAndTheSideBarAndPanelsCollapse()
+        public void HelpIconsOpenTheHelpPaneTheLinkTheUserGuideAndTheSideBarAndPanelsCollapse()
         {
             using var machine = new NetworkMachine();
             RunPROSet(form =>
@@ -178,6 +179,11 @@ namespace Intel.Network.Tests
                 Assert.False(OnWindowThread(form, () => Field<Panel>(form, "panSideBar").Visible));
                 Click(form, "picSideBarToggle_Click");
                 Assert.True(OnWindowThread(form, () => Field<Panel>(form, "panSideBar").Visible));
+
+                OnWindowThread(form, () => typeof(PROSet).GetMethod("userGuide_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, null }));
+                Assert.True(Eventually(() => System.Diagnostics.Process.GetProcessesByName("xmessage").Any()));
+                foreach(var guide in System.Diagnostics.Process.GetProcessesByName("xmessage"))
+                    guide.Kill();
 
                 int height = OnWindowThread(form, () => form.AdapterInformation.Height);
                 Click(form.AdapterInformation, "AIArrow_Click");
