@@ -44,12 +44,16 @@ namespace IAStorIcon.Tests
             StorageIcon storageIcon = null;
             Assert.True(Eventually(() => (storageIcon = (StorageIcon)storageIconField.GetValue(null)) != null
                 && storageIcon.IconForm.IsHandleCreated && storageIcon.IconForm.IsIconVisible));
+            // Loading hides the form, which makes its window anew; the window is used once that is done.
+            Thread.Sleep(1000);
+            Assert.True(Eventually(() => storageIcon.IconForm.IsHandleCreated));
             try
             {
                 whileRunning(storageIcon);
             }
             finally
             {
+                Eventually(() => storageIcon.IconForm.IsHandleCreated);
                 storageIcon.IconForm.Invoke((MethodInvoker)Application.Exit);
                 Assert.True(main.Join(10000));
             }
