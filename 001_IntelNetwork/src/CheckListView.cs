@@ -31,7 +31,7 @@ namespace Common
         /// <summary>
         /// Checks or unchecks every item, as the header check box does.
         /// </summary>
-        public void CheckAll(bool check)
+        private void CheckAll(bool check)
         {
             HeaderCheckbox = check ? CheckBoxState.CheckedPressed : CheckBoxState.UncheckedPressed;
             foreach(ListViewItem item in Items)
@@ -40,7 +40,7 @@ namespace Common
             Invalidate();
         }
 
-        public void SortBy(int column)
+        private void SortBy(int column)
         {
             Sorting = SortColumn == column && Sorting == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
             SortColumn = column;
