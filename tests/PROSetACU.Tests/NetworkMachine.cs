@@ -50,7 +50,16 @@ namespace Intel.Network.Tests
         {
             var machine = Machine;
             Adapter(machine, adapterName).SetAttributeValue(property, value);
-            machine.Save(file);
+            Save(machine);
+        }
+
+        /// <summary>
+        /// Written beside and moved in place, so the program never reads half a file.
+        /// </summary>
+        public void Save(XDocument machine)
+        {
+            machine.Save(file + ".new");
+            File.Replace(file + ".new", file, null);
         }
 
         public static XElement Adapter(XDocument machine, string name) =>

@@ -73,7 +73,7 @@ namespace Intel.Network.Tests
                 WaitIdle(form);
                 var changed = machine.Machine;
                 Adapter(changed, I350).Remove();
-                changed.Save(Environment.GetEnvironmentVariable("INTELNET_SIMULATION_FILE"));
+                machine.Save(changed);
                 string[] shown = null;
                 Assert.True(Eventually(() => (shown = CloseMessageBoxes()).Length > 0));
                 Assert.Equal(new[] { Message("ACUChangeDetectedRefresh") }, shown);
@@ -93,7 +93,9 @@ namespace Intel.Network.Tests
                 Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.SpeedValue.Text) == Message("ACUAISpeedName") + "Not connected"));
 
                 machine.Change(I350, "Speed", "u64:1000000000");
+                machine.Change(I350, "Temperature", "u32:3");
                 Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.SpeedValue.Text) == Message("ACUAISpeedName") + "1 Gbps"));
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.TemperatureValue.Text) == Message("ACUAITemperatureName") + "Alarm"));
             });
         }
 
