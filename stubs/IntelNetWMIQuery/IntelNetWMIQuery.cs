@@ -283,13 +283,17 @@ namespace Intel.PROSet.CommonInterface
             var type = Types[match.Groups[1].Value];
             if(match.Groups[2].Success)
             {
-                var items = match.Groups[3].Value.Length == 0 ? new string[0] : match.Groups[3].Value.Split('|');
-                var array = Array.CreateInstance(type, items.Length);
-                for(int i = 0; i < items.Length; i++)
-                    array.SetValue(System.Convert.ChangeType(items[i], type, CultureInfo.InvariantCulture), i);
-                return array;
+                return TypedArray(type, match.Groups[3].Value.Length == 0 ? new string[0] : match.Groups[3].Value.Split('|'));
             }
             return System.Convert.ChangeType(match.Groups[3].Value, type, CultureInfo.InvariantCulture);
+        }
+
+        private static Array TypedArray(Type type, object[] items)
+        {
+            var array = Array.CreateInstance(type, items.Length);
+            for(int i = 0; i < items.Length; i++)
+                array.SetValue(System.Convert.ChangeType(items[i], type, CultureInfo.InvariantCulture), i);
+            return array;
         }
 
         private static string Format(object value)
@@ -309,13 +313,7 @@ namespace Intel.PROSet.CommonInterface
             if(value == null || stored == null || value.GetType() == stored.GetType())
                 return value;
             if(stored is Array storedArray)
-            {
-                var items = ((Array)value).Cast<object>().ToArray();
-                var array = Array.CreateInstance(storedArray.GetType().GetElementType(), items.Length);
-                for(int i = 0; i < items.Length; i++)
-                    array.SetValue(System.Convert.ChangeType(items[i], array.GetType().GetElementType(), CultureInfo.InvariantCulture), i);
-                return array;
-            }
+                return TypedArray(storedArray.GetType().GetElementType(), ((Array)value).Cast<object>().ToArray());
             return System.Convert.ChangeType(value, stored.GetType(), CultureInfo.InvariantCulture);
         }
     }
