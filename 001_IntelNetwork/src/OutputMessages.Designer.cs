@@ -70,6 +70,8 @@ namespace Intel.Network {
         
         internal static string ACUAdapterNotSupported => ResourceManager.GetString("ACUAdapterNotSupported", Culture);
         
+        internal static string ACUAdapterSettingsLabel => ResourceManager.GetString("ACUAdapterSettingsLabel", Culture);
+        
         internal static string ACUAdapterTab => ResourceManager.GetString("ACUAdapterTab", Culture);
         
         internal static string ACUAdminPriv => ResourceManager.GetString("ACUAdminPriv", Culture);
@@ -253,6 +255,8 @@ namespace Intel.Network {
         internal static string ACUOptions => ResourceManager.GetString("ACUOptions", Culture);
         
         internal static string ACUPROSetVersion => ResourceManager.GetString("ACUPROSetVersion", Culture);
+        
+        internal static string ACUPerfProfileDefault => ResourceManager.GetString("ACUPerfProfileDefault", Culture);
         
         internal static string ACUPhantomTooltip => ResourceManager.GetString("ACUPhantomTooltip", Culture);
         

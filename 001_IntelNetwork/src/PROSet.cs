@@ -3615,7 +3615,6 @@ namespace Intel.Network
 			ButtonsPanel.Name = "ButtonsPanel";
 			ButtonsPanel.Size = new Size(1183, 40);
 			ButtonsPanel.TabIndex = 19;
-			RemoveFromTeamButtonPanel.AutoSize = true;
 			RemoveFromTeamButtonPanel.Controls.Add(RemoveFromTeamButton);
 			RemoveFromTeamButtonPanel.Dock = DockStyle.Left;
 			RemoveFromTeamButtonPanel.Location = new Point(605, 0);
@@ -3636,7 +3635,6 @@ namespace Intel.Network
 			RemoveFromTeamButton.Text = "Remove From Team";
 			RemoveFromTeamButton.UseVisualStyleBackColor = false;
 			RemoveFromTeamButton.Click += RemoveFromTeamButton_Click;
-			RemoveTeamButtonPanel.AutoSize = true;
 			RemoveTeamButtonPanel.Controls.Add(RemoveTeamButton);
 			RemoveTeamButtonPanel.Dock = DockStyle.Left;
 			RemoveTeamButtonPanel.Location = new Point(454, 0);
@@ -3657,7 +3655,6 @@ namespace Intel.Network
 			RemoveTeamButton.Text = "Remove Team";
 			RemoveTeamButton.UseVisualStyleBackColor = false;
 			RemoveTeamButton.Click += RemoveTeamButton_Click;
-			IdentifyAdapterButtonPanel.AutoSize = true;
 			IdentifyAdapterButtonPanel.Controls.Add(IdentifyAdapterButton);
 			IdentifyAdapterButtonPanel.Dock = DockStyle.Left;
 			IdentifyAdapterButtonPanel.Location = new Point(303, 0);
@@ -3678,7 +3675,6 @@ namespace Intel.Network
 			IdentifyAdapterButton.Text = "Identify Adapter";
 			IdentifyAdapterButton.UseVisualStyleBackColor = false;
 			IdentifyAdapterButton.Click += IdentifyAdapterButton_Click;
-			ApplyDiscardButtonsPanel.AutoSize = true;
 			ApplyDiscardButtonsPanel.Controls.Add(ApplyChanges);
 			ApplyDiscardButtonsPanel.Controls.Add(DiscardChanges);
 			ApplyDiscardButtonsPanel.Dock = DockStyle.Left;

@@ -27,8 +27,6 @@ namespace Intel.PROSet.CommonInterface
 
         public CimMethodResult ValidateRemoveTeam(CimInstance team) => throw new NotImplementedException();
 
-        public CimMethodResult ValidateTeamSetting(CimInstance setting, bool ignoreWarnings, bool validateOnly) => throw new NotImplementedException();
-
         public void CreateTeamMember(CimInstance team, CimInstance adapter) => throw new NotImplementedException();
 
         public void RemoveTeamMember(CimInstance adapter) => throw new NotImplementedException();

@@ -101,7 +101,12 @@ namespace Intel.PROSet.CommonInterface
             return associated.Where(other => string.Equals(other.Name.LocalName, className, StringComparison.OrdinalIgnoreCase)).Select(ToInstance).ToArray();
         });
 
-        public CimInstance[] GetAdapterSettings(CimInstance adapter) => Children(adapter, "IANet_AdapterSetting").ToArray();
+        /// <summary>
+        /// The settings of the adapter; its status values (IANet_AdapterSettingStatus) are read by
+        /// WQLSelectQuery only.
+        /// </summary>
+        public CimInstance[] GetAdapterSettings(CimInstance adapter) =>
+            Children(adapter, "IANet_AdapterSetting").Where(setting => setting.CimSystemProperties.ClassName != "IANet_AdapterSettingStatus").ToArray();
 
         public CimInstance[] GetTeamSettings(CimInstance team, object filter, object options) => Children(team, "IANet_TeamSetting").ToArray();
 
@@ -180,7 +185,28 @@ namespace Intel.PROSet.CommonInterface
                 if(attribute != null)
                     attribute.Value = Format(Convert(property.Value, Parse(attribute.Value)));
             }
+            if(element.Attribute("RegistryValue") != null)
+                Applied(element);
+            // The driver runs DCB as soon as it is turned on.
+            if((string)element.Attribute("RegistryKeyword") == "DCB" && element.Parent.Elements().FirstOrDefault(setting => (string)setting.Attribute("RegistryKeyword") == "DCB_Status") is XElement status)
+            {
+                status.SetAttributeValue("RegistryValue", (long)Parse(element.Attribute("RegistryValue").Value) == 0 ? "i64:0" : "i64:1");
+                Applied(status);
+            }
         });
+
+        /// <summary>
+        /// A written setting is in force at once: its current value and the text shown for it
+        /// follow.
+        /// </summary>
+        private static void Applied(XElement setting)
+        {
+            object value = Parse(setting.Attribute("RegistryValue").Value);
+            int index = Parse((string)setting.Attribute("PossibleValues") ?? "i64[]:") is long[] choices ? Array.IndexOf(choices, value) : -1;
+            setting.SetAttributeValue("DisplayValue", index < 0 ? value.ToString() : ((string[])Parse(setting.Attribute("DescriptionMap").Value))[index]);
+            if(setting.Attribute("CurrentValue") != null)
+                setting.SetAttributeValue("CurrentValue", setting.Attribute("RegistryValue").Value);
+        }
 
         public void RemoveObject(CimInstance instance) => Write(machine => Find(machine, instance).Remove());
 

@@ -42,7 +42,22 @@ namespace Intel.Network.Tests
             Environment.SetEnvironmentVariable("INTELNET_SIMULATION_FILE", file);
         }
 
-        public XDocument Machine => XDocument.Load(file);
+        /// <summary>
+        /// The machine as the program last wrote it; a file it is writing now is read again.
+        /// </summary>
+        public XDocument Machine
+        {
+            get
+            {
+                XDocument machine = null;
+                Assert.True(Eventually(() =>
+                {
+                    try { machine = XDocument.Load(file); } catch(System.Xml.XmlException) { }
+                    return machine != null;
+                }));
+                return machine;
+            }
+        }
 
         public static RegistryKey Dmix => Registry.LocalMachine.OpenSubKey("SOFTWARE\\Intel\\NETWORK_SERVICES\\DMIX", true);
 
@@ -87,16 +102,26 @@ namespace Intel.Network.Tests
             owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty }));
 
         /// <summary>
-        /// The texts of the message boxes open now, each closed once read.
+        /// The texts of the message boxes open now, each answered once read.
         /// </summary>
-        public static string[] CloseMessageBoxes() => Application.OpenForms.Cast<Form>().ToArray()
+        public static string[] CloseMessageBoxes(DialogResult answer = DialogResult.Cancel) => Application.OpenForms.Cast<Form>().ToArray()
             .Where(form => form.GetType().Name == "MessageBoxForm")
             .Select(form => OnWindowThread(form, () =>
             {
                 string text = Field<string>(form, "msgbox_text");
-                form.Close();
+                form.DialogResult = answer;
                 return text;
             })).ToArray();
+
+        /// <summary>
+        /// Waits for the message boxes a step shows and answers them.
+        /// </summary>
+        public static string[] Answer(DialogResult answer)
+        {
+            string[] shown = null;
+            Assert.True(Eventually(() => (shown = CloseMessageBoxes(answer)).Length > 0));
+            return shown;
+        }
 
         /// <summary>
         /// Opens the main window as Program does and closes it once the action is done; the action
