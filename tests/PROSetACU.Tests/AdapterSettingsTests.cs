@@ -210,5 +210,24 @@ namespace Intel.Network.Tests
                 Assert.True(Field<bool>(form.dcb, "m_bDCBWarn"));
             });
         }
+            [Fact]
+        public void DcbStatusListsTheIscsiValuesLastUnderTheirApplicationAndTheLldpWarningBeforeTheSpeedOne()
+        {
+            using var machine = new NetworkMachine();
+            var changed = machine.Machine;
+            var adapter = Adapter(changed, X710);
+            foreach(var (keyword, name, value) in new[] { ("DCB_ISCSI_User_Priority", "User Priority", "4"), ("DCB_ISCSI_App_Status", "iSCSI", "Operational") })
+                adapter.AddFirst(new XElement("IANet_AdapterSettingStatus", new XAttribute("RegistryKeyword", keyword), new XAttribute("DisplayName", name), new XAttribute("DisplayValue", value), new XAttribute("GroupId", "8")));
+            adapter.SetAttributeValue("Warnings", "u64:" + (0x10000 | 0x20000));
+            machine.Save(changed);
+            OpenX710(machine, form =>
+            {
+                Assert.EndsWith(Message("DCBWarnLLDPMsg"), OnWindowThread(form, () => Field<TextBox>(form.dcb, "DCBExtendedInfoTextbox").Text));
+                machine.Change(X710, "Warnings", "u64:0");
+                OnWindowThread(form, () => { form.dcb.DisplayUpdatedDCBExtInfo(true); return 0; });
+                Assert.Equal(new[] { "Priority Flow Control : Operational", "Priority Group        : Operational", "DCB Version           : IEEE 802.1Qaz", "iSCSI : Operational", "  Priority: 4", "" },
+                    OnWindowThread(form, () => Field<TextBox>(form.dcb, "DCBExtendedInfoTextbox").Text).Split('\n').Select(line => line.TrimEnd('\r')));
+            });
+        }
     }
 }
