@@ -428,7 +428,7 @@ namespace Intel.Network
             ASList.Location = new Point(4, 40);
             ASList.Name = "ASList";
             ASList.ScrollAlwaysVisible = true;
-            ASList.Size = new Size(180, 285);
+            ASList.Size = new Size(200, 340);
             ASList.Sorted = true;
             ASList.SelectedIndexChanged += ASList_SelectedIndexChanged;
             ASEditorPanel.Controls.Add(ASCurrentValueLabel);
@@ -438,9 +438,9 @@ namespace Intel.Network
             ASEditorPanel.Controls.Add(ASDefaultValueLabel);
             ASEditorPanel.Controls.Add(ASDefaultValue);
             ASEditorPanel.Controls.Add(ASUseDefaultButton);
-            ASEditorPanel.Location = new Point(188, 36);
+            ASEditorPanel.Location = new Point(210, 36);
             ASEditorPanel.Name = "ASEditorPanel";
-            ASEditorPanel.Size = new Size(160, 290);
+            ASEditorPanel.Size = new Size(195, 300);
             ASCurrentValueLabel.AutoSize = true;
             ASCurrentValueLabel.Font = new Font("Intel Clear", 9.75F);
             ASCurrentValueLabel.Location = new Point(3, 6);
@@ -448,15 +448,15 @@ namespace Intel.Network
             AScomboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             AScomboBox.Location = new Point(7, 30);
             AScomboBox.Name = "AScomboBox";
-            AScomboBox.Size = new Size(150, 27);
+            AScomboBox.Size = new Size(185, 27);
             AScomboBox.SelectedIndexChanged += AScomboBox_SelectedIndexChanged;
             ASNumericUpDown.Location = new Point(7, 31);
             ASNumericUpDown.Name = "ASNumericUpDown";
-            ASNumericUpDown.Size = new Size(150, 24);
+            ASNumericUpDown.Size = new Size(185, 24);
             ASNumericUpDown.ValueChanged += ASNumericUpDown_ValueChanged;
             ASTextbox.Location = new Point(7, 31);
             ASTextbox.Name = "ASTextbox";
-            ASTextbox.Size = new Size(150, 24);
+            ASTextbox.Size = new Size(185, 24);
             ASTextbox.TextChanged += ASTextbox_TextChanged;
             ASDefaultValueLabel.AutoSize = true;
             ASDefaultValueLabel.Font = new Font("Intel Clear", 9.75F);
@@ -467,7 +467,7 @@ namespace Intel.Network
             ASDefaultValue.Name = "ASDefaultValue";
             ASUseDefaultButton.Location = new Point(7, 133);
             ASUseDefaultButton.Name = "ASUseDefaultButton";
-            ASUseDefaultButton.Size = new Size(150, 31);
+            ASUseDefaultButton.Size = new Size(185, 31);
             ASUseDefaultButton.UseVisualStyleBackColor = true;
             ASUseDefaultButton.Click += ASUseDefaultButton_Click;
             ASUseDefaultButton.MouseEnter += HandCursor;

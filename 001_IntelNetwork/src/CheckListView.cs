@@ -24,7 +24,21 @@ namespace Common
 
         public string RemoveMessage { get; set; } = "";
 
-        public int SortColumn { get; set; }
+        private int sortColumn;
+
+        /// <summary>
+        /// The column that Sorting sorts by.
+        /// </summary>
+        public int SortColumn
+        {
+            get => sortColumn;
+            set
+            {
+                sortColumn = value;
+                if(Sorting != SortOrder.None)
+                    ListViewItemSorter = new ItemComparer(value, Sorting);
+            }
+        }
 
         public bool UseRemoveColumn { get; set; }
 
@@ -44,7 +58,18 @@ namespace Common
         {
             Sorting = SortColumn == column && Sorting == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
             SortColumn = column;
-            ListViewItemSorter = new ItemComparer(column, Sorting);
+        }
+
+        /// <summary>
+        /// Mono checks the item whatever a handler sets as its new value; a check refused that way
+        /// is undone once it is made.
+        /// </summary>
+        protected override void OnItemCheck(ItemCheckEventArgs e)
+        {
+            CheckState asked = e.NewValue;
+            base.OnItemCheck(e);
+            if(e.NewValue != asked && IsHandleCreated)
+                BeginInvoke((Action)(() => Items[e.Index].Checked = e.NewValue == CheckState.Checked));
         }
 
         protected override void OnColumnClick(ColumnClickEventArgs e)
@@ -111,7 +136,7 @@ namespace Common
 
             public int Compare(object x, object y)
             {
-                int result = string.Compare(Text((ListViewItem)x), Text((ListViewItem)y), StringComparison.CurrentCulture);
+                int result = string.Compare(Text((ListViewItem)x), Text((ListViewItem)y), true);
                 return order == SortOrder.Descending ? -result : result;
             }
 

@@ -205,6 +205,8 @@ namespace Intel.Network
                 }
                 #endregion
                 m_PROSet.ProgressBarRunning();
+                // Mono closes no disabled dialog.
+                PROSet.SetControlEnabled(this, true);
                 Close();
                 // Setting formFinished keeps finally from re-enabling the closed form.
                 formFinished = true;

@@ -217,6 +217,8 @@ namespace Intel.Network
 
                 // Set before Close so that finally leaves the closing form disabled.
                 boolSuccessful = true;
+                // Mono closes no disabled dialog.
+                PROSet.SetControlEnabled(this, true);
                 Close();
                 
                 // The reboot flag comes from validation, and the restart happens only after the

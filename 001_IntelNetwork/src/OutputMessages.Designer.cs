@@ -358,6 +358,8 @@ namespace Intel.Network {
         
         internal static string ACUTWStep2Watermark => ResourceManager.GetString("ACUTWStep2Watermark", Culture);
         
+        internal static string ACUTWStep3Desc => ResourceManager.GetString("ACUTWStep3Desc", Culture);
+        
         internal static string ACUTWTitle => ResourceManager.GetString("ACUTWTitle", Culture);
         
         internal static string ACUTargetIPColumnHeader => ResourceManager.GetString("ACUTargetIPColumnHeader", Culture);

@@ -332,6 +332,8 @@ namespace Intel.Network
 						CommonCode.RestartMachine();
 					}
 					flag2 = true;
+					// Mono closes no disabled dialog.
+					PROSet.SetControlEnabled(this, true);
 					Close();
 					m_PROSet.ProgressUpdate(OutputMessages.ACULoading);
 					// The refreshed list selects the new team by the name entered in step 2.

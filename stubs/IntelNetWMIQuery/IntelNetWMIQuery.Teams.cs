@@ -1,41 +1,177 @@
-// Stand-in for IntelNetWMIQuery (see IntelNetWMIQuery.cs): the calls that change teams and VLANs.
+// Stand-in for IntelNetWMIQuery (see IntelNetWMIQuery.cs): the calls that check and change teams,
+// as the teaming driver would. A team holds at most 8 adapters that can be teamed (capability 36)
+// and are in no other team; Switch Fault Tolerance takes exactly 2, and the link aggregation modes
+// have no primary or secondary adapter. A new team gets the team settings of TeamSettingsTemplate.
 using Microsoft.Management.Infrastructure;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace Intel.PROSet.CommonInterface
 {
     public partial class IntelNetWMIQuery
     {
-        public SortedDictionary<string, TeamMode> GetListOfSupportedTeamModes(CimInstance[] adapters) => throw new NotImplementedException();
+        private const int MaxTeamMembers = 8;
 
-        public CimMethodResult ValidateNewTeamName(string teamName) => throw new NotImplementedException();
+        private const uint Teamable = 36;
 
-        public CimMethodResult ValidateNewTeamMode(CimInstance team, string teamModeAltString) => throw new NotImplementedException();
+        private const uint MessageQuestion = 2;
 
-        public CimMethodResult ValidateMembersOnNewTeam(CimInstance[] adapters) => throw new NotImplementedException();
+        private const uint VlansMoveToTeam = 855638173;
 
-        public CimMethodResult ValidateMembersAndModeOnNewTeam(CimInstance[] adapters, string teamModeAltString) => throw new NotImplementedException();
+        private const uint AlreadyInTeam = 822083601;
 
-        public CimMethodResult ValidateModifyTeamMembers(CimInstance team, CimInstance[] members) => throw new NotImplementedException();
+        private const string NotSet = "NotSet";
 
-        public CimMethodResult ValidateAddTeamMembers(CimInstance team, CimInstance[] adapters) => throw new NotImplementedException();
+        /// <summary>
+        /// The team modes: the name shown, the name kept in TeamMode, the number kept in
+        /// TeamingMode, and whether the mode uses a primary and secondary adapter.
+        /// </summary>
+        private static readonly (string Name, string AltString, uint Number, bool Priorities)[] TeamModes =
+        {
+            ("Adapter Fault Tolerance", "AdapterFaultTolerance", 0, true),
+            ("Adaptive Load Balancing", "AdaptiveLoadBalancing", 1, true),
+            ("Static Link Aggregation", "StaticLinkAggregation", 2, false),
+            ("IEEE 802.3ad Dynamic Link Aggregation", "IEEE802_3adDynamicLinkAggregation", 3, false),
+            ("Switch Fault Tolerance", "SwitchFaultTolerance", 4, true)
+        };
 
-        public CimMethodResult ValidateTeamPrimaries(CimInstance team, CimInstance primary, CimInstance secondary) => throw new NotImplementedException();
+        private const string TeamSettingsTemplate = @"<settings>
+  <IANet_TeamSettingEnum RegistryKeyword=""FailbackEnabled"" DisplayName=""Activation Delay Failback"" RegistryValue=""i64:1"" DefaultValue=""i64:1"" Writable=""bool:true"" DescriptionMap=""str[]:Disabled|Enabled"" PossibleValues=""i64[]:0|1"" />
+  <IANet_TeamSettingInt RegistryKeyword=""CheckTime"" DisplayName=""Check Time"" RegistryValue=""i64:1000"" DefaultValue=""i64:1000"" Writable=""bool:true"" min=""i64:100"" max=""i64:10000"" step=""i64:100"" />
+  <IANet_TeamSettingString RegistryKeyword=""UserSelectedAddress"" DisplayName=""Locally Administered Address"" RegistryValue="""" DefaultValue="""" Writable=""bool:true"" Pattern=""^([0-9A-Fa-f]{12})?$"" />
+  <IANet_TeamSettingEnum RegistryKeyword=""ProbeEnabled"" DisplayName=""Probes"" RegistryValue=""i64:1"" DefaultValue=""i64:1"" Writable=""bool:true"" DescriptionMap=""str[]:Disabled|Enabled"" PossibleValues=""i64[]:0|1"" />
+  <IANet_TeamSettingEnum RegistryKeyword=""ProbePacketType"" DisplayName=""Probe Packet Type"" RegistryValue=""i64:0"" DefaultValue=""i64:0"" Writable=""bool:true"" DescriptionMap=""str[]:Broadcast Probes|Multicast Probes"" PossibleValues=""i64[]:0|1"" />
+  <IANet_TeamSettingInt RegistryKeyword=""MaxNumProbeRetry"" DisplayName=""Probe Retries"" RegistryValue=""i64:3"" DefaultValue=""i64:3"" Writable=""bool:true"" min=""i64:1"" max=""i64:10"" step=""i64:1"" />
+  <IANet_TeamSettingEnum RegistryKeyword=""ConnMonEnabled"" DisplayName=""Connection Monitoring"" RegistryValue=""i64:0"" DefaultValue=""i64:0"" Writable=""bool:true"" DescriptionMap=""str[]:Disabled|Enabled"" PossibleValues=""i64[]:0|1"" />
+  <IANet_TeamSettingInt RegistryKeyword=""ConnMonInterval"" DisplayName=""Connection Monitoring Interval"" RegistryValue=""i64:1000"" DefaultValue=""i64:1000"" Writable=""bool:true"" min=""i64:100"" max=""i64:60000"" step=""i64:100"" />
+  <IANet_TeamSettingMultiString RegistryKeyword=""ConnMonClients"" DisplayName=""Connection Monitoring Targets"" RegistryValue=""str[]:"" Writable=""bool:true"" />
+  <IANet_TeamSettingMultiString RegistryKeyword=""ConnMonClientsDisabled"" DisplayName=""Disabled Connection Monitoring Targets"" RegistryValue=""str[]:"" Writable=""bool:true"" />
+</settings>";
 
-        public CimMethodResult ValidateRemovePriority(CimInstance team, bool primary, bool secondary) => throw new NotImplementedException();
+        public SortedDictionary<string, TeamMode> GetListOfSupportedTeamModes(CimInstance[] adapters) => new SortedDictionary<string, TeamMode>(
+            TeamModes.Where(mode => mode.AltString != "SwitchFaultTolerance" || adapters.Length == 2).ToDictionary(mode => mode.Name, mode => new TeamMode(mode.AltString, mode.Number)));
 
-        public CimMethodResult ValidateRemoveTeam(CimInstance team) => throw new NotImplementedException();
+        public CimMethodResult ValidateNewTeamName(string teamName) => Result(Read(machine =>
+            string.IsNullOrWhiteSpace(teamName) ? "Enter a name for the team."
+            : machine.Root.Elements(TeamClass).Any(team => string.Equals((string)team.Attribute("Caption"), teamName.Trim(), StringComparison.OrdinalIgnoreCase)) ? $"A team named {teamName} already exists."
+            : null));
 
-        public void CreateTeamMember(CimInstance team, CimInstance adapter) => throw new NotImplementedException();
+        public CimMethodResult ValidateNewTeamMode(CimInstance team, string teamModeAltString) =>
+            Result(Read(machine => ModeRefusal(Find(machine, team).Elements(MemberClass).Count(), teamModeAltString)));
 
-        public void RemoveTeamMember(CimInstance adapter) => throw new NotImplementedException();
+        public CimMethodResult ValidateMembersOnNewTeam(CimInstance[] adapters) => Result(Read(machine => MembersRefusal(machine, null, adapters, adapters.Length)), Read(machine => HaveVlans(machine, adapters)));
 
-        public void SetTeamPrimaries(CimInstance team, CimInstance primary, CimInstance secondary) => throw new NotImplementedException();
+        public CimMethodResult ValidateMembersAndModeOnNewTeam(CimInstance[] adapters, string teamModeAltString) =>
+            Result(Read(machine => MembersRefusal(machine, null, adapters, adapters.Length) ?? ModeRefusal(adapters.Length, teamModeAltString)));
 
-        public void RemovePriority(CimInstance adapter) => throw new NotImplementedException();
+        /// <summary>
+        /// The adapters the team is to have after the change.
+        /// </summary>
+        public CimMethodResult ValidateModifyTeamMembers(CimInstance team, CimInstance[] members) => Read(machine =>
+        {
+            var element = Find(machine, team);
+            var added = members.Where(adapter => !element.Elements(MemberClass).Any(member => (string)member.Attribute("DeviceID") == DeviceIdOf(adapter))).ToArray();
+            return Result(members.Length == 0 ? "A team needs at least one adapter." : MembersRefusal(machine, element, added, members.Length) ?? ModeRefusal(members.Length, (string)element.Attribute("TeamMode")),
+                HaveVlans(machine, added));
+        });
 
-        public void RemoveTeam(CimInstance team) => throw new NotImplementedException();
+        public CimMethodResult ValidateAddTeamMembers(CimInstance team, CimInstance[] adapters) => Read(machine =>
+        {
+            var element = Find(machine, team);
+            var already = adapters.Where(adapter => element.Elements(MemberClass).Any(member => (string)member.Attribute("DeviceID") == DeviceIdOf(adapter))).ToArray();
+            var result = Result(MembersRefusal(machine, element, adapters.Except(already).ToArray(), element.Elements(MemberClass).Count() + adapters.Length - already.Length)
+                ?? ModeRefusal(element.Elements(MemberClass).Count() + adapters.Length - already.Length, (string)element.Attribute("TeamMode")), HaveVlans(machine, adapters));
+            if(already.Any())
+                AddMessage(result, Message(MessageQuestion, AlreadyInTeam, "The adapter is already in this team."));
+            return result;
+        });
+
+        public CimMethodResult ValidateTeamPrimaries(CimInstance team, CimInstance primary, CimInstance secondary) => Read(machine =>
+        {
+            var element = Find(machine, team);
+            string primaryName = primary == null ? (string)element.Attribute("PrimaryAdapter") : NameOf(primary);
+            return Result(!TeamModes.First(mode => mode.AltString == (string)element.Attribute("TeamMode")).Priorities ? "This team mode has no primary or secondary adapter."
+                : new[] { primary, secondary }.Any(adapter => adapter != null && !element.Elements(MemberClass).Any(member => (string)member.Attribute("DeviceID") == DeviceIdOf(adapter))) ? "Only a member of the team can be its primary or secondary adapter."
+                : secondary != null && primaryName == NotSet ? "Set a primary adapter before the secondary adapter."
+                : secondary != null && NameOf(secondary) == primaryName ? "The primary and the secondary adapter must differ."
+                : null);
+        });
+
+        public CimMethodResult ValidateRemovePriority(CimInstance team, bool primary, bool secondary) => Result(null);
+
+        public CimMethodResult ValidateRemoveTeam(CimInstance team) => Result(null);
+
+        /// <summary>
+        /// A new team with the adapters as its members, and the team settings a team starts with.
+        /// </summary>
+        public CimInstance CreateTeam(CimInstance[] adapters, string teamModeAltString, string teamName)
+        {
+            string deviceId = "{" + Guid.NewGuid().ToString().ToUpperInvariant() + "}";
+            Write(machine =>
+            {
+                var first = Find(machine, adapters[0]);
+                var team = new XElement(TeamClass, new XAttribute("DeviceID", deviceId), new XAttribute("Caption", teamName), new XAttribute("TeamMode", teamModeAltString),
+                    new XAttribute("PrimaryAdapter", NotSet), new XAttribute("SecondaryAdapter", NotSet), new XAttribute("BoundToHyperV", "bool:false"), new XAttribute("DeviceStatus", "u16:1"),
+                    new XAttribute("DriverVersion", (string)first.Attribute("DriverVersion") ?? ""), new XAttribute("TeamMacAddress", (string)first.Attribute("PermanentAddress") ?? ""),
+                    XElement.Parse(TeamSettingsTemplate).Elements());
+                machine.Root.Add(team);
+                foreach(var adapter in adapters)
+                    Join(team, Find(machine, adapter));
+            });
+            return Read(machine => ToInstance(machine.Root.Elements(TeamClass).First(team => (string)team.Attribute("DeviceID") == deviceId)));
+        }
+
+        public void CreateTeamMember(CimInstance team, CimInstance adapter) => Write(machine => Join(Find(machine, team), Find(machine, adapter)));
+
+        /// <summary>
+        /// The adapter becomes a member; its VLANs that the team doesn't have move to the team.
+        /// </summary>
+        private static void Join(XElement team, XElement adapter)
+        {
+            team.Add(new XElement(MemberClass, new XAttribute("DeviceID", (string)adapter.Attribute("DeviceID"))));
+            foreach(var vlan in adapter.Elements("IANet_Vlan").ToList())
+            {
+                vlan.Remove();
+                if(!team.Elements("IANet_Vlan").Any(other => (string)other.Attribute("VLANID") == (string)vlan.Attribute("VLANID")))
+                    team.Add(vlan);
+            }
+        }
+
+        public void RemoveTeamMember(CimInstance adapter) => Write(machine =>
+        {
+            var element = Find(machine, adapter);
+            foreach(var team in TeamsOf(element).ToList())
+            {
+                ClearPriority(team, NameOf(adapter));
+                team.Elements(MemberClass).Where(member => (string)member.Attribute("DeviceID") == DeviceIdOf(adapter)).Remove();
+            }
+        });
+
+        /// <summary>
+        /// Sets the adapters given; an adapter that takes the other role leaves it.
+        /// </summary>
+        public void SetTeamPrimaries(CimInstance team, CimInstance primary, CimInstance secondary) => Write(machine =>
+        {
+            var element = Find(machine, team);
+            foreach(var (adapter, role, other) in new[] { (primary, "PrimaryAdapter", "SecondaryAdapter"), (secondary, "SecondaryAdapter", "PrimaryAdapter") })
+            {
+                if(adapter == null)
+                    continue;
+                if((string)element.Attribute(other) == NameOf(adapter))
+                    element.SetAttributeValue(other, NotSet);
+                element.SetAttributeValue(role, NameOf(adapter));
+            }
+        });
+
+        public void RemovePriority(CimInstance adapter) => Write(machine =>
+        {
+            foreach(var team in TeamsOf(Find(machine, adapter)))
+                ClearPriority(team, NameOf(adapter));
+        });
+
+        public void RemoveTeam(CimInstance team) => Write(machine => Find(machine, team).Remove());
 
         public CimInstance GetCreateVLANObject(CimInstance owner) => throw new NotImplementedException();
 
@@ -48,5 +184,58 @@ namespace Intel.PROSet.CommonInterface
         public CimMethodResult ValidateModifyVLAN(CimInstance vlan, long vlanNumber, string vlanName) => throw new NotImplementedException();
 
         public CimMethodResult ValidateRemoveVLANs(CimInstance vlan, string[] vlanIds) => throw new NotImplementedException();
+
+        /// <summary>
+        /// Why the adapters can't join the team (null for a new one), which then has count members.
+        /// </summary>
+        private static string MembersRefusal(XDocument machine, XElement team, CimInstance[] adapters, int count)
+        {
+            if(count > MaxTeamMembers)
+                return $"A team can have at most {MaxTeamMembers} adapters.";
+            foreach(var adapter in adapters.Select(adapter => Find(machine, adapter)))
+            {
+                string name = (string)adapter.Attribute("OriginalDisplayName");
+                if(!(Parse((string)adapter.Attribute("Capabilities") ?? "u32[]:") is uint[] capabilities && capabilities.Contains(Teamable)))
+                    return $"{name} can't be in a team.";
+                if(TeamsOf(adapter).Any(other => other != team))
+                    return $"{name} is already in another team.";
+            }
+            return null;
+        }
+
+        private static string ModeRefusal(int count, string teamModeAltString) =>
+            !TeamModes.Any(mode => mode.AltString == teamModeAltString) ? $"{teamModeAltString} is not a team mode."
+            : teamModeAltString == "SwitchFaultTolerance" && count != 2 ? "A Switch Fault Tolerance team has exactly 2 adapters."
+            : null;
+
+        /// <summary>
+        /// The question whether the adapters' VLANs move to the team, if any of them has one.
+        /// </summary>
+        private static CimInstance HaveVlans(XDocument machine, IEnumerable<CimInstance> adapters) =>
+            adapters.Any(adapter => Find(machine, adapter).Elements("IANet_Vlan").Any())
+                ? Message(MessageYesNoQuestion, VlansMoveToTeam, "The adapters' VLANs can move to the team. Keep them on the team?")
+                : null;
+
+        private static CimMethodResult Result(string refusal, CimInstance question = null)
+        {
+            var result = new CimMethodResult(0u);
+            result.OutParameters.Add(CimMethodParameter.Create("WarningMessages",
+                refusal != null ? new[] { Message(MessageStop, 0, refusal) } : question != null ? new[] { question } : new CimInstance[0], CimFlags.None));
+            return result;
+        }
+
+        private static void AddMessage(CimMethodResult result, CimInstance message) =>
+            result.OutParameters["WarningMessages"].Value = ((CimInstance[])result.OutParameters["WarningMessages"].Value).Concat(new[] { message }).ToArray();
+
+        private static void ClearPriority(XElement team, string adapterName)
+        {
+            foreach(var role in new[] { "PrimaryAdapter", "SecondaryAdapter" })
+                if((string)team.Attribute(role) == adapterName)
+                    team.SetAttributeValue(role, NotSet);
+        }
+
+        private static string DeviceIdOf(CimInstance adapter) => (string)adapter.CimInstanceProperties["DeviceID"].Value;
+
+        private static string NameOf(CimInstance adapter) => (string)adapter.CimInstanceProperties["OriginalDisplayName"].Value;
     }
 }

@@ -182,7 +182,7 @@ namespace Intel.PROSet.CommonInterface
             foreach(var property in instance.CimInstanceProperties)
             {
                 var attribute = element.Attribute(property.Name);
-                if(attribute != null)
+                if(attribute != null && property.Name != "Name" && property.Name != "ExtendedStatus")
                     attribute.Value = Format(Convert(property.Value, Parse(attribute.Value)));
             }
             if(element.Attribute("RegistryValue") != null)
@@ -202,6 +202,8 @@ namespace Intel.PROSet.CommonInterface
         private static void Applied(XElement setting)
         {
             object value = Parse(setting.Attribute("RegistryValue").Value);
+            if(value is Array)
+                return;
             int index = Parse((string)setting.Attribute("PossibleValues") ?? "i64[]:") is long[] choices ? Array.IndexOf(choices, value) : -1;
             setting.SetAttributeValue("DisplayValue", index < 0 ? value.ToString() : ((string[])Parse(setting.Attribute("DescriptionMap").Value))[index]);
             if(setting.Attribute("CurrentValue") != null)
@@ -217,9 +219,22 @@ namespace Intel.PROSet.CommonInterface
             foreach(var attribute in element.Attributes())
                 Add(instance, attribute.Name.LocalName, Parse(attribute.Value));
             if(element.Name.LocalName == TeamClass)
-                Add(instance, "TeamMembers", element.Elements(MemberClass).Select(member => (string)AdapterOf(member)?.Attribute("Name") ?? "").ToArray());
+            {
+                // A team is known by its name; its mode's number follows its mode.
+                Add(instance, "Team", (string)element.Attribute("Caption"));
+                Add(instance, "TeamingMode", TeamModes.FirstOrDefault(mode => mode.AltString == (string)element.Attribute("TeamMode")).Number);
+                Add(instance, "TeamMembers", element.Elements(MemberClass).Select(member => (string)AdapterOf(member)?.Attribute("OriginalDisplayName") ?? "").ToArray());
+                Add(instance, "AdapterCount", element.Elements(MemberClass).Count().ToString());
+            }
             if(element.Name.LocalName == AdapterClass)
+            {
+                // A team member is named after its team and carries the teamed bit.
+                var team = TeamsOf(element).FirstOrDefault();
+                instance.CimInstanceProperties["ExtendedStatus"].Value = (ulong)instance.CimInstanceProperties["ExtendedStatus"].Value & ~1UL | (team == null ? 0UL : 1UL);
+                if(team != null)
+                    instance.CimInstanceProperties["Name"].Value = $"TEAM: {team.Attribute("Caption")?.Value} - {element.Attribute("OriginalDisplayName")?.Value}";
                 AddStatusTexts(instance);
+            }
             if(element.Parent?.Attribute("DeviceID") != null && element.Attribute("ParentId") == null)
                 Add(instance, "ParentId", element.Parent.Attribute("DeviceID").Value);
             return instance;

@@ -102,6 +102,12 @@ namespace Intel.Network.Tests
             owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty }));
 
         /// <summary>
+        /// Calls the handler on the window thread without waiting, for one that opens a dialog.
+        /// </summary>
+        public static void Post(Control owner, string handler) =>
+            OnWindowThread(owner, () => owner.BeginInvoke((Action)(() => Click(owner, handler))));
+
+        /// <summary>
         /// The texts of the message boxes open now, each answered once read.
         /// </summary>
         public static string[] CloseMessageBoxes(DialogResult answer = DialogResult.Cancel) => Application.OpenForms.Cast<Form>().ToArray()
@@ -138,20 +144,27 @@ namespace Intel.Network.Tests
             window.Start();
             Assert.True(Eventually(() => form != null && form.IsHandleCreated && OnWindowThread(form, () => Field<TreeView>(form, "MiniportTreeView").Nodes.Count > 0)));
             WaitIdle(form);
+            bool done = false;
             try
             {
                 whileOpen(form);
+                done = true;
             }
             finally
             {
-                foreach(var dialog in Application.OpenForms.Cast<Form>().Where(open => open != form).ToArray())
+                // The last opened first: a message box may be open over a dialog.
+                foreach(var dialog in Application.OpenForms.Cast<Form>().Where(open => open != form).Reverse().ToArray())
                     OnWindowThread(dialog, () => { dialog.Close(); return 0; });
-                // Closed only once no loading thread still reaches for its controls.
+                // Closed only once no loading thread still reaches for its controls; a loader
+                // finishes a moment after it frees the tree.
+                Eventually(() => Idle(form));
+                Thread.Sleep(1000);
                 Eventually(() => Idle(form));
                 // The program ends with its window; in a test the status timer must stop with it.
                 Field<System.Timers.Timer>(form, "m_StatusUpdateTimer").Stop();
                 form.Invoke((MethodInvoker)form.Close);
-                Assert.True(window.Join(20000));
+                // A failure of the action is not hidden by a window that then stays open.
+                Assert.True(window.Join(20000) || !done);
             }
         }
 

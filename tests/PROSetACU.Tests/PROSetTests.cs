@@ -62,7 +62,7 @@ namespace Intel.Network.Tests
                 Assert.Equal((PROSet.GREEN_DOWN_ADAPTER_ICON, Message("ACUDisabledTooltip")), State(form, DisabledI350));
                 Assert.Equal((PROSet.YELLOW_BANG_ICON, Message("ACURecoveryModeTooltip")), State(form, RecoveryE810));
                 Assert.Equal((PROSet.GREY_ADAPTER_ICON, Message("ACUPhantomTooltip")), State(form, MissingX710));
-                Assert.Equal(new[] { X710, X710 + " #2", MissingX710 }, OnWindowThread(form, () => Node(form, "TEAM: Team1").Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray()));
+                Assert.Equal(new[] { X710, X710 + " #2", MissingX710 }, OnWindowThread(form, () => Node(form, "Team1").Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray()));
 
                 machine.Change(DisabledI350, "ConfigManagerErrorCode", "u32:0");
                 Click(form, "AdapterRefresh_Click");
