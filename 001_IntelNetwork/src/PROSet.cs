@@ -2046,7 +2046,7 @@ namespace Intel.Network
 			treeNode.Name = strName;
 			treeNode.Text = strName;
 			var nodes = treeview.Nodes.Find(strName, true);
-			treeview.Nodes.Remove(nodes[0]);
+			nodes[0].Remove();
 		}
 
 		public static void TreeViewSort(TreeView treeview)

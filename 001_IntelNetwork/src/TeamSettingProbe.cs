@@ -86,7 +86,7 @@ namespace Intel.Network
                 if (tempTxt != null && newValue.Equals(totalCommands[j]) && !tempTxt.Equals(totalCommands[j]))
                 {
                     m_TeamSettings.UpdateModifiedSettingList("RegistryValue", totalIntCommands[j], command);
-                    m_TeamSettings.UpdateModifiedSettingList("RegistryValue", m_strProbePacketTypeInitialValue, probeMode);
+                    m_TeamSettings.UpdateModifiedSettingList("RegistryValue", Convert.ToInt64(m_strProbePacketTypeInitialValue), probeMode);
                     break;
                 }
                 else if (tempTxt != null && tempTxt.Equals(totalCommands[j]) && !newValue.Equals(totalCommands[j]))
@@ -145,7 +145,7 @@ namespace Intel.Network
 
             CimInstance numberSent = Array.Find(m_TeamSettings.m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("MaxNumProbeRetry"));
 
-            m_TeamSettings.UpdateModifiedSettingList("RegistryValue", ProbesNumericUpDown.Value, numberSent);
+            m_TeamSettings.UpdateModifiedSettingList("RegistryValue", (long)ProbesNumericUpDown.Value, numberSent);
         }
 
         private void ProbesNumericUpDown_KeyUp(Object sender, KeyEventArgs e)

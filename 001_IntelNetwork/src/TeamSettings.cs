@@ -480,7 +480,7 @@ namespace Intel.Network
                 
             }
             m_strValueSelected = NormalSettingsNumericUpDown.Value.ToString();
-            UpdateModifiedSettingList("RegistryValue", NormalSettingsNumericUpDown.Value, m_SelectedTeamSetting);
+            UpdateModifiedSettingList("RegistryValue", (long)NormalSettingsNumericUpDown.Value, m_SelectedTeamSetting);
         }
 
         /// <summary>
@@ -569,9 +569,8 @@ namespace Intel.Network
                         }
                         break;
                     case "IANet_TeamSettingInt":
-                        // Int values arrive as decimal from the NumericUpDown but are stored as
-                        // Int64, so both sides are converted before comparing; Equals on the boxed
-                        // values would never match.
+                        // Int values are stored as Int64; both sides are converted before
+                        // comparing, so a value of another integer type still matches.
                         if ((Int64)SettingClass.OriginalSetting.CimInstanceProperties["RegistryValue"].Value == Convert.ToInt64(value))
                         {
                             m_ModifiedSettingList.Remove(SettingClass);

@@ -181,7 +181,7 @@ namespace Intel.Network
             {
                 ApplyAssignAdapterToTeam();
             }
-            else
+            else if (m_TeamMiniport != null)
             {
                 String originalStr_TeamComboBox = m_TeamMiniport.CimInstanceProperties["Team"].Value.ToString();
                 String originalPrimary_Adapter = m_PROSet.m_SelectedMiniport.CimInstanceProperties["OriginalDisplayName"].Value.ToString();

@@ -80,11 +80,12 @@ namespace Intel.PROSet.CommonInterface
         public CimMethodResult ValidateAddTeamMembers(CimInstance team, CimInstance[] adapters) => Read(machine =>
         {
             var element = Find(machine, team);
-            var already = adapters.Where(adapter => element.Elements(MemberClass).Any(member => (string)member.Attribute("DeviceID") == DeviceIdOf(adapter))).ToArray();
-            var result = Result(MembersRefusal(machine, element, adapters.Except(already).ToArray(), element.Elements(MemberClass).Count() + adapters.Length - already.Length)
-                ?? ModeRefusal(element.Elements(MemberClass).Count() + adapters.Length - already.Length, (string)element.Attribute("TeamMode")), HaveVlans(machine, adapters));
-            if(already.Any())
-                AddMessage(result, Message(MessageQuestion, AlreadyInTeam, "The adapter is already in this team."));
+            // An adapter in a team, this one or another, is warned about; it moves.
+            var teamed = adapters.Where(adapter => TeamsOf(Find(machine, adapter)).Any()).ToArray();
+            int count = element.Elements(MemberClass).Count() + adapters.Count(adapter => !TeamsOf(Find(machine, adapter)).Contains(element));
+            var result = Result(MembersRefusal(machine, element, adapters.Except(teamed).ToArray(), count) ?? ModeRefusal(count, (string)element.Attribute("TeamMode")), HaveVlans(machine, adapters));
+            if(teamed.Any())
+                AddMessage(result, Message(MessageQuestion, AlreadyInTeam, "The adapter is already in a team."));
             return result;
         });
 

@@ -93,7 +93,7 @@ namespace Intel.Network.Tests
                     Set(wizard, () => item.Checked = true);
                 OnWindowThread(wizard, () => wizard.BeginInvoke((Action)(() => items[8].Checked = true)));
                 Assert.Equal(new[] { Message("ACUTWStep1Max") }, Answer(DialogResult.OK));
-                Assert.Equal(8, OnWindowThread(wizard, () => wizard.WizardStep1Panel.MemberAdaptersCheckListView.CheckedItems.Count));
+                Assert.True(Eventually(() => OnWindowThread(wizard, () => wizard.WizardStep1Panel.MemberAdaptersCheckListView.CheckedItems.Count) == 8));
 
                 Set(wizard, () => items[0].Checked = false);
                 Post(wizard, "NextButton_Click");
@@ -111,6 +111,243 @@ namespace Intel.Network.Tests
                 Assert.Equal(new[] { Message("ACUTeamPrimarySetError") }, Answer(DialogResult.OK));
                 Assert.True(Eventually(() => OnWindowThread(wizard, () => wizard.Enabled && wizard.WizardStep3Panel.Visible)));
                 Assert.Null(Team(machine, "Big"));
+            });
+        }
+            private static T Info<T>(PROSet form, string name) => Field<T>(form.TeamInfo, name);
+
+        private static void Apply(PROSet form)
+        {
+            Click(form, "ApplyChanges_Click");
+            Assert.True(Eventually(() => !OnWindowThread(form, () => form.ApplyChanges.Enabled)));
+            WaitIdle(form);
+        }
+
+        [Fact]
+        public void ATeamsNameModePrimaryAndSecondaryAreAppliedOrDiscarded()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, "Team1");
+                WaitIdle(form);
+                Assert.Equal(("Team1", "Adapter Fault Tolerance"), OnWindowThread(form, () => (Info<TextBox>(form, "TeamNameTextbox").Text, Info<ComboBox>(form, "TeamTypeCombobox").Text)));
+                Set(form, () => Info<ComboBox>(form, "TeamTypeCombobox").SelectedItem = "Static Link Aggregation");
+                Assert.True(OnWindowThread(form, () => form.ApplyChanges.Enabled && form.DiscardChanges.Enabled));
+                Click(form, "DiscardChanges_Click");
+                Answer(DialogResult.Yes);
+                Assert.True(Eventually(() => OnWindowThread(form, () => Info<ComboBox>(form, "TeamTypeCombobox").Text) == "Adapter Fault Tolerance"));
+                WaitIdle(form);
+
+                Set(form, () => Info<TextBox>(form, "TeamNameTextbox").Text = "Servers");
+                Set(form, () => Info<ComboBox>(form, "TeamTypeCombobox").SelectedItem = "Adaptive Load Balancing");
+                Set(form, () => Info<ComboBox>(form, "PrimaryAdapterCombobox").SelectedItem = X710 + " #2");
+                Set(form, () => Info<ComboBox>(form, "SecondaryAdapterCombobox").SelectedItem = X710);
+                Apply(form);
+                var team = Team(machine, "Servers");
+                Assert.Equal(("AdaptiveLoadBalancing", X710 + " #2", X710), ((string)team.Attribute("TeamMode"), (string)team.Attribute("PrimaryAdapter"), (string)team.Attribute("SecondaryAdapter")));
+                Assert.NotNull(Node(form, "Servers"));
+
+                // A link aggregation team has no primary adapter.
+                Set(form, () => Info<ComboBox>(form, "TeamTypeCombobox").SelectedItem = "Static Link Aggregation");
+                Apply(form);
+                Set(form, () => Info<ComboBox>(form, "PrimaryAdapterCombobox").SelectedItem = X710);
+                Click(form, "ApplyChanges_Click");
+                Assert.Contains("no primary", Answer(DialogResult.OK).Single());
+                WaitIdle(form);
+                Assert.Equal(X710 + " #2", (string)Team(machine, "Servers").Attribute("PrimaryAdapter"));
+            });
+        }
+
+        [Fact]
+        public void TeamMembersAreListedWithTheirStatusAndModifyMembersAddsAndRemovesThem()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, "Team1");
+                WaitIdle(form);
+                Assert.Equal(new[] { X710 + ":Active", X710 + " #2:Active", X710 + " #3:Hardware missing" },
+                    OnWindowThread(form, () => form.teamMembers.TeamMembersListView.Items.Cast<ListViewItem>().Select(item => item.Text + ":" + item.SubItems[1].Text).ToArray()));
+            });
+            // A team with a missing member can't be changed; without it, it can.
+            var changed = machine.Machine;
+            changed.Root.Element("IANet_TeamOfAdapters").Elements("IANet_TeamMember").Last().Remove();
+            machine.Save(changed);
+            RunPROSet(form =>
+            {
+                Select(form, "Team1");
+                WaitIdle(form);
+                Post(form.teamMembers, "ModifyMembersButton_Click");
+                var dialog = OpenForm<ModifyMembers>();
+                Set(dialog, () => dialog.ModifyMembersCheckListView.Items.Cast<ListViewItem>().First(item => item.SubItems[1].Text == I350).Checked = true);
+                Set(dialog, () => dialog.ModifyMembersCheckListView.Items.Cast<ListViewItem>().First(item => item.SubItems[1].Text == X710 + " #2").Checked = false);
+                Post(dialog, "ApplyChangesButton_Click");
+                // I350's VLAN moves to the team.
+                Answer(DialogResult.Yes);
+                Assert.True(Eventually(() => Children(form, "Team1")?.Contains(I350) == true));
+                Assert.DoesNotContain(X710 + " #2", Children(form, "Team1"));
+                Assert.NotNull(Node(form, X710 + " #2"));
+                WaitIdle(form);
+                Assert.Equal(new[] { "{1C6A4E8B-0001-4C3A-9D2E-5F1A2B3C4D01}", "{1C6A4E8B-0003-4C3A-9D2E-5F1A2B3C4D03}" },
+                    Team(machine, "Team1").Elements("IANet_TeamMember").Select(member => (string)member.Attribute("DeviceID")));
+            });
+        }
+
+        [Fact]
+        public void RemoveTeamAndRemoveFromTeamEndTheMembership()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, X710 + " #2");
+                WaitIdle(form);
+                Click(form, "ANSTab_Click");
+                WaitIdle(form);
+                Click(form, "RemoveFromTeamButton_Click");
+                Assert.Equal(new[] { string.Format(Message("ACURemoveTeamMemberWarning"), X710 + " #2", "Team1") }, Answer(DialogResult.Yes));
+                Assert.True(Eventually(() => Node(form, X710 + " #2")?.Parent == null && Children(form, "Team1")?.Length == 2));
+                WaitIdle(form);
+
+                Select(form, "Team1");
+                WaitIdle(form);
+                Click(form, "RemoveTeamButton_Click");
+                Assert.Equal(new[] { string.Format(Message("ACURemoveTeamWarning"), "Team1") }, Answer(DialogResult.Yes));
+                Assert.True(Eventually(() => Node(form, "Team1") == null && Node(form, X710)?.Parent == null));
+                Assert.Null(Team(machine, "Team1"));
+                WaitIdle(form);
+            });
+        }
+            private static XElement TeamSetting(NetworkMachine machine, string keyword) =>
+            Team(machine, "Team1").Elements().First(setting => (string)setting.Attribute("RegistryKeyword") == keyword);
+
+        private static NetworkMachine WithoutMissingMember()
+        {
+            var machine = new NetworkMachine();
+            var changed = machine.Machine;
+            changed.Root.Element("IANet_TeamOfAdapters").Elements("IANet_TeamMember").Last().Remove();
+            machine.Save(changed);
+            return machine;
+        }
+
+        [Fact]
+        public void TeamSettingsProbesAndConnectionMonitoringWithTargetIPsAreAppliedOrDiscarded()
+        {
+            using var machine = WithoutMissingMember();
+            RunPROSet(form =>
+            {
+                Select(form, "Team1");
+                WaitIdle(form);
+                var settings = form.teamSettings;
+                var number = Field<NumericUpDown>(settings, "NormalSettingsNumericUpDown");
+                Set(form, () => settings.TeamSettingsListbox.SelectedItem = "Check Time");
+                Set(form, () => number.Value = 2000);
+                Click(form, "DiscardChanges_Click");
+                Answer(DialogResult.Yes);
+                Assert.True(Eventually(() => OnWindowThread(form, () => number.Value) == 1000));
+                WaitIdle(form);
+                Set(form, () => number.Value = 2000);
+                Set(form, () => settings.TeamSettingsListbox.SelectedItem = "Probes");
+                Set(form, () => settings.TeamSettingsListbox.SelectedItem = "Check Time");
+                Assert.Equal(2000, OnWindowThread(form, () => number.Value));
+
+                var probe = Field<TeamSettingProbe>(settings, "teamSettingProbe");
+                Set(form, () => settings.TeamSettingsListbox.SelectedItem = "Probes");
+                Assert.Equal(new[] { "Broadcast Probes", "Disabled", "Multicast Probes" }, OnWindowThread(form, () => probe.ProbesCombobox.Items.Cast<string>().OrderBy(item => item).ToArray()));
+                Set(form, () => probe.ProbesCombobox.SelectedItem = "Disabled");
+                Assert.False(OnWindowThread(form, () => probe.ProbesOptionsGroupBox.Enabled));
+                Set(form, () => settings.TeamSettingsListbox.SelectedItem = "Check Time");
+                Set(form, () => settings.TeamSettingsListbox.SelectedItem = "Probes");
+                Set(form, () => probe.ProbesCombobox.SelectedItem = "Multicast Probes");
+
+                var monitoring = Field<TeamSettingConnectionMonitoring>(settings, "teamSettingConnectionMonitoring");
+                Set(form, () => settings.TeamSettingsListbox.SelectedItem = "Connection Monitoring");
+                Assert.False(OnWindowThread(form, () => monitoring.CMModifyTargetIPsButton.Enabled));
+                Set(form, () => monitoring.CMCombobox.SelectedItem = "Enabled");
+                Assert.True(OnWindowThread(form, () => monitoring.CMModifyTargetIPsButton.Enabled));
+                Post(monitoring, "CMModifyTargetIPsButton_Click");
+                var dialog = OpenForm<ModifyTargetIPs>();
+                void Add(string address, string refusal = null)
+                {
+                    Set(dialog, () => dialog.IPTextbox.Text = address);
+                    if(refusal == null)
+                        Click(dialog, "AddNewTargetIPAddress_Click");
+                    else
+                    {
+                        Post(dialog, "AddNewTargetIPAddress_Click");
+                        Assert.Equal(new[] { Message(refusal) }, Answer(DialogResult.OK));
+                    }
+                }
+                Add("10.0.0.1");
+                Add("10.0.0.1", "ACUTargetIPExists");
+                foreach(var address in new[] { "10.0.0.2", "10.0.0.3", "10.0.0.4", "10.0.0.5" })
+                    Add(address);
+                Add("10.0.0.6", "ACUTargetIPMax");
+                Set(dialog, () => dialog.TargetIPAddressCheckListView.Items.Cast<ListViewItem>().First(item => item.SubItems[1].Text == "10.0.0.5").Checked = false);
+                Click(dialog, "CloseButton_Click");
+                Assert.Equal(new[] { "10.0.0.1", "10.0.0.2", "10.0.0.3", "10.0.0.4" }, OnWindowThread(form, () => monitoring.CMListbox.Items.Cast<string>().ToArray()));
+
+                Apply(form);
+                Assert.Equal(("i64:2000", "i64:1", "i64:1"), ((string)TeamSetting(machine, "CheckTime").Attribute("RegistryValue"), (string)TeamSetting(machine, "ProbePacketType").Attribute("RegistryValue"), (string)TeamSetting(machine, "ConnMonEnabled").Attribute("RegistryValue")));
+                Assert.Equal(("str[]:10.0.0.1|10.0.0.2|10.0.0.3|10.0.0.4", "str[]:10.0.0.5"), ((string)TeamSetting(machine, "ConnMonClients").Attribute("RegistryValue"), (string)TeamSetting(machine, "ConnMonClientsDisabled").Attribute("RegistryValue")));
+            });
+        }
+
+        [Fact]
+        public void AnAdaptersTeamingTabJoinsMovesAndLeavesTeamsAndSetsItsPriority()
+        {
+            using var machine = WithoutMissingMember();
+            var changed = machine.Machine;
+            changed.Root.Add(new XElement(changed.Root.Element("IANet_TeamOfAdapters")));
+            var second = changed.Root.Elements("IANet_TeamOfAdapters").Last();
+            second.SetAttributeValue("DeviceID", "{7D0C1F2E-0002-4B5A-8C9D-0E1F2A3B4C5D}");
+            second.SetAttributeValue("Caption", "Team2");
+            second.Elements("IANet_TeamMember").Skip(1).Remove();
+            second.Element("IANet_TeamMember").SetAttributeValue("DeviceID", "{1C6A4E8B-0004-4C3A-9D2E-5F1A2B3C4D04}");
+            machine.Save(changed);
+            RunPROSet(form =>
+            {
+                var team = Field<ComboBox>(form.teaming, "TeamCombobox");
+                var priority = Field<ComboBox>(form.teaming, "PriorityCombobox");
+                void OnTab(string adapter)
+                {
+                    Select(form, adapter);
+                    WaitIdle(form);
+                    Click(form, "ANSTab_Click");
+                    WaitIdle(form);
+                }
+                // With the tab seen and no team chosen, an advanced setting still applies.
+                OnTab(I350);
+                Click(form, "AdapterTab_Click");
+                Set(form, () => form.adapterSettings.ASList.SelectedItem = "Flow Control");
+                Set(form, () => form.adapterSettings.AScomboBox.SelectedItem = "Disabled");
+                Apply(form);
+                Assert.Equal("i64:0", (string)Adapter(machine.Machine, I350).Elements().First().Attribute("RegistryValue"));
+
+                OnTab(I350);
+                Set(form, () => team.SelectedItem = "Team1");
+                Click(form, "ApplyChanges_Click");
+                Answer(DialogResult.Yes);
+                Assert.True(Eventually(() => Children(form, "Team1")?.Contains(I350) == true));
+                WaitIdle(form);
+
+                OnTab(I350);
+                Set(form, () => priority.SelectedItem = Message("ACUPrimaryText"));
+                Apply(form);
+                Assert.Equal(I350, (string)Team(machine, "Team1").Attribute("PrimaryAdapter"));
+
+                OnTab(I350);
+                Set(form, () => team.SelectedItem = "Team2");
+                Apply(form);
+                Assert.True(Eventually(() => Children(form, "Team2")?.Contains(I350) == true));
+                Assert.Equal("NotSet", (string)Team(machine, "Team1").Attribute("PrimaryAdapter"));
+                WaitIdle(form);
+
+                OnTab(I350);
+                Set(form, () => team.SelectedItem = Message("ACUUnteamedText"));
+                Click(form, "ApplyChanges_Click");
+                Answer(DialogResult.Yes);
+                Assert.True(Eventually(() => Node(form, I350)?.Parent == null));
+                WaitIdle(form);
             });
         }
     }
