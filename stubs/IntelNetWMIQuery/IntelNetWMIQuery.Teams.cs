@@ -24,6 +24,10 @@ namespace Intel.PROSet.CommonInterface
 
         private const string NotSet = "NotSet";
 
+        private const string VlanClass = "IANet_Vlan";
+
+        private const long MaxVlanId = 4094;
+
         /// <summary>
         /// The team modes: the name shown, the name kept in TeamMode, the number kept in
         /// TeamingMode, and whether the mode uses a primary and secondary adapter.
@@ -174,17 +178,72 @@ namespace Intel.PROSet.CommonInterface
 
         public void RemoveTeam(CimInstance team) => Write(machine => Find(machine, team).Remove());
 
-        public CimInstance GetCreateVLANObject(CimInstance owner) => throw new NotImplementedException();
+        /// <summary>
+        /// The object that creates VLANs on the adapter or team: it stands for its owner.
+        /// </summary>
+        public CimInstance GetCreateVLANObject(CimInstance owner)
+        {
+            var creator = new CimInstance("IANet_VLANService");
+            Add(creator, "InstanceID", owner.CimInstanceProperties["InstanceID"].Value);
+            return creator;
+        }
 
-        public CimMethodResult ValidateCreateVLAN(CimInstance vlanCreator, CimInstance owner, string vlanIds, string vlanName) => throw new NotImplementedException();
+        /// <summary>
+        /// The IDs are one number, a list ("2,5,9") or ranges ("10-20"); 0 is the untagged VLAN.
+        /// </summary>
+        public CimMethodResult ValidateCreateVLAN(CimInstance vlanCreator, CimInstance owner, string vlanIds, string vlanName) => Read(machine =>
+        {
+            var taken = Find(machine, owner).Elements(VlanClass).Select(vlan => (long)Parse(vlan.Attribute("VLANNumber").Value)).ToList();
+            var ids = VlanIds(vlanIds);
+            return Result(ids == null || ids.Count == 0 ? $"\"{vlanIds}\" is not a VLAN ID, a list or a range of them."
+                : ids.FirstOrDefault(id => id > MaxVlanId) is long high && high > 0 ? $"VLAN ID {high} is not between 1 and {MaxVlanId}."
+                : ids.Where(taken.Contains).Select(id => (long?)id).FirstOrDefault() is long used ? (used == 0 ? "The adapter already has an untagged VLAN." : $"VLAN {used} already exists.")
+                : ids.Count != ids.Distinct().Count() ? "A VLAN ID is given twice."
+                : string.IsNullOrWhiteSpace(vlanName) ? "Enter a name for the VLAN."
+                : null);
+        });
 
-        public IEnumerable<CimInstance> CreateVLANs(CimInstance vlanCreator, string vlanIds, string[] vlanNames) => throw new NotImplementedException();
+        public IEnumerable<CimInstance> CreateVLANs(CimInstance vlanCreator, string vlanIds, string[] vlanNames) =>
+            VlanIds(vlanIds).Select((id, i) => CreateSingleVLAN(vlanCreator, id.ToString(), vlanNames?[i] ?? "VLAN" + id)).ToList();
 
-        public CimInstance CreateSingleVLAN(CimInstance vlanCreator, string vlanId, string vlanName) => throw new NotImplementedException();
+        public CimInstance CreateSingleVLAN(CimInstance vlanCreator, string vlanId, string vlanName)
+        {
+            var vlan = new XElement(VlanClass, new XAttribute("DeviceID", "{" + Guid.NewGuid().ToString().ToUpperInvariant() + "}"), new XAttribute("VLANID", vlanId),
+                new XAttribute("VLANName", vlanName), new XAttribute("VLANNumber", "i64:" + vlanId), new XAttribute("StatusInfoString", "Enabled"), new XAttribute("ConfigManagerErrorCode", "u32:0"));
+            Write(machine => Find(machine, vlanCreator).Add(vlan));
+            return Read(machine => ToInstance(machine.Root.Descendants(VlanClass).First(other => (string)other.Attribute("DeviceID") == (string)vlan.Attribute("DeviceID"))));
+        }
 
-        public CimMethodResult ValidateModifyVLAN(CimInstance vlan, long vlanNumber, string vlanName) => throw new NotImplementedException();
+        public CimMethodResult ValidateModifyVLAN(CimInstance vlan, long vlanNumber, string vlanName) => Read(machine =>
+        {
+            var element = Find(machine, vlan);
+            return Result(vlanNumber < 0 || vlanNumber > MaxVlanId ? $"VLAN ID {vlanNumber} is not between 1 and {MaxVlanId}."
+                : element.Parent.Elements(VlanClass).Any(other => other != element && (long)Parse(other.Attribute("VLANNumber").Value) == vlanNumber) ? (vlanNumber == 0 ? "The adapter already has an untagged VLAN." : $"VLAN {vlanNumber} already exists.")
+                : string.IsNullOrWhiteSpace(vlanName) ? "Enter a name for the VLAN."
+                : null);
+        });
 
-        public CimMethodResult ValidateRemoveVLANs(CimInstance vlan, string[] vlanIds) => throw new NotImplementedException();
+        public CimMethodResult ValidateRemoveVLANs(CimInstance vlan, string[] vlanIds) => Result(null);
+
+        /// <summary>
+        /// The IDs of a list of numbers and ranges, or null if it is not one.
+        /// </summary>
+        private static List<long> VlanIds(string text)
+        {
+            var ids = new List<long>();
+            foreach(var part in (text ?? "").Split(','))
+            {
+                var bounds = part.Split('-');
+                if(bounds.Length > 2 || !bounds.All(bound => long.TryParse(bound.Trim(), out _)))
+                    return null;
+                long first = long.Parse(bounds[0]), last = long.Parse(bounds[bounds.Length - 1]);
+                if(last < first || last - first > MaxVlanId)
+                    return null;
+                for(long id = first; id <= last; id++)
+                    ids.Add(id);
+            }
+            return ids;
+        }
 
         /// <summary>
         /// Why the adapters can't join the team (null for a new one), which then has count members.

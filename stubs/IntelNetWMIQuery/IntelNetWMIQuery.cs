@@ -187,6 +187,9 @@ namespace Intel.PROSet.CommonInterface
             }
             if(element.Attribute("RegistryValue") != null)
                 Applied(element);
+            // A VLAN's ID is its number.
+            if(element.Name.LocalName == "IANet_Vlan")
+                element.SetAttributeValue("VLANID", Parse(element.Attribute("VLANNumber").Value).ToString());
             // The driver runs DCB as soon as it is turned on.
             if((string)element.Attribute("RegistryKeyword") == "DCB" && element.Parent.Elements().FirstOrDefault(setting => (string)setting.Attribute("RegistryKeyword") == "DCB_Status") is XElement status)
             {

@@ -1,0 +1,136 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Intel.Network.Tests.NetworkMachine;
+
+namespace Intel.Network.Tests
+{
+    public class VlanTests
+    {
+        private const string I350 = "Intel(R) Ethernet Server Adapter I350-T2";
+
+        private static string Message(string name) => OutputMessages.ResourceManager.GetString(name);
+
+        private static string[] Rows(PROSet form) => OnWindowThread(form, () =>
+            form.VLANs.VLANListview.Items.Cast<ListViewItem>().Select(item => string.Join("|", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(sub => sub.Text))).OrderBy(row => row).ToArray());
+
+        private static string[] MachineVlans(NetworkMachine machine) =>
+            Adapter(machine.Machine, I350).Elements("IANet_Vlan").Select(vlan => (string)vlan.Attribute("VLANID") + "|" + (string)vlan.Attribute("VLANName")).OrderBy(row => row).ToArray();
+
+        private static void Set(Control control, Action change) => OnWindowThread(control, () => { change(); return 0; });
+
+        private static void Check(PROSet form, params string[] ids) => Set(form, () =>
+        {
+            foreach(ListViewItem item in form.VLANs.VLANListview.Items)
+                item.Checked = ids.Contains(item.SubItems[1].Text);
+        });
+
+        private static void OpenTab(PROSet form, string node)
+        {
+            Select(form, node);
+            WaitIdle(form);
+            Click(form, "ANSTab_Click");
+            WaitIdle(form);
+        }
+
+        /// <summary>
+        /// Creates VLANs with the New VLANs dialog; a refused ID leaves the dialog open with the
+        /// provider's message, which is returned.
+        /// </summary>
+        private static string Create(PROSet form, string ids, string name = null, bool untagged = false)
+        {
+            Post(form.VLANs, "VLANNewButton_Click");
+            var dialog = Wait(() => Application.OpenForms.OfType<NewVLANs>().FirstOrDefault());
+            Set(dialog, () =>
+            {
+                if(untagged)
+                    Field<CheckBox>(dialog, "VLANUntaggedCheckBox").Checked = true;
+                else
+                    Field<TextBox>(dialog, "IDTextbox").Text = ids;
+                if(name != null)
+                    Field<TextBox>(dialog, "NameTextbox").Text = name;
+            });
+            Click(dialog, "CreateVLANsButton_Click");
+            string refusal = null;
+            Assert.True(Eventually(() => !Application.OpenForms.OfType<NewVLANs>().Any() || (refusal = CloseMessageBoxes().FirstOrDefault()) != null));
+            if(refusal != null)
+            {
+                Assert.True(Eventually(() => OnWindowThread(dialog, () => dialog.Enabled)));
+                Click(dialog, "CancelButton_Click");
+            }
+            WaitIdle(form);
+            return refusal;
+        }
+
+        private static T Wait<T>(Func<T> find) where T : class
+        {
+            T found = null;
+            Assert.True(Eventually(() => (found = find()) != null));
+            return found;
+        }
+
+        [Fact]
+        public void AnAdaptersVlansAreListedAndATeamMemberShowsItsWarning()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                OpenTab(form, I350);
+                Assert.Equal(new[] { "10|Servers|Enabled" }, Rows(form));
+                OpenTab(form, "Intel(R) Ethernet Controller X710 for 10GbE SFP+");
+                Assert.True(OnWindowThread(form, () => form.VLANs.VLANWarningMessage.Visible && !form.VLANs.VLANBodyPanel.Visible));
+            });
+        }
+
+        [Fact]
+        public void NewVlansAreMadeOneByOneFromAListOrRangeAndUntaggedAndARefusedIdShowsItsMessage()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                OpenTab(form, I350);
+                Assert.Null(Create(form, "20", "Web"));
+                Assert.Null(Create(form, "30-32,40"));
+                Assert.Null(Create(form, null, "Native", untagged: true));
+                var expected = new[] { "0|Native", "10|Servers", "20|Web", "30|VLAN30", "31|VLAN31", "32|VLAN32", "40|VLAN40" };
+                Assert.Equal(expected, Rows(form).Select(row => row.Substring(0, row.LastIndexOf('|'))));
+                Assert.Equal(expected, MachineVlans(machine));
+
+                Assert.Contains("not between 1 and 4094", Create(form, "5000"));
+                Assert.Contains("already exists", Create(form, "8-12"));
+                Assert.Contains("already has an untagged VLAN", Create(form, null, "Other", untagged: true));
+                Assert.Contains("is not a VLAN ID", Create(form, "7-"));
+                Assert.Equal(expected, MachineVlans(machine));
+            });
+        }
+
+        [Fact]
+        public void AVlansIdAndNameAreModifiedAndSeveralAreRemovedAfterConfirming()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                OpenTab(form, I350);
+                Assert.Null(Create(form, "20-22"));
+                Check(form, "10");
+                Post(form.VLANs, "VLANModifyButton_Click");
+                var dialog = Wait(() => Application.OpenForms.OfType<ModifyVLAN>().FirstOrDefault());
+                Set(dialog, () => Field<TextBox>(dialog, "ModifyIDTextbox").Text = "11");
+                Set(dialog, () => Field<TextBox>(dialog, "ModifyNameTextbox").Text = "Storage");
+                Click(dialog, "ApplyChangesButton_Click");
+                Assert.True(Eventually(() => !Application.OpenForms.OfType<ModifyVLAN>().Any()));
+                WaitIdle(form);
+                Assert.Contains("11|Storage|Enabled", Rows(form));
+                Assert.Contains("11|Storage", MachineVlans(machine));
+
+                Check(form, "20", "22");
+                Click(form.VLANs, "VLANRemoveButton_Click");
+                Assert.Equal(new[] { string.Format(Message("ACUVlanRemoveWarning"), 2) }, Answer(DialogResult.Yes));
+                Assert.True(Eventually(() => Rows(form).Length == 2));
+                WaitIdle(form);
+                Assert.Equal(new[] { "11|Storage", "21|VLAN21" }, MachineVlans(machine));
+            });
+        }
+    }
+}
