@@ -12,7 +12,7 @@ from fontTools.ttLib import TTFont
 
 FAMILY = "Intel Clear"
 SOURCES = {"Regular": "LiberationSans-Regular.ttf", "Bold": "LiberationSans-Bold.ttf", "Italic": "LiberationSans-Italic.ttf"}
-LINE_HEIGHT = 3400  # font units of the 2048 per em
+LINE_HEIGHT = 3300  # font units of the 2048 per em
 
 target = os.path.expanduser("~/.local/share/fonts")
 os.makedirs(target, exist_ok=True)
