@@ -81,8 +81,9 @@ namespace Intel.Network
         {
             base.OnKeyPress(e);
 
-            // Only accept digits and control keys
-            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar))
+            // Only accept digits, control keys and the dots between octets, which the native
+            // control draws itself but a plain text box (as under Mono) needs typed
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
             {
                 e.Handled = true;
             }
