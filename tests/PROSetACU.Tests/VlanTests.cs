@@ -80,6 +80,13 @@ namespace Intel.Network.Tests
                 Assert.Equal(new[] { "10|Servers|Enabled" }, Rows(form));
                 OpenTab(form, "Intel(R) Ethernet Controller X710 for 10GbE SFP+");
                 Assert.True(OnWindowThread(form, () => form.VLANs.VLANWarningMessage.Visible && !form.VLANs.VLANBodyPanel.Visible));
+
+                // Bound to a virtual switch: New locks the VLANs and teaming instead of opening.
+                machine.Change(I350, "Warnings", "u64:32");
+                OpenTab(form, I350);
+                Click(form.VLANs, "VLANNewButton_Click");
+                Assert.False(OnWindowThread(form, () => form.VLANs.VLANBodyPanel.Enabled || form.teaming.TeamingBodyPanel.Enabled));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), open => open is NewVLANs);
             });
         }
 
