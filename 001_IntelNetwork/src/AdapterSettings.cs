@@ -371,7 +371,7 @@ namespace Intel.Network
             Cursor = Cursors.Hand;
         }
 
-        private void DefaultCursor(object sender, EventArgs e)
+        private void RestoreCursor(object sender, EventArgs e)
         {
             Cursor = Cursors.Default;
         }
@@ -411,7 +411,7 @@ namespace Intel.Network
             ASHelpIcon.SizeMode = PictureBoxSizeMode.StretchImage;
             ASHelpIcon.Click += ASHelpIcon_Click;
             ASHelpIcon.MouseEnter += HandCursor;
-            ASHelpIcon.MouseLeave += DefaultCursor;
+            ASHelpIcon.MouseLeave += RestoreCursor;
             ASArrow.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             ASArrow.Image = Properties.Resources._076_up;
             ASArrow.Location = new Point(383, 9);
@@ -420,7 +420,7 @@ namespace Intel.Network
             ASArrow.SizeMode = PictureBoxSizeMode.StretchImage;
             ASArrow.Click += ASArrow_Click;
             ASArrow.MouseEnter += HandCursor;
-            ASArrow.MouseLeave += DefaultCursor;
+            ASArrow.MouseLeave += RestoreCursor;
             ASList.BorderStyle = BorderStyle.FixedSingle;
             ASList.HorizontalScrollbar = true;
             ASList.IntegralHeight = false;
@@ -471,7 +471,7 @@ namespace Intel.Network
             ASUseDefaultButton.UseVisualStyleBackColor = true;
             ASUseDefaultButton.Click += ASUseDefaultButton_Click;
             ASUseDefaultButton.MouseEnter += HandCursor;
-            ASUseDefaultButton.MouseLeave += DefaultCursor;
+            ASUseDefaultButton.MouseLeave += RestoreCursor;
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             BackColor = Color.WhiteSmoke;

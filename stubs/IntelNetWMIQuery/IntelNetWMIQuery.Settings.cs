@@ -45,13 +45,19 @@ namespace Intel.PROSet.CommonInterface
             else if(stored.CimInstanceProperties["Pattern"]?.Value is string pattern && !Regex.IsMatch(value?.ToString() ?? "", pattern))
                 refusal = $"\"{value}\" is not a valid value of {name}.";
 
+            return Result(refusal, true.Equals(stored.CimInstanceProperties["RebootRequired"]?.Value)
+                ? Message(MessageYesNoQuestion, RebootMessage, $"The new value of {name} takes effect after the computer restarts. Change it?")
+                : null);
+        }
+
+        /// <summary>
+        /// A refusal as a stop message, or else the question if there is one.
+        /// </summary>
+        private static CimMethodResult Result(string refusal, CimInstance question = null)
+        {
             var result = new CimMethodResult(0u);
-            var messages = refusal != null
-                ? new[] { Message(MessageStop, 0, refusal) }
-                : true.Equals(stored.CimInstanceProperties["RebootRequired"]?.Value)
-                    ? new[] { Message(MessageYesNoQuestion, RebootMessage, $"The new value of {name} takes effect after the computer restarts. Change it?") }
-                    : new CimInstance[0];
-            result.OutParameters.Add(CimMethodParameter.Create("WarningMessages", messages, CimFlags.None));
+            result.OutParameters.Add(CimMethodParameter.Create("WarningMessages",
+                refusal != null ? new[] { Message(MessageStop, 0, refusal) } : question != null ? new[] { question } : new CimInstance[0], CimFlags.None));
             return result;
         }
 

@@ -276,14 +276,6 @@ namespace Intel.PROSet.CommonInterface
                 ? Message(MessageYesNoQuestion, VlansMoveToTeam, "The adapters' VLANs can move to the team. Keep them on the team?")
                 : null;
 
-        private static CimMethodResult Result(string refusal, CimInstance question = null)
-        {
-            var result = new CimMethodResult(0u);
-            result.OutParameters.Add(CimMethodParameter.Create("WarningMessages",
-                refusal != null ? new[] { Message(MessageStop, 0, refusal) } : question != null ? new[] { question } : new CimInstance[0], CimFlags.None));
-            return result;
-        }
-
         private static void AddMessage(CimMethodResult result, CimInstance message) =>
             result.OutParameters["WarningMessages"].Value = ((CimInstance[])result.OutParameters["WarningMessages"].Value).Concat(new[] { message }).ToArray();
 

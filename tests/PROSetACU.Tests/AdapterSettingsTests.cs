@@ -12,8 +12,6 @@ namespace Intel.Network.Tests
     {
         private const string X710 = "Intel(R) Ethernet Controller X710 for 10GbE SFP+";
 
-        private static string Message(string name) => OutputMessages.ResourceManager.GetString(name);
-
         private static XElement Setting(NetworkMachine machine, string keyword) =>
             Adapter(machine.Machine, X710).Elements().First(setting => (string)setting.Attribute("RegistryKeyword") == keyword);
 

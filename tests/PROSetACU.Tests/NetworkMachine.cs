@@ -82,6 +82,38 @@ namespace Intel.Network.Tests
 
         public void Dispose() => File.Delete(file);
 
+        public static string Message(string name) => OutputMessages.ResourceManager.GetString(name);
+
+        /// <summary>
+        /// Team1 without its member whose hardware is missing, so that its panels can be changed.
+        /// </summary>
+        public void RemoveMissingMember()
+        {
+            var machine = Machine;
+            machine.Root.Element("IANet_TeamOfAdapters").Elements("IANet_TeamMember").Last().Remove();
+            Save(machine);
+        }
+
+        public static T Wait<T>(Func<T> find) where T : class
+        {
+            T found = null;
+            Assert.True(Eventually(() => (found = find()) != null));
+            return found;
+        }
+
+        public static void Set(Control control, Action change) => OnWindowThread(control, () => { change(); return 0; });
+
+        /// <summary>
+        /// Selects the adapter or team and opens its Teaming/VLANs tab.
+        /// </summary>
+        public static void OpenTeamingTab(PROSet form, string node)
+        {
+            Select(form, node);
+            WaitIdle(form);
+            Click(form, "ANSTab_Click");
+            WaitIdle(form);
+        }
+
         public static bool Eventually(Func<bool> condition, int seconds = 20)
         {
             for(var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(100))

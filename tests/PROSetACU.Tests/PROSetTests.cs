@@ -24,8 +24,6 @@ namespace Intel.Network.Tests
 
         private static (int, string) State(PROSet form, string node) => OnWindowThread(form, () => (Node(form, node)?.ImageIndex ?? -1, Node(form, node)?.ToolTipText));
 
-        private static string Message(string name) => OutputMessages.ResourceManager.GetString(name);
-
         [Theory]
         [InlineData(20348, "1.0.0.0", "ACUIncompatibleVersion")]
         [InlineData(17000, "30.0.0.0", "ACUNoOSSupport")]

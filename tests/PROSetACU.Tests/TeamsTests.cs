@@ -13,31 +13,17 @@ namespace Intel.Network.Tests
 
         private const string X710 = "Intel(R) Ethernet Controller X710 for 10GbE SFP+";
 
-        private static string Message(string name) => OutputMessages.ResourceManager.GetString(name);
-
         private static XElement Team(NetworkMachine machine, string name) =>
             machine.Machine.Root.Elements("IANet_TeamOfAdapters").FirstOrDefault(team => (string)team.Attribute("Caption") == name);
 
         private static string[] Children(PROSet form, string node) =>
             OnWindowThread(form, () => Node(form, node)?.Nodes.Cast<TreeNode>().Select(child => child.Text).ToArray());
 
-        private static T Wait<T>(Func<T> find) where T : class
-        {
-            T found = null;
-            Assert.True(Eventually(() => (found = find()) != null));
-            return found;
-        }
-
         private static T OpenForm<T>() where T : Form => Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault());
-
-        private static void Set(Control control, Action change) => OnWindowThread(control, () => { change(); return 0; });
 
         private static TeamWizard OpenWizard(PROSet form, string adapter)
         {
-            Select(form, adapter);
-            WaitIdle(form);
-            Click(form, "ANSTab_Click");
-            WaitIdle(form);
+            OpenTeamingTab(form, adapter);
             Post(form.teaming, "CreateTeamButton_Click");
             return OpenForm<TeamWizard>();
         }
@@ -170,9 +156,7 @@ namespace Intel.Network.Tests
                     OnWindowThread(form, () => form.teamMembers.TeamMembersListView.Items.Cast<ListViewItem>().Select(item => item.Text + ":" + item.SubItems[1].Text).ToArray()));
             });
             // A team with a missing member can't be changed; without it, it can.
-            var changed = machine.Machine;
-            changed.Root.Element("IANet_TeamOfAdapters").Elements("IANet_TeamMember").Last().Remove();
-            machine.Save(changed);
+            machine.RemoveMissingMember();
             RunPROSet(form =>
             {
                 Select(form, "Team1");
@@ -220,19 +204,11 @@ namespace Intel.Network.Tests
             private static XElement TeamSetting(NetworkMachine machine, string keyword) =>
             Team(machine, "Team1").Elements().First(setting => (string)setting.Attribute("RegistryKeyword") == keyword);
 
-        private static NetworkMachine WithoutMissingMember()
-        {
-            var machine = new NetworkMachine();
-            var changed = machine.Machine;
-            changed.Root.Element("IANet_TeamOfAdapters").Elements("IANet_TeamMember").Last().Remove();
-            machine.Save(changed);
-            return machine;
-        }
-
         [Fact]
         public void TeamSettingsProbesAndConnectionMonitoringWithTargetIPsAreAppliedOrDiscarded()
         {
-            using var machine = WithoutMissingMember();
+            using var machine = new NetworkMachine();
+            machine.RemoveMissingMember();
             RunPROSet(form =>
             {
                 Select(form, "Team1");
@@ -295,7 +271,8 @@ namespace Intel.Network.Tests
         [Fact]
         public void AnAdaptersTeamingTabJoinsMovesAndLeavesTeamsAndSetsItsPriority()
         {
-            using var machine = WithoutMissingMember();
+            using var machine = new NetworkMachine();
+            machine.RemoveMissingMember();
             var changed = machine.Machine;
             changed.Root.Add(new XElement(changed.Root.Element("IANet_TeamOfAdapters")));
             var second = changed.Root.Elements("IANet_TeamOfAdapters").Last();
@@ -308,41 +285,34 @@ namespace Intel.Network.Tests
             {
                 var team = Field<ComboBox>(form.teaming, "TeamCombobox");
                 var priority = Field<ComboBox>(form.teaming, "PriorityCombobox");
-                void OnTab(string adapter)
-                {
-                    Select(form, adapter);
-                    WaitIdle(form);
-                    Click(form, "ANSTab_Click");
-                    WaitIdle(form);
-                }
                 // With the tab seen and no team chosen, an advanced setting still applies.
-                OnTab(I350);
+                OpenTeamingTab(form, I350);
                 Click(form, "AdapterTab_Click");
                 Set(form, () => form.adapterSettings.ASList.SelectedItem = "Flow Control");
                 Set(form, () => form.adapterSettings.AScomboBox.SelectedItem = "Disabled");
                 Apply(form);
                 Assert.Equal("i64:0", (string)Adapter(machine.Machine, I350).Elements().First().Attribute("RegistryValue"));
 
-                OnTab(I350);
+                OpenTeamingTab(form, I350);
                 Set(form, () => team.SelectedItem = "Team1");
                 Click(form, "ApplyChanges_Click");
                 Answer(DialogResult.Yes);
                 Assert.True(Eventually(() => Children(form, "Team1")?.Contains(I350) == true));
                 WaitIdle(form);
 
-                OnTab(I350);
+                OpenTeamingTab(form, I350);
                 Set(form, () => priority.SelectedItem = Message("ACUPrimaryText"));
                 Apply(form);
                 Assert.Equal(I350, (string)Team(machine, "Team1").Attribute("PrimaryAdapter"));
 
-                OnTab(I350);
+                OpenTeamingTab(form, I350);
                 Set(form, () => team.SelectedItem = "Team2");
                 Apply(form);
                 Assert.True(Eventually(() => Children(form, "Team2")?.Contains(I350) == true));
                 Assert.Equal("NotSet", (string)Team(machine, "Team1").Attribute("PrimaryAdapter"));
                 WaitIdle(form);
 
-                OnTab(I350);
+                OpenTeamingTab(form, I350);
                 Set(form, () => team.SelectedItem = Message("ACUUnteamedText"));
                 Click(form, "ApplyChanges_Click");
                 Answer(DialogResult.Yes);

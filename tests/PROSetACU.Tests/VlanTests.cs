@@ -10,29 +10,17 @@ namespace Intel.Network.Tests
     {
         private const string I350 = "Intel(R) Ethernet Server Adapter I350-T2";
 
-        private static string Message(string name) => OutputMessages.ResourceManager.GetString(name);
-
         private static string[] Rows(PROSet form) => OnWindowThread(form, () =>
             form.VLANs.VLANListview.Items.Cast<ListViewItem>().Select(item => string.Join("|", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(sub => sub.Text))).OrderBy(row => row).ToArray());
 
         private static string[] MachineVlans(NetworkMachine machine) =>
             Adapter(machine.Machine, I350).Elements("IANet_Vlan").Select(vlan => (string)vlan.Attribute("VLANID") + "|" + (string)vlan.Attribute("VLANName")).OrderBy(row => row).ToArray();
 
-        private static void Set(Control control, Action change) => OnWindowThread(control, () => { change(); return 0; });
-
         private static void Check(PROSet form, params string[] ids) => Set(form, () =>
         {
             foreach(ListViewItem item in form.VLANs.VLANListview.Items)
                 item.Checked = ids.Contains(item.SubItems[1].Text);
         });
-
-        private static void OpenTab(PROSet form, string node)
-        {
-            Select(form, node);
-            WaitIdle(form);
-            Click(form, "ANSTab_Click");
-            WaitIdle(form);
-        }
 
         /// <summary>
         /// Creates VLANs with the New VLANs dialog; a refused ID leaves the dialog open with the
@@ -63,27 +51,20 @@ namespace Intel.Network.Tests
             return refusal;
         }
 
-        private static T Wait<T>(Func<T> find) where T : class
-        {
-            T found = null;
-            Assert.True(Eventually(() => (found = find()) != null));
-            return found;
-        }
-
         [Fact]
         public void AnAdaptersVlansAreListedAndATeamMemberShowsItsWarning()
         {
             using var machine = new NetworkMachine();
             RunPROSet(form =>
             {
-                OpenTab(form, I350);
+                OpenTeamingTab(form, I350);
                 Assert.Equal(new[] { "10|Servers|Enabled" }, Rows(form));
-                OpenTab(form, "Intel(R) Ethernet Controller X710 for 10GbE SFP+");
+                OpenTeamingTab(form, "Intel(R) Ethernet Controller X710 for 10GbE SFP+");
                 Assert.True(OnWindowThread(form, () => form.VLANs.VLANWarningMessage.Visible && !form.VLANs.VLANBodyPanel.Visible));
 
                 // Bound to a virtual switch: New locks the VLANs and teaming instead of opening.
                 machine.Change(I350, "Warnings", "u64:32");
-                OpenTab(form, I350);
+                OpenTeamingTab(form, I350);
                 Click(form.VLANs, "VLANNewButton_Click");
                 Assert.False(OnWindowThread(form, () => form.VLANs.VLANBodyPanel.Enabled || form.teaming.TeamingBodyPanel.Enabled));
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), open => open is NewVLANs);
@@ -96,7 +77,7 @@ namespace Intel.Network.Tests
             using var machine = new NetworkMachine();
             RunPROSet(form =>
             {
-                OpenTab(form, I350);
+                OpenTeamingTab(form, I350);
                 Assert.Null(Create(form, "20", "Web"));
                 Assert.Null(Create(form, "30-32,40"));
                 Assert.Null(Create(form, null, "Native", untagged: true));
@@ -118,7 +99,7 @@ namespace Intel.Network.Tests
             using var machine = new NetworkMachine();
             RunPROSet(form =>
             {
-                OpenTab(form, I350);
+                OpenTeamingTab(form, I350);
                 Assert.Null(Create(form, "20-22"));
                 Check(form, "10");
                 Post(form.VLANs, "VLANModifyButton_Click");
