@@ -16,6 +16,8 @@ namespace IAStorIcon
 
         private readonly UserSettingsProvider userSettingsProvider;
 
+        private SystemState? shownState;
+
         public StorageIcon()
         {
             userSettingsProvider = new UserSettingsProvider();
@@ -36,6 +38,7 @@ namespace IAStorIcon
             userSettingsProvider.UserSettingsWatcher.Created += OnUserSettingsChanged;
             userSettingsProvider.UserSettingsWatcher.Renamed += OnUserSettingsChanged;
             popups.Poller.StorageEventRaised += OnStorageEvent;
+            popups.Poller.Polled += UpdateTrayIcon;
             if(popups.Initialize())
             {
                 UpdateTrayIcon();
@@ -53,6 +56,7 @@ namespace IAStorIcon
             userSettingsProvider.UserSettingsWatcher.Created -= OnUserSettingsChanged;
             userSettingsProvider.UserSettingsWatcher.Renamed -= OnUserSettingsChanged;
             popups.Poller.StorageEventRaised -= OnStorageEvent;
+            popups.Poller.Polled -= UpdateTrayIcon;
             popups.Dispose();
             userSettingsProvider.Dispose();
             if(!IconForm.IsDisposed)
@@ -68,14 +72,7 @@ namespace IAStorIcon
         private void OnStorageEvent(StorageEvent @event)
         {
             @event.WriteEventLogEntry();
-            if(IconForm.InvokeRequired)
-            {
-                IconForm.Invoke((MethodInvoker)UpdateTrayIcon);
-            }
-            else
-            {
-                UpdateTrayIcon();
-            }
+            UpdateTrayIcon();
 
             var settings = userSettingsProvider.IconSettings;
             ToolTipIcon? toolTipIcon = @event.Severity switch
@@ -97,9 +94,26 @@ namespace IAStorIcon
             IconForm.RefreshNotificationsState();
         }
 
+        /// <summary>
+        /// Called by the poller too, after each poll; the icon is changed on the window's thread,
+        /// and only when the state it shows has changed.
+        /// </summary>
         private void UpdateTrayIcon()
         {
-            IconForm.SetTrayIcon(popups.GetCurrentSystemState() switch
+            if(IconForm.InvokeRequired)
+            {
+                IconForm.Invoke((MethodInvoker)UpdateTrayIcon);
+                return;
+            }
+
+            var state = popups.GetCurrentSystemState();
+            if(state == shownState)
+            {
+                return;
+            }
+
+            shownState = state;
+            IconForm.SetTrayIcon(state switch
             {
                 SystemState.Error => Resources.TrayDiskError,
                 SystemState.Warning or SystemState.TrialExpired => Resources.TrayDiskWarning,

@@ -85,35 +85,33 @@ namespace SSI_Managed
 
         /// <summary>
         /// Each element's attributes fill the fields of the same name; a missing attribute leaves
-        /// the field at its default.
+        /// the field at its default. A file that can't be read whole (a value the driver doesn't
+        /// know, a half-written file) fails as the driver's calls do.
         /// </summary>
         private static T[] Read<T>(string element) where T : new()
         {
-            XDocument system;
             try
             {
-                system = XDocument.Load(Environment.GetEnvironmentVariable(SimulationFileVariable));
+                return XDocument.Load(Environment.GetEnvironmentVariable(SimulationFileVariable)).Root.Elements(element).Select(node =>
+                {
+                    var info = new T();
+                    foreach(var field in typeof(T).GetFields())
+                    {
+                        string value = (string)node.Attribute(field.Name);
+                        if(value != null)
+                        {
+                            field.SetValue(info, field.FieldType.IsEnum
+                                ? Enum.Parse(field.FieldType, value)
+                                : Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                        }
+                    }
+                    return info;
+                }).ToArray();
             }
             catch(Exception e)
             {
                 throw new NativeException("The storage service is not available.", e);
             }
-
-            return system.Root.Elements(element).Select(node =>
-            {
-                var info = new T();
-                foreach(var field in typeof(T).GetFields())
-                {
-                    string value = (string)node.Attribute(field.Name);
-                    if(value != null)
-                    {
-                        field.SetValue(info, field.FieldType.IsEnum
-                            ? Enum.Parse(field.FieldType, value)
-                            : Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
-                    }
-                }
-                return info;
-            }).ToArray();
         }
     }
 }

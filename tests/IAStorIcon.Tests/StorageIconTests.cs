@@ -103,6 +103,34 @@ namespace IAStorIcon.Tests
         }
 
         [Fact]
+        public void TheIconFollowsATrialThatChangesWhileItRuns()
+        {
+            using var machine = new SimulatedMachine();
+            RunProgram(storageIcon =>
+            {
+                machine.Storage = NormalStorage.Replace("TrialState='disabled'", "TrialState='expired'");
+
+                Assert.True(Eventually(() => TrayColor(storageIcon) == ColorOf(Resources.TrayDiskWarning), 5));
+                Assert.Empty(machine.Entries);
+            });
+        }
+
+        [Fact]
+        public void AStorageFileThatCantBeReadSkipsOnlyThatPoll()
+        {
+            using var machine = new SimulatedMachine();
+            RunProgram(storageIcon =>
+            {
+                machine.Storage = NormalStorage.Replace("State='normal'", "State='rebuilding'");
+                Thread.Sleep(4000);
+                machine.Storage = NormalStorage.Replace("State='normal'", "State='failed'");
+
+                Assert.True(Eventually(() => machine.Entries.Length == 1));
+                Assert.Equal("Volume Volume_0000 is now failed.", machine.Entries[0].Message);
+            });
+        }
+
+        [Fact]
         public void BalloonTipsFollowTheUsersSeverityChoiceButTheEventLogTakesAll()
         {
             using var machine = new SimulatedMachine();

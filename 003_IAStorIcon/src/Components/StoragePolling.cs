@@ -30,6 +30,11 @@ namespace Components
 
         public event Action<StorageEvent> StorageEventRaised;
 
+        /// <summary>
+        /// Raised after each poll that read the storage system, with its events already raised.
+        /// </summary>
+        public event Action Polled;
+
         public PollingManager PollingManager { get; }
 
         public void DrivePropertyChangedEventHandler(object sender, PropertyChangedEventArgs e)
@@ -78,7 +83,7 @@ namespace Components
         /// <summary>
         /// Reads the storage system again; updates of known drives and volumes raise their
         /// PropertyChanged, and the ones that came or went are handed to the added and removed
-        /// events. Without the storage service the poll is skipped.
+        /// events, and Polled follows. Without the storage service the poll is skipped.
         /// </summary>
         private void Poll()
         {
@@ -104,6 +109,7 @@ namespace Components
                 DriveAddedEvent?.Invoke(drive);
             foreach(var drive in drives.Except(management.Drives.Values))
                 DriveRemovedEvent?.Invoke(drive);
+            Polled?.Invoke();
         }
     }
 }
