@@ -140,7 +140,8 @@ namespace Intel.Network.Tests
             OnWindowThread(owner, () => owner.BeginInvoke((Action)(() => Click(owner, handler))));
 
         /// <summary>
-        /// The texts of the message boxes open now, each answered once read.
+        /// The texts of the message boxes open now, each answered once read. Mono's dialog loop
+        /// sees the answer only after it handles a window message, so one is posted.
         /// </summary>
         public static string[] CloseMessageBoxes(DialogResult answer = DialogResult.Cancel) => Application.OpenForms.Cast<Form>().ToArray()
             .Where(form => form.GetType().Name == "MessageBoxForm")
@@ -148,6 +149,9 @@ namespace Intel.Network.Tests
             {
                 string text = Field<string>(form, "msgbox_text");
                 form.DialogResult = answer;
+                var msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+                typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { form.Handle, Enum.ToObject(msg, 0), IntPtr.Zero, IntPtr.Zero });
                 return text;
             })).ToArray();
 
