@@ -317,6 +317,11 @@ namespace Intel.Network
                     {
                         m_PROSet.m_IntelNetQueryObject.SetObject(SettingClass.ModifiedSetting);
                         m_ModifiedSettingList.Remove(SettingClass);
+                        // A new performance profile counts from now on, as it does when the adapter is selected.
+                        if (SettingClass.ModifiedSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("PerformanceProfile"))
+                        {
+                            AS_SetPerformanceProfileSettings(SettingClass.ModifiedSetting.CimInstanceProperties["RegistryValue"].Value.ToString());
+                        }
                         m_bAdapterSettingsRebootRequired |= rebootRequired;
                     }
                 }

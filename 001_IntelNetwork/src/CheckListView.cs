@@ -9,7 +9,8 @@ namespace Common
     /// <summary>
     /// A details ListView that draws a check box in its first column's header, which checks or
     /// unchecks every item. A click on another column's header sorts by that column, and with
-    /// UseRemoveColumn a click in the last column removes that item.
+    /// UseRemoveColumn a column of its own follows the designer's columns, where a click on an
+    /// item's remove mark removes that item.
     /// </summary>
     public class CheckListView : ListView
     {
@@ -42,6 +43,13 @@ namespace Common
 
         public bool UseRemoveColumn { get; set; }
 
+        private ColumnHeader removeColumn;
+
+        private bool IsRemoveColumn(int column)
+        {
+            return removeColumn != null && column == removeColumn.Index;
+        }
+
         /// <summary>
         /// Checks or unchecks every item, as the header check box does.
         /// </summary>
@@ -72,6 +80,18 @@ namespace Common
                 BeginInvoke((Action)(() => Items[e.Index].Checked = e.NewValue == CheckState.Checked));
         }
 
+        /// <summary>
+        /// The remove column is added once the designer's columns are all there.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            if (UseRemoveColumn && removeColumn == null)
+            {
+                removeColumn = Columns.Add("", 22);
+            }
+            base.OnHandleCreated(e);
+        }
+
         protected override void OnColumnClick(ColumnClickEventArgs e)
         {
             base.OnColumnClick(e);
@@ -95,14 +115,17 @@ namespace Common
             }
         }
 
+        /// <summary>
+        /// An item with a remove mark is drawn column by column, so that the mark is drawn.
+        /// </summary>
         protected override void OnDrawItem(DrawListViewItemEventArgs e)
         {
-            e.DrawDefault = true;
+            e.DrawDefault = removeColumn == null;
         }
 
         protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
         {
-            if(UseRemoveColumn && e.ColumnIndex == Columns.Count - 1)
+            if (IsRemoveColumn(e.ColumnIndex))
             {
                 e.DrawBackground();
                 TextRenderer.DrawText(e.Graphics, "X", Font, e.Bounds, Color.Red, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
@@ -115,7 +138,7 @@ namespace Common
         {
             base.OnMouseClick(e);
             var hit = HitTest(e.Location);
-            if(UseRemoveColumn && hit.Item != null && hit.SubItem != null && hit.Item.SubItems.IndexOf(hit.SubItem) == Columns.Count - 1
+            if (hit.Item != null && hit.SubItem != null && IsRemoveColumn(hit.Item.SubItems.IndexOf(hit.SubItem))
                 && (RemoveMessage.Length == 0 || MessageBox.Show(this, RemoveMessage, RemoveCaption, MessageBoxButtons.YesNo) == DialogResult.Yes))
             {
                 Items.Remove(hit.Item);

@@ -457,9 +457,8 @@ namespace Intel.Network
 
         private void DCBArrow_Click(object sender, EventArgs e)
         {
-            // The height toggles between the header height (collapsed) and the height captured at
-            // construction (expanded). m_iFullHeight is taken after InitializeComponent, so it is
-            // the designer size.
+            // The height toggles between the header height (collapsed) and the height the panel had
+            // when it was collapsed (expanded), which is the laid-out size, not the designer's.
             if (this.Height == DCBHeader.Height)
             {
                 this.Height = m_iFullHeight;
@@ -467,6 +466,7 @@ namespace Intel.Network
             }
             else
             {
+                m_iFullHeight = this.Height;
                 this.Height = DCBHeader.Height;
                 DCBArrow.Image = Properties.Resources._078_down;
             }

@@ -789,6 +789,7 @@ namespace Intel.Network
             }
             else
             {   /// Shrink the team Info section
+                this.fullHeight = this.Height;
                 this.Height = TeamInfoHeader.Height;
                 this.TeamInfoArrow.Image = Resources._078_down;
             }

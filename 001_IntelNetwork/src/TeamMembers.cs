@@ -33,8 +33,8 @@ namespace Intel.Network {
             // 34 = 26.
             if (this.TeamMemDescriptionLabel.Bottom >= this.TeamMembersListView.Top - 5)
                 this.TeamMemDescriptionLabel.Location = new Point(this.TeamMemDescriptionLabel.Left, this.TeamMembersListView.Top - this.TeamMembersHeader.Bottom);
-            // This is captured after the label and button adjustments, so expanding restores the
-            // height as built here.
+            // This is captured after the label and button adjustments; collapsing captures it
+            // again, as Mono may scale the panel later, so expanding restores the height it had.
             fullHeight = this.Height;
         }
 
@@ -50,6 +50,7 @@ namespace Intel.Network {
             }
             // If the panel is open obviously
             else {
+                fullHeight = this.Height;
                 this.Height = TeamMembersHeader.Height;
                 TeamMembersArrow.Image = Properties.Resources._078_down;
             }

@@ -520,7 +520,7 @@ namespace Intel.Network
             {
                 PROSet.ComboboxSelectedIndex(PriorityCombobox, PriorityCombobox.FindStringExact(OutputMessages.ACUSecondaryText));
             }
-            else
+            else if (!originalPrimary_Adapter.Equals(originalPriority) && !originalPrimary_Adapter.Equals(originalSecondary_Adapter))
             {
                 PROSet.ComboboxSelectedIndex(PriorityCombobox, PriorityCombobox.FindStringExact(OutputMessages.ACUNoneSelectedText));
             }

@@ -57,8 +57,8 @@ namespace Intel.Network
                 VLANListview.Height = VLANNewButton.Top - VLANListview.Top - 5;
             }
 
-            // The expanded height is recorded after the layout adjustment, so expanding restores
-            // this size.
+            // The expanded height is recorded after the layout adjustment; collapsing records it
+            // again, as Mono may scale the panel later, so expanding restores the height it had.
             fullHeight = this.Height;
         }
 
@@ -81,6 +81,7 @@ namespace Intel.Network
             }
             else
             {
+                fullHeight = this.Height;
                 this.Height = VLANHeader.Height;
                 VLANArrow.Image = Resources._078_down;
             }

@@ -28,6 +28,8 @@ namespace Intel.PROSet.CommonInterface
 
         private const long MaxVlanId = 4094;
 
+        private const int MaxVlans = 64;
+
         /// <summary>
         /// The team modes: the name shown, the name kept in TeamMode, the number kept in
         /// TeamingMode, and whether the mode uses a primary and secondary adapter.
@@ -104,9 +106,16 @@ namespace Intel.PROSet.CommonInterface
                 : null);
         });
 
-        public CimMethodResult ValidateRemovePriority(CimInstance team, bool primary, bool secondary) => Result(null);
+        /// <summary>
+        /// A secondary adapter needs a primary one, so the primary goes only with the secondary.
+        /// </summary>
+        public CimMethodResult ValidateRemovePriority(CimInstance team, bool primary, bool secondary) => Result(Read(machine =>
+            OnMachine(machine, team) is XElement element
+                ? (primary && !secondary && (string)element.Attribute("SecondaryAdapter") != NotSet ? "Remove the secondary adapter before the primary adapter." : null)
+                : "The team is no longer on this machine."));
 
-        public CimMethodResult ValidateRemoveTeam(CimInstance team) => Result(null);
+        public CimMethodResult ValidateRemoveTeam(CimInstance team) =>
+            Result(Read(machine => OnMachine(machine, team) == null ? "The team is no longer on this machine." : null));
 
         /// <summary>
         /// A new team with the adapters as its members, and the team settings a team starts with.
@@ -189,14 +198,16 @@ namespace Intel.PROSet.CommonInterface
         }
 
         /// <summary>
-        /// The IDs are one number, a list ("2,5,9") or ranges ("10-20"); 0 is the untagged VLAN.
+        /// The IDs are one number, a list ("2,5,9") or ranges ("10-20"); 0 alone is the untagged
+        /// VLAN, which a list or range can't hold. An adapter or team has at most 64 VLANs.
         /// </summary>
         public CimMethodResult ValidateCreateVLAN(CimInstance vlanCreator, CimInstance owner, string vlanIds, string vlanName) => Read(machine =>
         {
             var taken = Find(machine, owner).Elements(VlanClass).Select(vlan => (long)Parse(vlan.Attribute("VLANNumber").Value)).ToList();
             var ids = VlanIds(vlanIds);
             return Result(ids == null || ids.Count == 0 ? $"\"{vlanIds}\" is not a VLAN ID, a list or a range of them."
-                : ids.FirstOrDefault(id => id > MaxVlanId) is long high && high > 0 ? $"VLAN ID {high} is not between 1 and {MaxVlanId}."
+                : ids.Where(id => id > MaxVlanId || id == 0 && ids.Count > 1).Select(id => (long?)id).FirstOrDefault() is long outside ? $"VLAN ID {outside} is not between 1 and {MaxVlanId}."
+                : taken.Count + ids.Count > MaxVlans ? $"An adapter or team can have at most {MaxVlans} VLANs."
                 : ids.Where(taken.Contains).Select(id => (long?)id).FirstOrDefault() is long used ? (used == 0 ? "The adapter already has an untagged VLAN." : $"VLAN {used} already exists.")
                 : ids.Count != ids.Distinct().Count() ? "A VLAN ID is given twice."
                 : string.IsNullOrWhiteSpace(vlanName) ? "Enter a name for the VLAN."
@@ -223,7 +234,15 @@ namespace Intel.PROSet.CommonInterface
                 : null);
         });
 
-        public CimMethodResult ValidateRemoveVLANs(CimInstance vlan, string[] vlanIds) => Result(null);
+        /// <summary>
+        /// The VLANs, the first of which is given, must all still be on its adapter or team.
+        /// </summary>
+        public CimMethodResult ValidateRemoveVLANs(CimInstance vlan, string[] vlanIds) => Result(Read(machine =>
+        {
+            var owner = OnMachine(machine, vlan)?.Parent;
+            string gone = vlanIds.FirstOrDefault(id => owner?.Elements(VlanClass).Any(other => (string)other.Attribute("VLANID") == id) != true);
+            return gone == null ? null : $"VLAN {gone} is no longer on this machine.";
+        }));
 
         /// <summary>
         /// The IDs of a list of numbers and ranges, or null if it is not one.

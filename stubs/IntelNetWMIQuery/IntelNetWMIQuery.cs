@@ -79,12 +79,16 @@ namespace Intel.PROSet.CommonInterface
                 : machine.Root.Elements(TeamClass).Elements(MemberClass).Where(member => (string)member.Attribute("DeviceID") == (string)element.Attribute("DeviceID"));
             return members.Select(member =>
             {
-                bool present = AdapterOf(member) != null;
+                var adapter = AdapterOf(member);
+                var (status, text) = adapter == null ? (5u, "Hardware missing")
+                    : (uint)Parse((string)adapter.Attribute("ConfigManagerErrorCode") ?? "u32:0") == 22 ? (2u, "Disabled")
+                    : (ulong)Parse((string)adapter.Attribute("Speed") ?? "u64:0") == 0 ? (3u, "Link down")
+                    : (1u, "Active");
                 var reference = new CimInstance(MemberReferenceClass);
                 Add(reference, "GroupComponent", $"{TeamClass}.DeviceID=\"{member.Parent.Attribute("DeviceID")?.Value}\"");
                 Add(reference, "PartComponent", $"{AdapterClass}.DeviceID=\"{member.Attribute("DeviceID")?.Value}\"");
-                Add(reference, "AdapterStatus", present ? 1u : 5u);
-                Add(reference, "AdapterStatusString", present ? "Active" : "Hardware missing");
+                Add(reference, "AdapterStatus", status);
+                Add(reference, "AdapterStatusString", text);
                 return reference;
             }).ToArray();
         });
@@ -277,11 +281,13 @@ namespace Intel.PROSet.CommonInterface
             ?? KeyOf(element.Parent) + "/" + element.Name.LocalName + "/"
                + ((string)element.Attribute("RegistryKeyword") ?? (string)element.Attribute("TestName") ?? (string)element.Attribute("VLANID") ?? element.ElementsBeforeSelf().Count().ToString());
 
-        private static XElement Find(XDocument machine, CimInstance instance)
+        private static XElement Find(XDocument machine, CimInstance instance) =>
+            OnMachine(machine, instance) ?? throw new CimException($"{instance} {instance.CimInstanceProperties["InstanceID"]?.Value} is no longer on the machine.");
+
+        private static XElement OnMachine(XDocument machine, CimInstance instance)
         {
-            string key = (string)instance.CimInstanceProperties["InstanceID"]?.Value;
-            return machine.Root.Descendants().FirstOrDefault(element => KeyOf(element) == key)
-                ?? throw new CimException($"{instance} {key} is no longer on the machine.");
+            string key = (string)instance?.CimInstanceProperties["InstanceID"]?.Value;
+            return machine.Root.Descendants().FirstOrDefault(element => KeyOf(element) == key);
         }
 
         private IEnumerable<CimInstance> Children(CimInstance owner, string classPrefix) =>
@@ -298,16 +304,31 @@ namespace Intel.PROSet.CommonInterface
         private static T Read<T>(Func<XDocument, T> query)
         {
             lock(FileLock)
-                return query(XDocument.Load(FilePath));
+                return query(Load());
         }
 
         private static void Write(Action<XDocument> change)
         {
             lock(FileLock)
             {
-                var machine = XDocument.Load(FilePath);
+                var machine = Load();
                 change(machine);
                 machine.Save(FilePath);
+            }
+        }
+
+        /// <summary>
+        /// A file that can't be read, such as one an editor is writing, fails as the provider does.
+        /// </summary>
+        private static XDocument Load()
+        {
+            try
+            {
+                return XDocument.Load(FilePath);
+            }
+            catch(Exception e) when(!(e is CimException))
+            {
+                throw new CimException("The management provider can't read the machine: " + e.Message);
             }
         }
 

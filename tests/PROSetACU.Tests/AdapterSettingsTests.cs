@@ -163,19 +163,16 @@ namespace Intel.Network.Tests
                 Answer(DialogResult.No);
                 Assert.True(Eventually(() => OnWindowThread(form, () => Control<NumericUpDown>(form, "ASNumericUpDown").Value) == 512m));
 
-                // With custom settings the adapter's default is used as it is.
+                // With custom settings, applied, the adapter's default is used as it is.
                 Choose(form, "Performance Profile");
                 SetValue(form, "Custom Settings");
                 Click(form, "ApplyChanges_Click");
                 Assert.True(Eventually(() => (string)Setting(machine, "PerformanceProfile").Attribute("RegistryValue") == "i64:1"));
                 WaitIdle(form);
-            });
-            OpenX710(machine, form =>
-            {
                 Choose(form, "Receive Buffers");
                 SetValue(form, 1024m);
-                Click(form.adapterSettings, "ASUseDefaultButton_Click");
-                Assert.Equal(512m, OnWindowThread(form, () => Control<NumericUpDown>(form, "ASNumericUpDown").Value));
+                OnWindowThread(form, () => form.adapterSettings.BeginInvoke((Action)(() => Click(form.adapterSettings, "ASUseDefaultButton_Click"))));
+                Assert.True(Eventually(() => OnWindowThread(form, () => Control<NumericUpDown>(form, "ASNumericUpDown").Value) == 512m, 5));
             });
         }
 

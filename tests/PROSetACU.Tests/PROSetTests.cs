@@ -65,6 +65,9 @@ namespace Intel.Network.Tests
                 machine.Change(DisabledI350, "ConfigManagerErrorCode", "u32:0");
                 Click(form, "AdapterRefresh_Click");
                 Assert.True(Eventually(() => State(form, DisabledI350).Item1 == PROSet.GREEN_ADAPTER_ICON));
+                Select(form, DisabledI350);
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.Visible
+                    && form.AdapterInformation.AITable.Controls.Cast<Control>().Any(label => label.Text == "e1rexpress"))));
 
                 // The selected adapter disappears while its status is being followed.
                 Select(form, I350);
@@ -94,6 +97,51 @@ namespace Intel.Network.Tests
                 machine.Change(I350, "Temperature", "u32:3");
                 Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.SpeedValue.Text) == Message("ACUAISpeedName") + "1 Gbps"));
                 Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.TemperatureValue.Text) == Message("ACUAITemperatureName") + "Alarm"));
+            });
+        }
+
+        [Fact]
+        public void AMachineFileReadHalfWrittenHoldsUpNoLaterSelection()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                Select(form, I350);
+                WaitIdle(form);
+                string file = Environment.GetEnvironmentVariable("INTELNET_SIMULATION_FILE"), whole = System.IO.File.ReadAllText(file);
+                System.IO.File.WriteAllText(file, whole.Substring(0, whole.Length / 2));
+                // The status timer reads it at its next tick, within 4 seconds.
+                Thread.Sleep(5000);
+                System.IO.File.WriteAllText(file, whole);
+                Assert.Equal(new[] { Message("ACUChangeDetectedRefresh") }, Answer(DialogResult.OK));
+                Assert.True(Eventually(() => form.TimerThreadCount == 0, 5));
+                WaitIdle(form);
+            });
+        }
+
+        [Fact]
+        public void CollapsedPanelsExpandToTheHeightTheyHad()
+        {
+            using var machine = new NetworkMachine();
+            RunPROSet(form =>
+            {
+                void CollapseAndExpand(Control panel, string arrow)
+                {
+                    int height = OnWindowThread(form, () => panel.Height);
+                    Click(panel, arrow);
+                    Assert.True(OnWindowThread(form, () => panel.Height) < height);
+                    Click(panel, arrow);
+                    Assert.Equal(height, OnWindowThread(form, () => panel.Height));
+                }
+                Select(form, X710);
+                WaitIdle(form);
+                CollapseAndExpand(form.dcb, "DCBArrow_Click");
+                OpenTeamingTab(form, I350);
+                CollapseAndExpand(form.VLANs, "VLANArrow_Click");
+                Select(form, "Team1");
+                WaitIdle(form);
+                CollapseAndExpand(form.TeamInfo, "TeamInfoArrow_Click");
+                CollapseAndExpand(form.teamMembers, "TeamMembersArrow_Click");
             });
         }
 
@@ -181,8 +229,8 @@ namespace Intel.Network.Tests
                 Assert.True(OnWindowThread(form, () => Field<Panel>(form, "panSideBar").Visible));
 
                 OnWindowThread(form, () => typeof(PROSet).GetMethod("userGuide_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, null }));
-                Assert.True(Eventually(() => System.Diagnostics.Process.GetProcessesByName("xmessage").Any()));
-                foreach(var guide in System.Diagnostics.Process.GetProcessesByName("xmessage"))
+                Assert.True(Eventually(() => System.Diagnostics.Process.GetProcessesByName("UserGuide").Any()));
+                foreach(var guide in System.Diagnostics.Process.GetProcessesByName("UserGuide"))
                     guide.Kill();
 
                 int height = OnWindowThread(form, () => form.AdapterInformation.Height);

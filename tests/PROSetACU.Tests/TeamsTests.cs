@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -26,6 +27,30 @@ namespace Intel.Network.Tests
             OpenTeamingTab(form, adapter);
             Post(form.teaming, "CreateTeamButton_Click");
             return OpenForm<TeamWizard>();
+        }
+
+        /// <summary>
+        /// Team1 without its missing member, with its primary and secondary as given, and Team2
+        /// with the second I350.
+        /// </summary>
+        private static NetworkMachine TwoTeams(string primary = "NotSet", string secondary = "NotSet")
+        {
+            var machine = new NetworkMachine();
+            machine.RemoveMissingMember();
+            var changed = machine.Machine;
+            var first = changed.Root.Element("IANet_TeamOfAdapters");
+            first.SetAttributeValue("PrimaryAdapter", primary);
+            first.SetAttributeValue("SecondaryAdapter", secondary);
+            changed.Root.Add(new XElement(first));
+            var second = changed.Root.Elements("IANet_TeamOfAdapters").Last();
+            second.SetAttributeValue("DeviceID", "{7D0C1F2E-0002-4B5A-8C9D-0E1F2A3B4C5D}");
+            second.SetAttributeValue("Caption", "Team2");
+            second.SetAttributeValue("PrimaryAdapter", "NotSet");
+            second.SetAttributeValue("SecondaryAdapter", "NotSet");
+            second.Elements("IANet_TeamMember").Skip(1).Remove();
+            second.Element("IANet_TeamMember").SetAttributeValue("DeviceID", "{1C6A4E8B-0004-4C3A-9D2E-5F1A2B3C4D04}");
+            machine.Save(changed);
+            return machine;
         }
 
         [Fact]
@@ -271,16 +296,7 @@ namespace Intel.Network.Tests
         [Fact]
         public void AnAdaptersTeamingTabJoinsMovesAndLeavesTeamsAndSetsItsPriority()
         {
-            using var machine = new NetworkMachine();
-            machine.RemoveMissingMember();
-            var changed = machine.Machine;
-            changed.Root.Add(new XElement(changed.Root.Element("IANet_TeamOfAdapters")));
-            var second = changed.Root.Elements("IANet_TeamOfAdapters").Last();
-            second.SetAttributeValue("DeviceID", "{7D0C1F2E-0002-4B5A-8C9D-0E1F2A3B4C5D}");
-            second.SetAttributeValue("Caption", "Team2");
-            second.Elements("IANet_TeamMember").Skip(1).Remove();
-            second.Element("IANet_TeamMember").SetAttributeValue("DeviceID", "{1C6A4E8B-0004-4C3A-9D2E-5F1A2B3C4D04}");
-            machine.Save(changed);
+            using var machine = TwoTeams();
             RunPROSet(form =>
             {
                 var team = Field<ComboBox>(form.teaming, "TeamCombobox");
@@ -318,6 +334,95 @@ namespace Intel.Network.Tests
                 Answer(DialogResult.Yes);
                 Assert.True(Eventually(() => Node(form, I350)?.Parent == null));
                 WaitIdle(form);
+            });
+        }
+
+        [Fact]
+        public void DiscardOnAnAdaptersTeamingTabShowsItsStoredTeamAndPriority()
+        {
+            using var machine = TwoTeams(X710);
+            RunPROSet(form =>
+            {
+                var team = Field<ComboBox>(form.teaming, "TeamCombobox");
+                var priority = Field<ComboBox>(form.teaming, "PriorityCombobox");
+                OpenTeamingTab(form, X710);
+                Set(form, () => team.SelectedItem = "Team2");
+                Click(form, "DiscardChanges_Click");
+                Answer(DialogResult.Yes);
+                Assert.True(Eventually(() => OnWindowThread(form, () => (team.Text, priority.Text, form.ApplyChanges.Enabled)) == ("Team1", Message("ACUPrimaryText"), false)));
+                WaitIdle(form);
+            });
+        }
+
+        [Fact]
+        public void ThePrimaryGoesOnlyWithTheSecondaryAndATeamNoLongerThereIsNotRemoved()
+        {
+            using var machine = TwoTeams(X710, X710 + " #2");
+            machine.Change(X710 + " #2", "Speed", "u64:0");
+            RunPROSet(form =>
+            {
+                Select(form, "Team1");
+                WaitIdle(form);
+                Assert.Equal(new[] { "Active", "Link down" }, OnWindowThread(form, () => form.teamMembers.TeamMembersListView.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray()));
+                Set(form, () => Info<ComboBox>(form, "PrimaryAdapterCombobox").SelectedItem = Message("ACUNoneSelectedText"));
+                Click(form, "ApplyChanges_Click");
+                Assert.Equal(new[] { "Remove the secondary adapter before the primary adapter." }, Answer(DialogResult.OK));
+                WaitIdle(form);
+                Assert.Equal(X710, (string)Team(machine, "Team1").Attribute("PrimaryAdapter"));
+            });
+
+            RunPROSet(form =>
+            {
+                Select(form, "Team2");
+                WaitIdle(form);
+                var changed = machine.Machine;
+                changed.Root.Elements("IANet_TeamOfAdapters").Last().Remove();
+                machine.Save(changed);
+                Click(form, "RemoveTeamButton_Click");
+                Answer(DialogResult.Yes);
+                Assert.Equal(new[] { "The team is no longer on this machine." }, Answer(DialogResult.OK));
+                WaitIdle(form);
+            });
+        }
+
+        [Fact]
+        public void ModifyTargetIPsChecksTheAddressItAddsAndRemovesOneOnlyFromItsRemoveColumn()
+        {
+            using var machine = new NetworkMachine();
+            machine.RemoveMissingMember();
+            RunPROSet(form =>
+            {
+                Select(form, "Team1");
+                WaitIdle(form);
+                var monitoring = Field<TeamSettingConnectionMonitoring>(form.teamSettings, "teamSettingConnectionMonitoring");
+                Set(form, () => form.teamSettings.TeamSettingsListbox.SelectedItem = "Connection Monitoring");
+                Set(form, () => monitoring.CMCombobox.SelectedItem = "Enabled");
+                Post(monitoring, "CMModifyTargetIPsButton_Click");
+                var dialog = OpenForm<ModifyTargetIPs>();
+                var list = dialog.TargetIPAddressCheckListView;
+                foreach(var address in new[] { "10.0.0.10", "10.0.0.1", "10.0.0.2" })
+                {
+                    Set(dialog, () => dialog.IPTextbox.Text = address);
+                    Click(dialog, "AddNewTargetIPAddress_Click");
+                }
+                Assert.True(OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().All(item => item.Checked)));
+
+                // A click on the address leaves it; a click on its remove mark, after the designer's columns, removes it.
+                void ClickOn(string address, int column) => Set(dialog, () =>
+                {
+                    var item = list.Items.Cast<ListViewItem>().First(row => row.SubItems[1].Text == address);
+                    int x = list.Columns.Cast<ColumnHeader>().Take(column).Sum(header => header.Width) + 5;
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, item.Bounds.Top + item.Bounds.Height / 2, 0) });
+                });
+                ClickOn("10.0.0.2", 1);
+                Assert.Equal(3, OnWindowThread(dialog, () => list.Items.Count));
+                ClickOn("10.0.0.2", 2);
+                Assert.Equal(new[] { "10.0.0.1", "10.0.0.10" }, OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).OrderBy(text => text).ToArray()));
+
+                Click(dialog, "CloseButton_Click");
+                Apply(form);
+                Assert.Equal(("str[]:10.0.0.10|10.0.0.1", "str[]:"), ((string)TeamSetting(machine, "ConnMonClients").Attribute("RegistryValue"), (string)TeamSetting(machine, "ConnMonClientsDisabled").Attribute("RegistryValue")));
             });
         }
     }
