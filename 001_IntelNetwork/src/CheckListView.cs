@@ -32,12 +32,17 @@ namespace Common
         /// </summary>
         public int SortColumn
         {
-            get => sortColumn;
+            get
+            {
+                return sortColumn;
+            }
             set
             {
                 sortColumn = value;
-                if(Sorting != SortOrder.None)
+                if (Sorting != SortOrder.None)
+                {
                     ListViewItemSorter = new ItemComparer(value, Sorting);
+                }
             }
         }
 
@@ -56,8 +61,10 @@ namespace Common
         private void CheckAll(bool check)
         {
             HeaderCheckbox = check ? CheckBoxState.CheckedPressed : CheckBoxState.UncheckedPressed;
-            foreach(ListViewItem item in Items)
+            foreach (ListViewItem item in Items)
+            {
                 item.Checked = check;
+            }
             HeaderCheckbox = check ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal;
             Invalidate();
         }
@@ -76,8 +83,10 @@ namespace Common
         {
             CheckState asked = e.NewValue;
             base.OnItemCheck(e);
-            if(e.NewValue != asked && IsHandleCreated)
+            if (e.NewValue != asked && IsHandleCreated)
+            {
                 BeginInvoke((Action)(() => Items[e.Index].Checked = e.NewValue == CheckState.Checked));
+            }
         }
 
         /// <summary>
@@ -95,16 +104,20 @@ namespace Common
         protected override void OnColumnClick(ColumnClickEventArgs e)
         {
             base.OnColumnClick(e);
-            if(e.Column == 0 && CheckBoxes)
+            if (e.Column == 0 && CheckBoxes)
+            {
                 CheckAll(HeaderCheckbox == CheckBoxState.UncheckedNormal);
-            else if(AllowManualSorting)
+            }
+            else if (AllowManualSorting)
+            {
                 SortBy(e.Column);
+            }
         }
 
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
         {
             e.DrawBackground();
-            if(e.ColumnIndex == 0 && CheckBoxes)
+            if (e.ColumnIndex == 0 && CheckBoxes)
             {
                 var size = CheckBoxRenderer.GetGlyphSize(e.Graphics, HeaderCheckbox);
                 CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.Bounds.Left + 4, e.Bounds.Top + (e.Bounds.Height - size.Height) / 2), HeaderCheckbox);
@@ -163,7 +176,10 @@ namespace Common
                 return order == SortOrder.Descending ? -result : result;
             }
 
-            private string Text(ListViewItem item) => column < item.SubItems.Count ? item.SubItems[column].Text : "";
+            private string Text(ListViewItem item)
+            {
+                return column < item.SubItems.Count ? item.SubItems[column].Text : "";
+            }
         }
     }
 }

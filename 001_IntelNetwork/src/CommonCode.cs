@@ -30,31 +30,52 @@ namespace Intel.Network
 
         public enum DiagnosticsBitMap { AcuIdentifyAdapterFail = 0x1 }
 
-        public static bool AdminCheck() => new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
+        public static bool AdminCheck()
+        {
+            return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
+        }
 
         /// <summary>
         /// Teaming and VLANs (Advanced Network Services) are installed.
         /// </summary>
-        public static bool ANSInstallCheck() => KeyExists("ANS");
+        public static bool ANSInstallCheck()
+        {
+            return KeyExists("ANS");
+        }
 
-        public static bool DCBInstallCheck() => KeyExists("DCB");
+        public static bool DCBInstallCheck()
+        {
+            return KeyExists("DCB");
+        }
 
-        public static bool HideIdentifyAdapterCheck() => Convert.ToInt32(Registry.LocalMachine.OpenSubKey(NetworkServicesKey + "\\DMIX")?.GetValue("HideIdentifyAdapter") ?? 0) != 0;
+        public static bool HideIdentifyAdapterCheck()
+        {
+            return Convert.ToInt32(Registry.LocalMachine.OpenSubKey(NetworkServicesKey + "\\DMIX")?.GetValue("HideIdentifyAdapter") ?? 0) != 0;
+        }
 
         /// <summary>
         /// A switch for trying out failure paths: the bit is set in the named value of the DMIX
         /// key's Debug subkey.
         /// </summary>
-        public static bool IsDebuggingEnabled(string name, int bit) =>
-            (Convert.ToInt32(Registry.LocalMachine.OpenSubKey(NetworkServicesKey + "\\DMIX\\Debug")?.GetValue(name) ?? 0) & bit) == bit;
+        public static bool IsDebuggingEnabled(string name, int bit)
+        {
+            return (Convert.ToInt32(Registry.LocalMachine.OpenSubKey(NetworkServicesKey + "\\DMIX\\Debug")?.GetValue(name) ?? 0) & bit) == bit;
+        }
 
-        public static bool IsCapabilityPresent(CimInstance instance, ulong capability) =>
-            instance.CimInstanceProperties["Capabilities"]?.Value is uint[] capabilities && capabilities.Contains((uint)capability);
+        public static bool IsCapabilityPresent(CimInstance instance, ulong capability)
+        {
+            return instance.CimInstanceProperties["Capabilities"]?.Value is uint[] capabilities && capabilities.Contains((uint)capability);
+        }
 
-        public static bool IsDisabled(CimInstance instance) =>
-            Convert.ToUInt32(instance.CimInstanceProperties["ConfigManagerErrorCode"]?.Value ?? 0u) == DeviceDisabled;
+        public static bool IsDisabled(CimInstance instance)
+        {
+            return Convert.ToUInt32(instance.CimInstanceProperties["ConfigManagerErrorCode"]?.Value ?? 0u) == DeviceDisabled;
+        }
 
-        public static CimInstance First(CimInstance[] instances) => instances?.FirstOrDefault();
+        public static CimInstance First(CimInstance[] instances)
+        {
+            return instances?.FirstOrDefault();
+        }
 
         /// <summary>
         /// The adapter's state as the driver reports it now: 1 recovery, 2 rollback, 4 safe mode;
@@ -66,7 +87,7 @@ namespace Intel.Network
             {
                 return Convert.ToInt64(query.GetUpdatedObject(adapter).CimInstanceProperties["AdapterState"]?.Value ?? 0u);
             }
-            catch(CimException)
+            catch (CimException)
             {
                 return 0;
             }
@@ -77,22 +98,39 @@ namespace Intel.Network
         /// </summary>
         public static void CheckForRecoveryMode(IntelNetWMIQuery query, List<object> guidList, List<CimInstance> adapters)
         {
-            foreach(var adapter in adapters)
+            foreach (var adapter in adapters)
             {
-                if((GetAdapterStateBitmask(query, adapter) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) != 0)
+                if ((GetAdapterStateBitmask(query, adapter) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) != 0)
+                {
                     guidList.Add(adapter.CimInstanceProperties["DeviceID"].Value);
+                }
             }
         }
 
-        public static bool IsLowPower(string deviceId, IntelNetWMIQuery query) => AdapterFlag(deviceId, query, "LowPower");
+        public static bool IsLowPower(string deviceId, IntelNetWMIQuery query)
+        {
+            return AdapterFlag(deviceId, query, "LowPower");
+        }
 
-        public static bool IsDeviceOnlySupportsNativeDcb(string deviceId, IntelNetWMIQuery query) => AdapterFlag(deviceId, query, "NativeDCBOnly");
+        public static bool IsDeviceOnlySupportsNativeDcb(string deviceId, IntelNetWMIQuery query)
+        {
+            return AdapterFlag(deviceId, query, "NativeDCBOnly");
+        }
 
-        public static CimInstance GetStopMessage(CimMethodResult result) => Messages(result, Constants.DMIX_MESSAGE_STOP).FirstOrDefault();
+        public static CimInstance GetStopMessage(CimMethodResult result)
+        {
+            return Messages(result, Constants.DMIX_MESSAGE_STOP).FirstOrDefault();
+        }
 
-        public static IEnumerable<CimInstance> GetQuestionMessages(CimMethodResult result) => Messages(result, Constants.DMIX_MESSAGE_QUESTION);
+        public static IEnumerable<CimInstance> GetQuestionMessages(CimMethodResult result)
+        {
+            return Messages(result, Constants.DMIX_MESSAGE_QUESTION);
+        }
 
-        public static IEnumerable<CimInstance> GetInformativeMessages(CimMethodResult result) => Messages(result, Constants.DMIX_MESSAGE_INFORMATIONAL);
+        public static IEnumerable<CimInstance> GetInformativeMessages(CimMethodResult result)
+        {
+            return Messages(result, Constants.DMIX_MESSAGE_INFORMATIONAL);
+        }
 
         public static void RestartMachine()
         {
@@ -101,8 +139,10 @@ namespace Intel.Network
 
         private static bool KeyExists(string component)
         {
-            using(var key = Registry.LocalMachine.OpenSubKey(NetworkServicesKey + "\\" + component))
+            using (var key = Registry.LocalMachine.OpenSubKey(NetworkServicesKey + "\\" + component))
+            {
                 return key != null;
+            }
         }
 
         private static bool AdapterFlag(string deviceId, IntelNetWMIQuery query, string property)
@@ -115,9 +155,11 @@ namespace Intel.Network
         /// The result's messages of one kind: the low two bits of MessageType tell stop, question
         /// and informative apart; the bit 4 asks for Yes and No.
         /// </summary>
-        private static IEnumerable<CimInstance> Messages(CimMethodResult result, int kind) =>
-            (result?.OutParameters["WarningMessages"]?.Value as CimInstance[] ?? new CimInstance[0])
+        private static IEnumerable<CimInstance> Messages(CimMethodResult result, int kind)
+        {
+            return (result?.OutParameters["WarningMessages"]?.Value as CimInstance[] ?? new CimInstance[0])
                 .Where(message => ((uint)message.CimInstanceProperties["MessageType"].Value & 3u) == kind);
+        }
     }
 
     /// <summary>

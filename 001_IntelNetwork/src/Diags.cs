@@ -1,3 +1,4 @@
+using Intel.PROSet;
 using Intel.PROSet.CommonInterface;
 using System;
 using System.Drawing;
@@ -445,8 +446,8 @@ namespace Intel.Network
                             }
 
                             // myFont is shared by measuring and display, so the tab stop width
-                            // matches the drawn text. It is disposed only after the last use
-                            // below.
+                            // matches the drawn text. It is not disposed, as the text box keeps
+                            // drawing with it.
                             RichTextBoxSelectionFont(DiagResultTextBox, myFont);
                             // The name comes from the test definition, not from the result
                             // instance, unlike in the cable and connection loops.

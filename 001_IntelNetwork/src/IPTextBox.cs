@@ -4,8 +4,8 @@ namespace Intel.Network
     using System.Windows.Forms;
 
     /// <summary>
-    /// TextBox whose native window is the SysIPAddress32 control. Only digits and control keys are
-    /// typed, and octets are clamped as text changes.
+    /// TextBox whose native window is the SysIPAddress32 control. Only digits, control keys and the
+    /// dots between octets are typed, and octets are clamped as text changes.
     /// </summary>
     public class IPTextBox : TextBox
     {

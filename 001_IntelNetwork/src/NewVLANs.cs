@@ -215,7 +215,7 @@ namespace Intel.Network
                     PROSet.CheckListViewAddItems(vlanPanel.VLANListview, listItem);
                 }
 
-                // Set before Close so that finally leaves the closing form disabled.
+                // Set before Close so that finally leaves the closing form alone.
                 boolSuccessful = true;
                 // Mono closes no disabled dialog.
                 PROSet.SetControlEnabled(this, true);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Net.Sockets;
 using Microsoft.Management.Infrastructure;
+using Intel.PROSet;
 using Intel.PROSet.CommonInterface;
 using Intel.Network.Properties;
 

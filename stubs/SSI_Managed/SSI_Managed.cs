@@ -67,7 +67,6 @@ namespace SSI_Managed
     public class ssi_drive_info
     {
         public string SerialNumber;
-        public string Model;
         public ssi_drive_status Status;
     }
 

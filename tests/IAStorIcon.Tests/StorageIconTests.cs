@@ -189,7 +189,7 @@ namespace IAStorIcon.Tests
         }
 
         [Fact]
-        public void TheMenuCanCloseTheIconAndExitCleansUp()
+        public void TheMenuHoldsCloseIconAndExitingStopsThePolling()
         {
             using var machine = new SimulatedMachine();
             IconForm form = null;

@@ -205,7 +205,8 @@ namespace Intel.Network.Tests
                 Assert.True(Field<bool>(form.dcb, "m_bDCBWarn"));
             });
         }
-            [Fact]
+
+        [Fact]
         public void DcbStatusListsTheIscsiValuesLastUnderTheirApplicationAndTheLldpWarningBeforeTheSpeedOne()
         {
             using var machine = new NetworkMachine();

@@ -205,9 +205,6 @@ namespace Intel.Network.Tests
         }
 
         /// <summary>
-        /// No loading thread is at work: each clears or hides the progress text when done.
-        /// </summary>
-        /// <summary>
         /// Idle twice, a second apart, as a selection's loading thread starts a moment after it.
         /// </summary>
         public static void WaitIdle(PROSet form)
@@ -217,6 +214,9 @@ namespace Intel.Network.Tests
             Assert.True(Eventually(() => Idle(form)));
         }
 
+        /// <summary>
+        /// No loading thread is at work: each clears or hides the progress text when done.
+        /// </summary>
         public static bool Idle(PROSet form) => OnWindowThread(form, () =>
             Field<TreeView>(form, "MiniportTreeView").Enabled && !Field<bool>(form, "m_bPopulatingAdapterList")
             && (Field<Label>(form, "ProgressUpdateLabel").Text.Length == 0 || !Field<Label>(form, "ProgressUpdateLabel").Visible));

@@ -124,7 +124,8 @@ namespace Intel.Network.Tests
                 Assert.Null(Team(machine, "Big"));
             });
         }
-            private static T Info<T>(PROSet form, string name) => Field<T>(form.TeamInfo, name);
+
+        private static T Info<T>(PROSet form, string name) => Field<T>(form.TeamInfo, name);
 
         private static void Apply(PROSet form)
         {
@@ -226,7 +227,8 @@ namespace Intel.Network.Tests
                 WaitIdle(form);
             });
         }
-            private static XElement TeamSetting(NetworkMachine machine, string keyword) =>
+
+        private static XElement TeamSetting(NetworkMachine machine, string keyword) =>
             Team(machine, "Team1").Elements().First(setting => (string)setting.Attribute("RegistryKeyword") == keyword);
 
         [Fact]

@@ -6,8 +6,6 @@ namespace Components
     {
         public string SerialNumber => Info.SerialNumber;
 
-        public string Model => Info.Model;
-
         public ssi_drive_status Status => Info.Status;
     }
 }
