@@ -125,13 +125,14 @@ namespace Intel.Network.Tests
             using var machine = new NetworkMachine();
             RunPROSet(form =>
             {
+                // The window system confirms each new size a moment later, so the height settles.
                 void CollapseAndExpand(Control panel, string arrow)
                 {
                     int height = OnWindowThread(form, () => panel.Height);
                     Click(panel, arrow);
-                    Assert.True(OnWindowThread(form, () => panel.Height) < height);
+                    Assert.True(Eventually(() => OnWindowThread(form, () => panel.Height) < height, 5));
                     Click(panel, arrow);
-                    Assert.Equal(height, OnWindowThread(form, () => panel.Height));
+                    Assert.True(Eventually(() => OnWindowThread(form, () => panel.Height) == height, 5));
                 }
                 Select(form, X710);
                 WaitIdle(form);
@@ -235,10 +236,9 @@ namespace Intel.Network.Tests
 
                 int height = OnWindowThread(form, () => form.AdapterInformation.Height);
                 Click(form.AdapterInformation, "AIArrow_Click");
-                int collapsed = OnWindowThread(form, () => form.AdapterInformation.Height);
-                Assert.True(collapsed < height);
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.Height) < height, 5));
                 Click(form.AdapterInformation, "AIArrow_Click");
-                Assert.True(OnWindowThread(form, () => form.AdapterInformation.Height) > collapsed);
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.Height) == height, 5));
             });
         }
     }
