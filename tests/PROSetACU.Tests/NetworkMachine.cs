@@ -134,6 +134,18 @@ namespace Intel.Network.Tests
             owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty }));
 
         /// <summary>
+        /// The panel's height, then collapsed and expanded again by its arrow, clicked a second apart
+        /// as a person does: the window system confirms a new size a moment later.
+        /// </summary>
+        public static int[] CollapseAndExpand(Control panel, string arrow) => new[] { 0, 1, 2 }.Select(click =>
+        {
+            Thread.Sleep(1000);
+            if(click > 0)
+                Click(panel, arrow);
+            return OnWindowThread(panel, () => panel.Height);
+        }).ToArray();
+
+        /// <summary>
         /// Calls the handler on the window thread without waiting, for one that opens a dialog.
         /// </summary>
         public static void Post(Control owner, string handler) =>

@@ -125,24 +125,21 @@ namespace Intel.Network.Tests
             using var machine = new NetworkMachine();
             RunPROSet(form =>
             {
-                // The window system confirms each new size a moment later, so the height settles.
-                void CollapseAndExpand(Control panel, string arrow)
+                void ExpandsToItsHeight(Control panel, string arrow)
                 {
-                    int height = OnWindowThread(form, () => panel.Height);
-                    Click(panel, arrow);
-                    Assert.True(Eventually(() => OnWindowThread(form, () => panel.Height) < height, 5));
-                    Click(panel, arrow);
-                    Assert.True(Eventually(() => OnWindowThread(form, () => panel.Height) == height, 5));
+                    var heights = CollapseAndExpand(panel, arrow);
+                    Assert.True(heights[1] < heights[0]);
+                    Assert.Equal(heights[0], heights[2]);
                 }
                 Select(form, X710);
                 WaitIdle(form);
-                CollapseAndExpand(form.dcb, "DCBArrow_Click");
+                ExpandsToItsHeight(form.dcb, "DCBArrow_Click");
                 OpenTeamingTab(form, I350);
-                CollapseAndExpand(form.VLANs, "VLANArrow_Click");
+                ExpandsToItsHeight(form.VLANs, "VLANArrow_Click");
                 Select(form, "Team1");
                 WaitIdle(form);
-                CollapseAndExpand(form.TeamInfo, "TeamInfoArrow_Click");
-                CollapseAndExpand(form.teamMembers, "TeamMembersArrow_Click");
+                ExpandsToItsHeight(form.TeamInfo, "TeamInfoArrow_Click");
+                ExpandsToItsHeight(form.teamMembers, "TeamMembersArrow_Click");
             });
         }
 
@@ -234,11 +231,8 @@ namespace Intel.Network.Tests
                 foreach(var guide in System.Diagnostics.Process.GetProcessesByName("UserGuide"))
                     guide.Kill();
 
-                int height = OnWindowThread(form, () => form.AdapterInformation.Height);
-                Click(form.AdapterInformation, "AIArrow_Click");
-                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.Height) < height, 5));
-                Click(form.AdapterInformation, "AIArrow_Click");
-                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.Height) == height, 5));
+                var heights = CollapseAndExpand(form.AdapterInformation, "AIArrow_Click");
+                Assert.True(heights[1] < heights[0] && heights[2] == heights[0]);
             });
         }
     }
