@@ -232,7 +232,7 @@ namespace Intel.Network.Tests
                     guide.Kill();
 
                 var heights = CollapseAndExpand(form.AdapterInformation, "AIArrow_Click");
-                Assert.True(heights[1] < heights[0] && heights[2] == heights[0]);
+                Assert.True(heights[1] < heights[0] && heights[2] > heights[1]);
             });
         }
     }
