@@ -51,6 +51,27 @@ namespace Intel.Network.Tests
             return refusal;
         }
 
+        /// <summary>
+        /// Opens Modify VLAN for the VLAN with the ID.
+        /// </summary>
+        private static ModifyVLAN OpenModify(PROSet form, string id)
+        {
+            Check(form, id);
+            Post(form.VLANs, "VLANModifyButton_Click");
+            return Wait(() => Application.OpenForms.OfType<ModifyVLAN>().FirstOrDefault());
+        }
+
+        /// <summary>
+        /// Gives the VLAN a new ID, and a new name if one is given, and applies them.
+        /// </summary>
+        private static void ApplyModify(ModifyVLAN dialog, string id, string name = null)
+        {
+            Set(dialog, () => Field<TextBox>(dialog, "ModifyIDTextbox").Text = id);
+            if(name != null)
+                Set(dialog, () => Field<TextBox>(dialog, "ModifyNameTextbox").Text = name);
+            Click(dialog, "ApplyChangesButton_Click");
+        }
+
         [Fact]
         public void AnAdaptersVlansAreListedAndATeamMemberShowsItsWarning()
         {
@@ -103,16 +124,11 @@ namespace Intel.Network.Tests
             {
                 OpenTeamingTab(form, I350);
                 Assert.Null(Create(form, "20", "Backup"));
-                Check(form, "20");
-                Post(form.VLANs, "VLANModifyButton_Click");
-                var dialog = Wait(() => Application.OpenForms.OfType<ModifyVLAN>().FirstOrDefault());
-                Set(dialog, () => Field<TextBox>(dialog, "ModifyIDTextbox").Text = "10");
-                Click(dialog, "ApplyChangesButton_Click");
+                var dialog = OpenModify(form, "20");
+                ApplyModify(dialog, "10");
                 Assert.Contains("VLAN 10 already exists", Answer(DialogResult.OK).Single());
                 Assert.True(Eventually(() => OnWindowThread(dialog, () => dialog.Enabled)));
-                Set(dialog, () => Field<TextBox>(dialog, "ModifyIDTextbox").Text = "20");
-                Set(dialog, () => Field<TextBox>(dialog, "ModifyNameTextbox").Text = "Backup2");
-                Click(dialog, "ApplyChangesButton_Click");
+                ApplyModify(dialog, "20", "Backup2");
                 Assert.True(Eventually(() => !Application.OpenForms.OfType<ModifyVLAN>().Any()));
                 WaitIdle(form);
                 Assert.Equal(new[] { "10|Servers", "20|Backup2" }, MachineVlans(machine));
@@ -137,12 +153,7 @@ namespace Intel.Network.Tests
             {
                 OpenTeamingTab(form, I350);
                 Assert.Null(Create(form, "20-22"));
-                Check(form, "10");
-                Post(form.VLANs, "VLANModifyButton_Click");
-                var dialog = Wait(() => Application.OpenForms.OfType<ModifyVLAN>().FirstOrDefault());
-                Set(dialog, () => Field<TextBox>(dialog, "ModifyIDTextbox").Text = "11");
-                Set(dialog, () => Field<TextBox>(dialog, "ModifyNameTextbox").Text = "Storage");
-                Click(dialog, "ApplyChangesButton_Click");
+                ApplyModify(OpenModify(form, "10"), "11", "Storage");
                 Assert.True(Eventually(() => !Application.OpenForms.OfType<ModifyVLAN>().Any()));
                 WaitIdle(form);
                 Assert.Contains("11|Storage|Enabled", Rows(form));
