@@ -317,7 +317,8 @@ namespace Intel.Network
                     {
                         m_PROSet.m_IntelNetQueryObject.SetObject(SettingClass.ModifiedSetting);
                         m_ModifiedSettingList.Remove(SettingClass);
-                        // A new performance profile counts from now on, as it does when the adapter is selected.
+                        // A new performance profile counts from now on, as it does when the adapter is
+                        // selected.
                         if (SettingClass.ModifiedSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("PerformanceProfile"))
                         {
                             AS_SetPerformanceProfileSettings(SettingClass.ModifiedSetting.CimInstanceProperties["RegistryValue"].Value.ToString());

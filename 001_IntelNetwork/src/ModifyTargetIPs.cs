@@ -83,7 +83,8 @@ namespace Intel.Network
 
                 PROSet.CheckListViewAddItems(TargetIPAddressCheckListView, new ListViewItem(new string[] { "", IPTextbox.Text, "" }));
                 // The index is found again after adding because the list sorts by the address
-                // column and the new item may not be last; the address must match whole, not as a prefix.
+                // column and the new item may not be last; the address must match whole, not as a
+                // prefix.
                 index1 = TargetIPAddressCheckListView.Items.IndexOf(TargetIPAddressCheckListView.FindItemWithText(IPTextbox.Text, true, 0, false));
                 TargetIPAddressCheckListView.Items[index1].Checked = true;
 

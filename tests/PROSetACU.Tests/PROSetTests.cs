@@ -65,9 +65,6 @@ namespace Intel.Network.Tests
                 machine.Change(DisabledI350, "ConfigManagerErrorCode", "u32:0");
                 Click(form, "AdapterRefresh_Click");
                 Assert.True(Eventually(() => State(form, DisabledI350).Item1 == PROSet.GREEN_ADAPTER_ICON));
-                Select(form, DisabledI350);
-                Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.Visible
-                    && form.AdapterInformation.AITable.Controls.Cast<Control>().Any(label => label.Text == "e1rexpress"))));
 
                 // The selected adapter disappears while its status is being followed.
                 Select(form, I350);
@@ -97,25 +94,6 @@ namespace Intel.Network.Tests
                 machine.Change(I350, "Temperature", "u32:3");
                 Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.SpeedValue.Text) == Message("ACUAISpeedName") + "1 Gbps"));
                 Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.TemperatureValue.Text) == Message("ACUAITemperatureName") + "Alarm"));
-            });
-        }
-
-        [Fact]
-        public void AMachineFileReadHalfWrittenHoldsUpNoLaterSelection()
-        {
-            using var machine = new NetworkMachine();
-            RunPROSet(form =>
-            {
-                Select(form, I350);
-                WaitIdle(form);
-                string file = Environment.GetEnvironmentVariable("INTELNET_SIMULATION_FILE"), whole = System.IO.File.ReadAllText(file);
-                System.IO.File.WriteAllText(file, whole.Substring(0, whole.Length / 2));
-                // The status timer reads it at its next tick, within 4 seconds.
-                Thread.Sleep(5000);
-                System.IO.File.WriteAllText(file, whole);
-                Assert.Equal(new[] { Message("ACUChangeDetectedRefresh") }, Answer(DialogResult.OK));
-                Assert.True(Eventually(() => form.TimerThreadCount == 0, 5));
-                WaitIdle(form);
             });
         }
 

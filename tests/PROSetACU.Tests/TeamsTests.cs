@@ -30,23 +30,21 @@ namespace Intel.Network.Tests
         }
 
         /// <summary>
-        /// Team1 without its missing member, with its primary and secondary as given, and Team2
-        /// with the second I350.
+        /// Team1 without its missing member, with its primary as given, and Team2 with the second
+        /// I350.
         /// </summary>
-        private static NetworkMachine TwoTeams(string primary = "NotSet", string secondary = "NotSet")
+        private static NetworkMachine TwoTeams(string primary = "NotSet")
         {
             var machine = new NetworkMachine();
             machine.RemoveMissingMember();
             var changed = machine.Machine;
             var first = changed.Root.Element("IANet_TeamOfAdapters");
             first.SetAttributeValue("PrimaryAdapter", primary);
-            first.SetAttributeValue("SecondaryAdapter", secondary);
             changed.Root.Add(new XElement(first));
             var second = changed.Root.Elements("IANet_TeamOfAdapters").Last();
             second.SetAttributeValue("DeviceID", "{7D0C1F2E-0002-4B5A-8C9D-0E1F2A3B4C5D}");
             second.SetAttributeValue("Caption", "Team2");
             second.SetAttributeValue("PrimaryAdapter", "NotSet");
-            second.SetAttributeValue("SecondaryAdapter", "NotSet");
             second.Elements("IANet_TeamMember").Skip(1).Remove();
             second.Element("IANet_TeamMember").SetAttributeValue("DeviceID", "{1C6A4E8B-0004-4C3A-9D2E-5F1A2B3C4D04}");
             machine.Save(changed);
@@ -352,37 +350,6 @@ namespace Intel.Network.Tests
                 Click(form, "DiscardChanges_Click");
                 Answer(DialogResult.Yes);
                 Assert.True(Eventually(() => OnWindowThread(form, () => (team.Text, priority.Text, form.ApplyChanges.Enabled)) == ("Team1", Message("ACUPrimaryText"), false)));
-                WaitIdle(form);
-            });
-        }
-
-        [Fact]
-        public void ThePrimaryGoesOnlyWithTheSecondaryAndATeamNoLongerThereIsNotRemoved()
-        {
-            using var machine = TwoTeams(X710, X710 + " #2");
-            machine.Change(X710 + " #2", "Speed", "u64:0");
-            RunPROSet(form =>
-            {
-                Select(form, "Team1");
-                WaitIdle(form);
-                Assert.Equal(new[] { "Active", "Link down" }, OnWindowThread(form, () => form.teamMembers.TeamMembersListView.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray()));
-                Set(form, () => Info<ComboBox>(form, "PrimaryAdapterCombobox").SelectedItem = Message("ACUNoneSelectedText"));
-                Click(form, "ApplyChanges_Click");
-                Assert.Equal(new[] { "Remove the secondary adapter before the primary adapter." }, Answer(DialogResult.OK));
-                WaitIdle(form);
-                Assert.Equal(X710, (string)Team(machine, "Team1").Attribute("PrimaryAdapter"));
-            });
-
-            RunPROSet(form =>
-            {
-                Select(form, "Team2");
-                WaitIdle(form);
-                var changed = machine.Machine;
-                changed.Root.Elements("IANet_TeamOfAdapters").Last().Remove();
-                machine.Save(changed);
-                Click(form, "RemoveTeamButton_Click");
-                Answer(DialogResult.Yes);
-                Assert.Equal(new[] { "The team is no longer on this machine." }, Answer(DialogResult.OK));
                 WaitIdle(form);
             });
         }

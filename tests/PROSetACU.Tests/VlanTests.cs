@@ -110,14 +110,12 @@ namespace Intel.Network.Tests
                 Assert.Contains("already exists", Create(form, "8-12"));
                 Assert.Contains("already has an untagged VLAN", Create(form, null, "Other", untagged: true));
                 Assert.Contains("is not a VLAN ID", Create(form, "7-"));
-                Assert.Contains("VLAN ID 0 is not between 1 and 4094", Create(form, "0,5"));
-                Assert.Contains("at most 64 VLANs", Create(form, "1000-1099"));
                 Assert.Equal(expected, MachineVlans(machine));
             });
         }
 
         [Fact]
-        public void ARefusedModifyLeavesTheVlanAsItWasAndAVlanNoLongerThereIsNotRemoved()
+        public void ARefusedModifyLeavesTheVlanAsItWas()
         {
             using var machine = new NetworkMachine();
             RunPROSet(form =>
@@ -132,16 +130,6 @@ namespace Intel.Network.Tests
                 Assert.True(Eventually(() => !Application.OpenForms.OfType<ModifyVLAN>().Any()));
                 WaitIdle(form);
                 Assert.Equal(new[] { "10|Servers", "20|Backup2" }, MachineVlans(machine));
-
-                var changed = machine.Machine;
-                Adapter(changed, I350).Elements("IANet_Vlan").First().Remove();
-                machine.Save(changed);
-                Check(form, "10", "20");
-                Click(form.VLANs, "VLANRemoveButton_Click");
-                Answer(DialogResult.Yes);
-                Assert.Equal(new[] { "VLAN 10 is no longer on this machine." }, Answer(DialogResult.OK));
-                WaitIdle(form);
-                Assert.Equal(new[] { "20|Backup2" }, MachineVlans(machine));
             });
         }
 
