@@ -46,6 +46,22 @@ namespace Common
             }
         }
 
+        /// <summary>
+        /// The sort order, by SortColumn whether that was set before or after it.
+        /// </summary>
+        public new SortOrder Sorting
+        {
+            get
+            {
+                return base.Sorting;
+            }
+            set
+            {
+                base.Sorting = value;
+                SortColumn = sortColumn;
+            }
+        }
+
         public bool UseRemoveColumn { get; set; }
 
         private ColumnHeader removeColumn;

@@ -323,11 +323,12 @@ namespace Intel.Network
                         m_PROSet.m_strSelectedMiniport = newTeamName;
 
                         // The flag is set before the tree is sorted and the renamed node is
-                        // selected again.
+                        // selected again, and cleared after, where neither raised a selection change.
                         m_PROSet.m_bDontSelect = true;
                         // Sort treeview
                         PROSet.TreeViewSort(m_PROSet.MiniportTreeView);
                         m_PROSet.TreeViewSelectedNodeKey(m_PROSet.MiniportTreeView, newTeamName);
+                        m_PROSet.m_bDontSelect = false;
 
                         m_PROSet.m_TeamList.Remove(m_PROSet.m_SelectedMiniport);
                         m_PROSet.m_SelectedMiniport = m_PROSet.m_IntelNetQueryObject.GetUpdatedObject(m_PROSet.m_SelectedMiniport);

@@ -361,6 +361,7 @@ namespace Intel.Network
             }
             finally
             {
+                m_bDo_Refresh = true;
                 m_PROSet.m_IntelNetQueryObject.CleanUp();
                 m_PROSet.ProgressBarFinished();
                 if (bRefreshTree)

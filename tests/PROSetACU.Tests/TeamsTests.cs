@@ -156,6 +156,11 @@ namespace Intel.Network.Tests
                 var team = Team(machine, "Servers");
                 Assert.Equal(("AdaptiveLoadBalancing", X710 + " #2", X710), ((string)team.Attribute("TeamMode"), (string)team.Attribute("PrimaryAdapter"), (string)team.Attribute("SecondaryAdapter")));
                 Assert.NotNull(Node(form, "Servers"));
+                // The selection after a rename is not lost.
+                Select(form, X710);
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.MiniportNameLabel.Text) == X710));
+                Select(form, "Servers");
+                WaitIdle(form);
 
                 // A link aggregation team has no primary adapter.
                 Set(form, () => Info<ComboBox>(form, "TeamTypeCombobox").SelectedItem = "Static Link Aggregation");
@@ -328,11 +333,18 @@ namespace Intel.Network.Tests
                 Assert.Equal("NotSet", (string)Team(machine, "Team1").Attribute("PrimaryAdapter"));
                 WaitIdle(form);
 
+                // Remove From Team works after a move as before one.
                 OpenTeamingTab(form, I350);
+                Click(form, "RemoveFromTeamButton_Click");
+                Answer(DialogResult.Yes);
+                Assert.True(Eventually(() => Node(form, I350)?.Parent == null));
+                WaitIdle(form);
+
+                OpenTeamingTab(form, X710 + " #2");
                 Set(form, () => team.SelectedItem = Message("ACUUnteamedText"));
                 Click(form, "ApplyChanges_Click");
                 Answer(DialogResult.Yes);
-                Assert.True(Eventually(() => Node(form, I350)?.Parent == null));
+                Assert.True(Eventually(() => Node(form, X710 + " #2")?.Parent == null));
                 WaitIdle(form);
             });
         }
@@ -375,6 +387,7 @@ namespace Intel.Network.Tests
                     Click(dialog, "AddNewTargetIPAddress_Click");
                 }
                 Assert.True(OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().All(item => item.Checked)));
+                Assert.Equal(new[] { "10.0.0.1", "10.0.0.10", "10.0.0.2" }, OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray()));
 
                 // A click on the address leaves it; a click on its remove mark, after the designer's columns, removes it.
                 void ClickOn(string address, int column) => Set(dialog, () =>
@@ -387,11 +400,11 @@ namespace Intel.Network.Tests
                 ClickOn("10.0.0.2", 1);
                 Assert.Equal(3, OnWindowThread(dialog, () => list.Items.Count));
                 ClickOn("10.0.0.2", 2);
-                Assert.Equal(new[] { "10.0.0.1", "10.0.0.10" }, OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).OrderBy(text => text).ToArray()));
+                Assert.Equal(new[] { "10.0.0.1", "10.0.0.10" }, OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray()));
 
                 Click(dialog, "CloseButton_Click");
                 Apply(form);
-                Assert.Equal(("str[]:10.0.0.10|10.0.0.1", "str[]:"), ((string)TeamSetting(machine, "ConnMonClients").Attribute("RegistryValue"), (string)TeamSetting(machine, "ConnMonClientsDisabled").Attribute("RegistryValue")));
+                Assert.Equal(("str[]:10.0.0.1|10.0.0.10", "str[]:"), ((string)TeamSetting(machine, "ConnMonClients").Attribute("RegistryValue"), (string)TeamSetting(machine, "ConnMonClientsDisabled").Attribute("RegistryValue")));
             });
         }
     }
