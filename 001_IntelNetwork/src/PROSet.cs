@@ -3355,6 +3355,8 @@ namespace Intel.Network
 
 		private void DisableSelectedAdapter()
 		{
+			SetControlVisible(VLANs, false);
+			SetControlVisible(teaming, false);
 			SetControlVisible(TabsPanel, false);
 			SetControlVisible(AdapterInformation, false);
 			SetControlVisible(adapterSettings, false);

@@ -34,8 +34,8 @@ namespace Intel.Network
         {
             InitializeComponent();
 
-            // Captured from the designer size before any collapse, so expanding always restores
-            // this height.
+            // The designer size until the first collapse, which records the laid-out height that
+            // expanding restores.
             fullheight = this.Height;
 
             teamSettingProbe.SetTeamSettings(this);
@@ -793,6 +793,7 @@ namespace Intel.Network
             }
             else
             {
+                fullheight = this.Height;
                 this.Height = TeamSettingsHeader.Height;
                 TeamSettingsArrow.Image = Intel.Network.Properties.Resources._078_down;
             }

@@ -647,6 +647,7 @@ namespace Intel.Network
             }
             else
             {
+                fullHeight = this.Height;
                 this.Height = TeamingHeader.Height;
                 TeamingArrow.Image = Properties.Resources._078_down;
             }

@@ -94,6 +94,12 @@ namespace Intel.Network.Tests
                 machine.Change(I350, "Temperature", "u32:3");
                 Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.SpeedValue.Text) == Message("ACUAISpeedName") + "1 Gbps"));
                 Assert.True(Eventually(() => OnWindowThread(form, () => form.AdapterInformation.TemperatureValue.Text) == Message("ACUAITemperatureName") + "Alarm"));
+
+                // Disabled while its Teaming/VLANs tab shows, it shows only its disabled panel.
+                Click(form, "ANSTab_Click");
+                WaitIdle(form);
+                machine.Change(I350, "ConfigManagerErrorCode", "u32:22");
+                Assert.True(Eventually(() => OnWindowThread(form, () => form.ErrorAdapter.Visible && !form.teaming.Visible && !form.VLANs.Visible)));
             });
         }
 
@@ -114,10 +120,12 @@ namespace Intel.Network.Tests
                 ExpandsToItsHeight(form.dcb, "DCBArrow_Click");
                 OpenTeamingTab(form, I350);
                 ExpandsToItsHeight(form.VLANs, "VLANArrow_Click");
+                ExpandsToItsHeight(form.teaming, "TeamingArrow_Click");
                 Select(form, "Team1");
                 WaitIdle(form);
                 ExpandsToItsHeight(form.TeamInfo, "TeamInfoArrow_Click");
                 ExpandsToItsHeight(form.teamMembers, "TeamMembersArrow_Click");
+                ExpandsToItsHeight(form.teamSettings, "TeamSettingsArrow_Click");
             });
         }
 
