@@ -323,7 +323,8 @@ namespace Intel.Network
                         m_PROSet.m_strSelectedMiniport = newTeamName;
 
                         // The flag is set before the tree is sorted and the renamed node is
-                        // selected again, and cleared after, where neither raised a selection change.
+                        // selected again, and cleared after, where neither raised a selection
+                        // change.
                         m_PROSet.m_bDontSelect = true;
                         // Sort treeview
                         PROSet.TreeViewSort(m_PROSet.MiniportTreeView);

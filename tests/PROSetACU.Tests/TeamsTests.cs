@@ -381,13 +381,14 @@ namespace Intel.Network.Tests
                 Post(monitoring, "CMModifyTargetIPsButton_Click");
                 var dialog = OpenForm<ModifyTargetIPs>();
                 var list = dialog.TargetIPAddressCheckListView;
+                string[] Addresses() => OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray());
                 foreach(var address in new[] { "10.0.0.10", "10.0.0.1", "10.0.0.2" })
                 {
                     Set(dialog, () => dialog.IPTextbox.Text = address);
                     Click(dialog, "AddNewTargetIPAddress_Click");
                 }
                 Assert.True(OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().All(item => item.Checked)));
-                Assert.Equal(new[] { "10.0.0.1", "10.0.0.10", "10.0.0.2" }, OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray()));
+                Assert.Equal(new[] { "10.0.0.1", "10.0.0.10", "10.0.0.2" }, Addresses());
 
                 // A click on the address leaves it; a click on its remove mark, after the designer's columns, removes it.
                 void ClickOn(string address, int column) => Set(dialog, () =>
@@ -400,7 +401,7 @@ namespace Intel.Network.Tests
                 ClickOn("10.0.0.2", 1);
                 Assert.Equal(3, OnWindowThread(dialog, () => list.Items.Count));
                 ClickOn("10.0.0.2", 2);
-                Assert.Equal(new[] { "10.0.0.1", "10.0.0.10" }, OnWindowThread(dialog, () => list.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray()));
+                Assert.Equal(new[] { "10.0.0.1", "10.0.0.10" }, Addresses());
 
                 Click(dialog, "CloseButton_Click");
                 Apply(form);
