@@ -132,6 +132,7 @@ namespace Intel.Network
         public void GetDCBStatusExtendedInfo()
         {
             m_ciDCBStatusExtSettings.Clear();
+            m_ciDCBStatusSetting = null;
 
             string deviceID = m_PROSet.m_SelectedMiniport.CimInstanceProperties["DeviceID"].Value.ToString();
             // The query selects adapter settings whose ParentId is the selected miniport's
@@ -215,9 +216,8 @@ namespace Intel.Network
                 }
             }
 
-            // m_ciDCBStatusSetting may still hold a value from an earlier call if this query
-            // returned no DCB_Status row. GetDCBStatus hides the status labels only when it
-            // receives null.
+            // m_ciDCBStatusSetting stays null if this query returned no DCB_Status row, and
+            // GetDCBStatus then hides the status labels.
             GetDCBStatus(m_ciDCBStatusSetting);
             // The list is reversed so the text box shows the settings in the reverse of the order
             // the query returned them. The timer path keeps that order because it rotates every

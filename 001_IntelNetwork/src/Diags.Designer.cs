@@ -264,7 +264,7 @@ namespace Intel.Network
             this.DiagResultTextBox.Location = new System.Drawing.Point(8, 22);
             this.DiagResultTextBox.Name = "DiagResultTextBox";
             this.DiagResultTextBox.ReadOnly = true;
-            this.DiagResultTextBox.Size = new System.Drawing.Size(400, 145);
+            this.DiagResultTextBox.Size = new System.Drawing.Size(359, 145);
             this.DiagResultTextBox.TabIndex = 9;
             this.DiagResultTextBox.Text = "";
             // 

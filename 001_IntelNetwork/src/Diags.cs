@@ -11,6 +11,7 @@ namespace Intel.Network
     {
         private PROSet m_PROSet;
         private int fullHeight;
+        private Thread m_TestThread;
 
         public Diags()
         {
@@ -165,11 +166,16 @@ namespace Intel.Network
         private void CableTestsButton_Click(object sender, EventArgs e)
         {
             // Tests run on a new STA thread so the UI keeps pumping messages. The clipboard calls
-            // in RichTextBoxPasteImage need STA. Nothing stops a second click from starting
-            // another thread that writes into the same box.
+            // in RichTextBoxPasteImage need STA. A click while a run is still going does nothing,
+            // so one run writes into the box at a time.
+            if (m_TestThread != null && m_TestThread.IsAlive)
+            {
+                return;
+            }
             Thread CableTestThread = new Thread(new ThreadStart(CableTestFunction));
             CableTestThread.SetApartmentState(ApartmentState.STA);
             CableTestThread.Start();
+            m_TestThread = CableTestThread;
         }
 
         /// <summary>
@@ -277,9 +283,14 @@ namespace Intel.Network
         /// <param name="e"></param>
         private void ConnectionTestsButton_Click(object sender, EventArgs e)
         {
+            if (m_TestThread != null && m_TestThread.IsAlive)
+            {
+                return;
+            }
             Thread ConnectionTestThread = new Thread(new ThreadStart(ConnectionTestFunction));
             ConnectionTestThread.SetApartmentState(ApartmentState.STA);
             ConnectionTestThread.Start();
+            m_TestThread = ConnectionTestThread;
         }
 
         /// <summary>
@@ -369,9 +380,14 @@ namespace Intel.Network
         /// <param name="e"></param>
         private void HWTestButton_Click(object sender, EventArgs e)
         {
+            if (m_TestThread != null && m_TestThread.IsAlive)
+            {
+                return;
+            }
             Thread HWTestThread = new Thread(new ThreadStart(HWTestFunction));
             HWTestThread.SetApartmentState(ApartmentState.STA);
             HWTestThread.Start();
+            m_TestThread = HWTestThread;
         }
 
         /// <summary>

@@ -149,7 +149,7 @@ namespace Intel.Network
             m_helpDictionary.Add("*IPSecOffv4", "its:" + InstallDir.ToString() + dir + "core" + lang + "adapter_adv_offload_ip_security.htm");
             m_helpDictionary.Add("IPSecOffv4", "its:" + InstallDir.ToString() + dir + "core" + lang + "adapter_adv_offload_ip_security.htm");
             m_helpDictionary.Add("IPSecEnabled", "its:" + InstallDir.ToString() + dir + "core" + lang + "adapter_adv_offload_ip_security.htm");
-            m_helpDictionary.Add("ChecksumRxTcp", "its:" + InstallDir.ToString() + dir + "core" + lang + "dapter_adv_offload_rx_tcp_checksum.htm");
+            m_helpDictionary.Add("ChecksumRxTcp", "its:" + InstallDir.ToString() + dir + "core" + lang + "adapter_adv_offload_rx_tcp_checksum.htm");
             m_helpDictionary.Add("TcpSegmentation", "its:" + InstallDir.ToString() + dir + "core" + lang + "adapter_adv_offload_tcp_segmentation.htm");
             m_helpDictionary.Add("*LsoV2IPv4", "its:" + InstallDir.ToString() + dir + "core" + lang + "adapter_adv_offload_tcp_segmentation.htm");
             m_helpDictionary.Add("*LsoV1IPv4", "its:" + InstallDir.ToString() + dir + "core" + lang + "adapter_adv_offload_tcp_segmentation.htm");

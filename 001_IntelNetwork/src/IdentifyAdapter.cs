@@ -29,6 +29,7 @@ namespace Intel.Network
         /// until blinking is started.
         /// </summary>
         private System.Timers.Timer BlinkTimer = new System.Timers.Timer(1000);
+        private System.Threading.Thread m_BlinkThread;
         public IdentifyAdapter(PROSet proset)
         {
             this.InitializeComponent();
@@ -85,9 +86,15 @@ namespace Intel.Network
 
         private void IABlinkButton_Click(object sender, EventArgs e)
         {
-            // BlinkLED runs on its own thread so the dialog stays responsive while it runs.
+            // BlinkLED runs on its own thread so the dialog stays responsive while it runs. A click
+            // while that thread still runs does nothing, so one toggle at a time reads the caption.
+            if (m_BlinkThread != null && m_BlinkThread.IsAlive)
+            {
+                return;
+            }
             System.Threading.Thread identifyAdapterThread = new System.Threading.Thread(IdentifyAdapterBlink);
             identifyAdapterThread.Start();
+            m_BlinkThread = identifyAdapterThread;
         }
 
         private void IdentifyAdapterBlink()
@@ -157,16 +164,17 @@ namespace Intel.Network
         }
 
         /// <summary>
-        /// Each tick flashes the button to a lighter blue for 500 ms, then back to the base blue.
-        /// This happens only while the caption shows the Stop text.
+        /// Each tick flashes the button to a lighter blue for 500 ms, then back to the base blue,
+        /// both set on the button's own thread. This happens only while the caption shows the Stop
+        /// text.
         /// </summary>
         private void BlinkingButtonEventHandler(object eventObject, ElapsedEventArgs eventArgs)
         {
             if (IABlinkButton.Text == OutputMessages.ACUIDStopBlinking)
             {
-                IABlinkButton.BackColor = Color.FromArgb(0xff, 0x00, 0xae, 0xef);
+                PROSet.SetControlBackColor(IABlinkButton, Color.FromArgb(0xff, 0x00, 0xae, 0xef));
                 System.Threading.Thread.Sleep(500);
-                IABlinkButton.BackColor = Color.FromArgb(0xff, 0x00, 0x71, 0xc5);
+                PROSet.SetControlBackColor(IABlinkButton, Color.FromArgb(0xff, 0x00, 0x71, 0xc5));
             }
         }
 

@@ -16,6 +16,7 @@ namespace Intel.Network
     {
         private TeamMembers m_TeamMembersPanel;
         private PROSet m_PROSet;
+        private Thread m_ApplyThread;
         private IContainer components;
         private Label ModifyMembersDescriptionLabel;
         private Button ModifyMembersCancelButton;
@@ -240,9 +241,14 @@ namespace Intel.Network
         private void ApplyChangesButton_Click(object sender, EventArgs e)
         {
             // The worker thread keeps the dialog painting while ApplyChanges drives the progress
-            // bar.
+            // bar. A click while it still runs does nothing.
+            if (m_ApplyThread != null && m_ApplyThread.IsAlive)
+            {
+                return;
+            }
             Thread applyChangesThread = new Thread(ApplyChanges);
             applyChangesThread.Start();
+            m_ApplyThread = applyChangesThread;
         }
 
 

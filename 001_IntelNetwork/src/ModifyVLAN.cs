@@ -25,12 +25,12 @@ PROSet . TextBoxAddText ( ModifyNameTextbox , m_VLANName ) ; }
 /// the form loads.
 /// </summary>
 private void ModifyVLAN_Load ( object sender , EventArgs e ) { VLANInfo ( ) ; }
+private Thread m_ModifyThread ;
 /// <summary>
 /// ModifyingVLAN runs on a separate thread, so the click handler returns at once. Controls are
-/// disabled inside ModifyingVLAN, not here, so a second click can start a second thread before that
-/// happens.
+/// disabled inside ModifyingVLAN, not here; a click while that thread still runs does nothing.
 /// </summary>
-private void ApplyChangesButton_Click ( object sender , EventArgs e ) { Thread t = new Thread ( new ThreadStart ( ModifyingVLAN ) ) ; t . Start ( ) ; }
+private void ApplyChangesButton_Click ( object sender , EventArgs e ) { if ( m_ModifyThread != null && m_ModifyThread . IsAlive ) { return ; } Thread t = new Thread ( new ThreadStart ( ModifyingVLAN ) ) ; t . Start ( ) ; m_ModifyThread = t ; }
 ///<summary>
 /// Apply the changes in the form on the current VLAN
 ///</summary>

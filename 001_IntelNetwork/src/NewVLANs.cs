@@ -19,6 +19,7 @@ namespace Intel.Network
     public class NewVLANs : Form
     {
         private PROSet m_PROSet = null;
+        private Thread m_CreateThread;
 		private VLAN vlanPanel = null;
 
         private IContainer components = null;
@@ -103,12 +104,18 @@ namespace Intel.Network
             VLANInfo();
         }
         /// <summary>
-        /// Creation runs on a separate thread, and nothing waits for it to finish.
+        /// Creation runs on a separate thread, and nothing waits for it to finish. A click while it
+        /// still runs does nothing.
         /// </summary>
         private void CreateVLANsButton_Click(object sender, EventArgs e)
         {
+            if (m_CreateThread != null && m_CreateThread.IsAlive)
+            {
+                return;
+            }
             Thread thread = new Thread(new ThreadStart(CreateVLANs));
             thread.Start();
+            m_CreateThread = thread;
         }
         
         // Autogenerate VLANs with unique VLAN names based on an ID/IDS range and VLAN name assigned to Name Text box

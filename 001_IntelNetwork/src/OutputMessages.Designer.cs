@@ -340,6 +340,8 @@ namespace Intel.Network {
         
         internal static string ACUTMTitle => ResourceManager.GetString("ACUTMTitle", Culture);
         
+        internal static string ACUTWCreateError => ResourceManager.GetString("ACUTWCreateError", Culture);
+        
         internal static string ACUTWStep1Desc => ResourceManager.GetString("ACUTWStep1Desc", Culture);
         
         internal static string ACUTWStep1Error => ResourceManager.GetString("ACUTWStep1Error", Culture);

@@ -777,14 +777,15 @@ namespace Intel.Network
 			ClearListbox(adapterSettings.ASList);
 			ClearCombobox(adapterSettings.AScomboBox);
 			StopTimer();
-			// Waits up to 100 × 100 ms = 10 s for an in-flight status tick to end. After that it
-			// proceeds anyway.
+			// Waits up to 100 × 100 ms = 10 s for an in-flight status tick to end, running the
+			// label updates the tick hands to this thread meanwhile. After that it proceeds anyway.
 			for (int i = 0; i < 100; i++)
 			{
 				if (TimerThreadCount == 0)
 				{
 					break;
 				}
+				Application.DoEvents();
 				Thread.Sleep(100);
 			}
 			AdapterInformation.ClearAdapterInformation();
@@ -923,115 +924,118 @@ namespace Intel.Network
 
 		/// <summary>
 		/// Runs on a thread-pool thread every 4 seconds. TimerThreadCount is raised on entry and
-		/// must be lowered on every exit path, because AdapterTreeView_AfterSelect polls it to wait
-		/// for a running tick to finish before switching adapters.
+		/// lowered in finally, on every exit path, because AdapterTreeView_AfterSelect polls it to
+		/// wait for a running tick to finish before switching adapters.
 		/// </summary>
 		private void StatusUpdateEventHandler(object eventObject, ElapsedEventArgs eventArgs)
 		{
-			TimerThreadCount++;
-			// Re-checks Enabled because an Elapsed event can still arrive after StopTimer has been
-			// called.
-			if (m_StatusUpdateTimer.Enabled)
+			Interlocked.Increment(ref TimerThreadCount);
+			try
 			{
-				if ((AdapterStateCheck(m_SelectedMiniport) & 1L) == 1L)
+				// Re-checks Enabled because an Elapsed event can still arrive after StopTimer has
+				// been called.
+				if (m_StatusUpdateTimer.Enabled)
 				{
-					TimerThreadCount--;
-					return;
-				}
-				if ((AdapterStateCheck(m_SelectedMiniport) & 4L) == 4L)
-				{
-					TimerThreadCount--;
-					return;
-				}
-				// Skips the refresh while the adapter list is being rebuilt, since
-				// m_AdapterObjects and the tree are then being replaced.
-				if (!m_bPopulatingAdapterList)
-				{
-					try
+					if ((AdapterStateCheck(m_SelectedMiniport) & 1L) == 1L)
 					{
-						m_SelectedMiniport = m_IntelNetQueryObject.GetUpdatedObject(m_SelectedMiniport);
-						var flag = CommonCode.IsDisabled(m_SelectedMiniport);
-						// Edge-triggered on purpose. The disabled panel is built once, when the
-						// adapter goes from enabled to disabled, and the reselect happens once, on
-						// the way back. Steady states do nothing here.
-						if (flag && m_bIsAdapterPreviouslyEnabled)
+						return;
+					}
+					if ((AdapterStateCheck(m_SelectedMiniport) & 4L) == 4L)
+					{
+						return;
+					}
+					// Skips the refresh while the adapter list is being rebuilt, since
+					// m_AdapterObjects and the tree are then being replaced.
+					if (!m_bPopulatingAdapterList)
+					{
+						try
 						{
-							m_bIsAdapterPreviouslyEnabled = false;
-							DisableSelectedAdapter();
-							TimerThreadCount--;
-							return;
-						}
-						if ((!flag) && (!m_bIsAdapterPreviouslyEnabled))
-						{
-							m_bIsAdapterPreviouslyEnabled = true;
-							EnableSelectedAdapter();
-						}
-						ModifyControlLabel(AdapterInformation.TemperatureValue, OutputMessages.ACUAITemperatureName + (m_SelectedMiniport.CimInstanceProperties)["TemperatureString"].Value);
-						ModifyControlLabel(AdapterInformation.SpeedValue, OutputMessages.ACUAISpeedName + (m_SelectedMiniport.CimInstanceProperties)["SpeedString"].Value);
-						// Shrinks the font 0.75 pt per pass until the temperature label fits
-						// inside the panel, for example 8.25 → 7.5 → 6.75. Speed and EEE labels
-						// are changed too so the three stay the same size.
-						while (AdapterInformation.TemperatureValue.Right >= AdapterInformation.Right)
-						{
-							var value = AdapterInformation.TemperatureValue.Font.Size - 0.75f;
-							var font = new Font("Intel Clear", value);
-							SetControlFont(AdapterInformation.TemperatureValue, font);
-							SetControlFont(AdapterInformation.SpeedValue, font);
-							SetControlFont(AdapterInformation.SpeedEEEValue, font);
-						}
-						var speed = (ulong)((m_SelectedMiniport.CimInstanceProperties)["Speed"].Value);
-						var eee = (ushort)((m_SelectedMiniport.CimInstanceProperties)["EEE"].Value);
-						// The EEE suffix is only shown when there is link (speed above 0) and EEE
-						// reports a value above 1.
-						if (speed > 0 && eee > 1)
-						{
-							var eeeString = (string)((m_SelectedMiniport.CimInstanceProperties)["EEEString"].Value);
-							AdapterInformation.SpeedEEEValue.Location = new Point(AdapterInformation.SpeedValue.Right, AdapterInformation.SpeedValue.Top);
-							ModifyControlLabel(AdapterInformation.SpeedEEEValue, "(EEE: " + eeeString + ")");
-							bool move = false;
-							while (AdapterInformation.SpeedEEEValue.Right >= AdapterInformation.Right)
+							m_SelectedMiniport = m_IntelNetQueryObject.GetUpdatedObject(m_SelectedMiniport);
+							var flag = CommonCode.IsDisabled(m_SelectedMiniport);
+							// Edge-triggered on purpose. The disabled panel is built once, when the
+							// adapter goes from enabled to disabled, and the reselect happens once,
+							// on the way back. Steady states do nothing here.
+							if (flag && m_bIsAdapterPreviouslyEnabled)
 							{
-								var value = AdapterInformation.SpeedEEEValue.Font.Size - 0.75f;
+								m_bIsAdapterPreviouslyEnabled = false;
+								DisableSelectedAdapter();
+								return;
+							}
+							if ((!flag) && (!m_bIsAdapterPreviouslyEnabled))
+							{
+								m_bIsAdapterPreviouslyEnabled = true;
+								EnableSelectedAdapter();
+							}
+							ModifyControlLabel(AdapterInformation.TemperatureValue, OutputMessages.ACUAITemperatureName + (m_SelectedMiniport.CimInstanceProperties)["TemperatureString"].Value);
+							ModifyControlLabel(AdapterInformation.SpeedValue, OutputMessages.ACUAISpeedName + (m_SelectedMiniport.CimInstanceProperties)["SpeedString"].Value);
+							// Shrinks the font 0.75 pt per pass until the temperature label fits
+							// inside the panel, for example 8.25 → 7.5 → 6.75. Speed and EEE labels
+							// are changed too so the three stay the same size.
+							while (AdapterInformation.TemperatureValue.Right >= AdapterInformation.Right)
+							{
+								var value = AdapterInformation.TemperatureValue.Font.Size - 0.75f;
 								var font = new Font("Intel Clear", value);
+								SetControlFont(AdapterInformation.TemperatureValue, font);
 								SetControlFont(AdapterInformation.SpeedValue, font);
 								SetControlFont(AdapterInformation.SpeedEEEValue, font);
-								SetControlFont(AdapterInformation.TemperatureValue, font);
-								move = true;
 							}
-							// After any shrink, all three labels are re-anchored next to their
-							// icons so the smaller text stays aligned.
-							if (move)
+							var speed = (ulong)((m_SelectedMiniport.CimInstanceProperties)["Speed"].Value);
+							var eee = (ushort)((m_SelectedMiniport.CimInstanceProperties)["EEE"].Value);
+							// The EEE suffix is only shown when there is link (speed above 0) and
+							// EEE reports a value above 1.
+							if (speed > 0 && eee > 1)
 							{
-								AdapterInformation.SpeedValue.Location = new Point(AdapterInformation.SpeedPicture.Right, AdapterInformation.SpeedPicture.Top - 4);
-								AdapterInformation.SpeedEEEValue.Location = new Point(AdapterInformation.SpeedValue.Right, AdapterInformation.SpeedPicture.Top - 4);
-								AdapterInformation.TemperatureValue.Location = new Point(AdapterInformation.TempPicture.Right, AdapterInformation.TempPicture.Top - 2);
+								var eeeString = (string)((m_SelectedMiniport.CimInstanceProperties)["EEEString"].Value);
+								AdapterInformation.SpeedEEEValue.Location = new Point(AdapterInformation.SpeedValue.Right, AdapterInformation.SpeedValue.Top);
+								ModifyControlLabel(AdapterInformation.SpeedEEEValue, "(EEE: " + eeeString + ")");
+								bool move = false;
+								while (AdapterInformation.SpeedEEEValue.Right >= AdapterInformation.Right)
+								{
+									var value = AdapterInformation.SpeedEEEValue.Font.Size - 0.75f;
+									var font = new Font("Intel Clear", value);
+									SetControlFont(AdapterInformation.SpeedValue, font);
+									SetControlFont(AdapterInformation.SpeedEEEValue, font);
+									SetControlFont(AdapterInformation.TemperatureValue, font);
+									move = true;
+								}
+								// After any shrink, all three labels are re-anchored next to their
+								// icons so the smaller text stays aligned.
+								if (move)
+								{
+									AdapterInformation.SpeedValue.Location = new Point(AdapterInformation.SpeedPicture.Right, AdapterInformation.SpeedPicture.Top - 4);
+									AdapterInformation.SpeedEEEValue.Location = new Point(AdapterInformation.SpeedValue.Right, AdapterInformation.SpeedPicture.Top - 4);
+									AdapterInformation.TemperatureValue.Location = new Point(AdapterInformation.TempPicture.Right, AdapterInformation.TempPicture.Top - 2);
+								}
+							}
+							UpdateSpeedTempIcons(m_SelectedMiniport);
+							// DCB errors are logged without stopping the timer. Any other failure
+							// stops it and triggers the outside-change refresh.
+							if (m_bDCBSettingFound)
+							{
+								try
+								{
+									dcb.DisplayUpdatedDCBExtInfo(true);
+								}
+								catch(Exception ex)
+								{
+									LogException(ex);
+								}
 							}
 						}
-						UpdateSpeedTempIcons(m_SelectedMiniport);
-						// DCB errors are logged without stopping the timer. Any other failure
-						// stops it and triggers the outside-change refresh.
-						if (m_bDCBSettingFound)
-						{
-							try
-							{
-								dcb.DisplayUpdatedDCBExtInfo(true);
-							}
-							catch(Exception ex)
-							{
-								LogException(ex);
-							}
-						}
-					}
 
-					catch (Exception exception)
-					{
-						LogException(exception);
-						StopTimer();
-						DetectedChangeOutsideACU();
+						catch (Exception exception)
+						{
+							LogException(exception);
+							StopTimer();
+							DetectedChangeOutsideACU();
+						}
 					}
 				}
 			}
-			TimerThreadCount--;
+			finally
+			{
+				Interlocked.Decrement(ref TimerThreadCount);
+			}
 		}
 
 		public void RefreshAdapterList(bool bUseCurrentSelection = false)
@@ -1220,6 +1224,7 @@ namespace Intel.Network
 						AdapterInformation.InitializeAdapterInformation();
 						ProgressBarRunning();
 						m_bAdapterSettingsFound = true;
+						m_AdapterSettingObjects = null;
 						try
 						{
 							m_AdapterSettingObjects = m_IntelNetQueryObject.GetAdapterSettings(m_SelectedMiniport);
@@ -1270,8 +1275,7 @@ namespace Intel.Network
 						try
 						{
 							// Uses the array from the settings query above. If that query failed,
-							// the array is null or stale, Array.Find throws, and the DCB error box
-							// is shown.
+							// the array is null, Array.Find throws, and the DCB error box is shown.
 							var DCBInstance = Array.Find(m_AdapterSettingObjects, x => ((x.CimInstanceProperties)["RegistryKeyword"].Value).ToString().Equals("DCB"));
 							if (DCBInstance != null)
 							{
@@ -3336,16 +3340,18 @@ namespace Intel.Network
 		}
 
 		/// <summary>
-		/// Starts one refresh thread per cached adapter and returns only after all have joined.
+		/// Starts one refresh thread per cached adapter, as the list stood before the first one
+		/// started, and returns only after all have joined.
 		/// </summary>
 		public void UpdateAdapterList()
 		{
 			var listThreads = new List<Thread>();
-			for (int n = 0; n < m_AdapterObjects.Count(); n++)
+			var adapters = m_AdapterObjects.ToArray();
+			for (int n = 0; n < adapters.Length; n++)
 			{
 				var tempThread = new Thread(UpdateAdapter);
 				listThreads.Add(tempThread);
-				tempThread.Start(m_AdapterObjects[n]);
+				tempThread.Start(adapters[n]);
 			}
 			for (int n = 0; n < listThreads.Count; n++)
 			{

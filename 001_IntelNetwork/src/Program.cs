@@ -95,8 +95,9 @@ namespace Intel.Network
                 else
                 {
                     // Another instance holds the mutex, so its window is brought to the front. If
-                    // it is minimized, it is also shown again.
-                    processWindow = Process.GetProcessesByName("PROSetACU")[0].MainWindowHandle;
+                    // it is minimized, it is also shown again. This process is skipped, as it has
+                    // no window yet.
+                    processWindow = Array.Find(Process.GetProcessesByName("PROSetACU"), process => process.Id != Process.GetCurrentProcess().Id)?.MainWindowHandle ?? IntPtr.Zero;
                     SetForegroundWindow(processWindow);
 
                     if (IsIconic(processWindow))

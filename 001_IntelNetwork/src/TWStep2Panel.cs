@@ -140,6 +140,8 @@ namespace Intel.Network
             catch
             {
                 TraceMsg.Error("Error occured getting list of supported team modes");
+                // No modes are offered rather than those of an earlier visit.
+                m_TeamModeMap = new SortedDictionary<string, TeamMode>();
             }
             finally
             {
@@ -167,7 +169,10 @@ namespace Intel.Network
                 }
             }
 
-            PROSet.ComboboxSelectedIndex(TeamTypeCombobox, selectedIndex);
+            if (m_TeamModeMap.Count > 0)
+            {
+                PROSet.ComboboxSelectedIndex(TeamTypeCombobox, selectedIndex);
+            }
         }
 
         /// <summary>
@@ -181,12 +186,12 @@ namespace Intel.Network
             bool bRetValue = true;
             bool bRebootRequired = false;
 
-            // SelectedItem must be non-null and must be a key of m_TeamModeMap, otherwise this
-            // line throws outside the try block and the exception reaches the caller.
-            m_TeamModeAltString = m_TeamModeMap[TeamTypeCombobox.SelectedItem.ToString()].TeamModeAltString;
-
             try
             {
+                // SelectedItem must be non-null and must be a key of m_TeamModeMap, otherwise this
+                // line throws and the mode is reported as one that can't be used.
+                m_TeamModeAltString = m_TeamModeMap[TeamTypeCombobox.SelectedItem.ToString()].TeamModeAltString;
+
                 // call the WMI method
                 CimMethodResult retObj = m_PROSet.m_IntelNetQueryObject.ValidateMembersAndModeOnNewTeam(
                                          m_TeamWizard.WizardStep1Panel.m_MemberAdapterList.ToArray(), m_TeamModeAltString);

@@ -111,8 +111,10 @@ namespace Intel.Network
                     }
                     break;
                 }
-                else if (tempTxt != null)
+                else if (tempTxt != null && j == totalCommands.Length - 1)
                 {
+                    // No team-setting entry matched either text, so one probe packet type was
+                    // chosen over another.
                     for (int i = 0; i < intCommands.Length; i++)
                     {
                         if (totalProbeCommands[i].Equals(newValue))

@@ -683,6 +683,12 @@ namespace Intel.Network
             // from the freshly read settings rather than the pre-apply one.
             teamSettingProbe.m_strProbePacketTypeInitialValue = null;
             ReGetTeamSettings();
+            // A failed reload has already refreshed the adapter list, so there is nothing left
+            // to show.
+            if (m_TeamSettings == null)
+            {
+                return;
+            }
             // Settings still pending after the apply loop failed or were rejected. Each one's
             // reloaded instance is swapped for the edited instance so the controls keep showing
             // the user's unapplied value, and Apply/Discard stay enabled.
@@ -741,6 +747,10 @@ namespace Intel.Network
 
             ReGetTeamSettings();
             m_ModifiedSettingList.Clear();
+            if (m_TeamSettings == null)
+            {
+                return;
+            }
             
             m_bNoModify = true;
             UpdateSettingControlsForSelectedTeam();

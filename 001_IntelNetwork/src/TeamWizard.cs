@@ -342,6 +342,7 @@ namespace Intel.Network
 				}
 				catch
 				{
+					MessageBox.Show(this, OutputMessages.ACUTWCreateError, OutputMessages.ACUNewTeamWizard, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				finally
 				{
@@ -364,7 +365,9 @@ namespace Intel.Network
 				PROSet.SetControlEnabled(NextButton, true);
 				PROSet.SetControlEnabled(BackButton, false);
 				// The name and mode are cached on Back so the later unchanged-checks compare
-				// against what the user left.
+				// against what the user left. Once step 3 has been opened, a name or mode edited
+				// since the last validation is marked first, so step 2 validates it again.
+				m_bMembersChanged |= !m_bFirstTimeOpeningStep3 && (!TeamNameValueUnchanged() || !TeamModeValueUnchanged());
 				CacheTeamNameAndModeValues();
 				Step1Click();
 			}

@@ -778,6 +778,7 @@ namespace Intel.Network
                 {
                     PROSet.CheckListViewAddItems(WizardForm.WizardStep1Panel.MemberAdaptersCheckListView, 
                                                  new ListViewItem(new string[] { "", m_PROSet.m_AdapterObjects[i].CimInstanceProperties["Name"].Value.ToString() }));
+                    bSupportedAdaptersInList = true;
                     //  Search for SFP supporting Teaming
                     if (CommonCode.IsCapabilityPresent(m_PROSet.m_AdapterObjects[i], (UInt32)CAPABILITY_FEATURE.PortSplit))
                     {
@@ -785,7 +786,6 @@ namespace Intel.Network
                         {
                             WizardForm.WizardStep1Panel.MemberAdaptersCheckListView.Items[myIndex].Checked = true;
                         }
-                        bSupportedAdaptersInList = true;
                         if (firstNonSFPIndex == -1)
                         {
                             firstNonSFPIndex = myIndex;

@@ -141,6 +141,7 @@ namespace Intel.Network
                         NewVLANs newVLAN = new NewVLANs(this);
                         newVLAN.SetPROSet(m_PROSet);
                         newVLAN.ShowDialog();
+                        newVLAN.Dispose();
                     }
                 }
                 // checks for a team member or a team

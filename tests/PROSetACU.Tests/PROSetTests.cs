@@ -162,9 +162,12 @@ namespace Intel.Network.Tests
                 })
                 {
                     Click(form.diags, button);
+                    // A second click while the run goes on starts no second run.
+                    Click(form.diags, button);
                     Assert.True(Eventually(() => results.All(OnWindowThread(form, () => form.diags.DiagResultTextBox.Rtf).Contains)));
                     WaitIdle(form);
                 }
+                Assert.Equal(2, OnWindowThread(form, () => form.diags.DiagResultTextBox.Text).Split(new[] { "Cable Quality" }, StringSplitOptions.None).Length);
             });
         }
 

@@ -93,6 +93,9 @@ namespace Intel.Network.Tests
                 copy.SetAttributeValue("OriginalDisplayName", $"{I350} #{i}");
                 changed.Root.AddFirst(copy);
             }
+            // No adapter can split its port.
+            foreach(var adapter in changed.Root.Elements("IANet_PhysicalEthernetAdapter"))
+                adapter.SetAttributeValue("Capabilities", ((string)adapter.Attribute("Capabilities")).Replace("|88", ""));
             machine.Save(changed);
             RunPROSet(form =>
             {
@@ -119,6 +122,27 @@ namespace Intel.Network.Tests
                 Post(wizard, "NextButton_Click");
                 Assert.Equal(new[] { Message("ACUTeamPrimarySetError") }, Answer(DialogResult.OK));
                 Assert.True(Eventually(() => OnWindowThread(wizard, () => wizard.Enabled && wizard.WizardStep3Panel.Visible)));
+
+                // A name edited after step 3 was opened is checked again, also by way of step 1.
+                Click(wizard, "BackButton_Click");
+                Set(wizard, () => wizard.WizardStep2Panel.TeamNameTextbox.Text = "team1");
+                Click(wizard, "BackButton_Click");
+                Post(wizard, "NextButton_Click");
+                Assert.True(Eventually(() => OnWindowThread(wizard, () => wizard.Enabled && wizard.WizardStep2Panel.Visible)));
+                Post(wizard, "NextButton_Click");
+                Assert.Contains("already exists", Answer(DialogResult.OK).Single());
+
+                // A member unplugged before Finish: no team is made, and the wizard says so.
+                Set(wizard, () => wizard.WizardStep2Panel.TeamNameTextbox.Text = "Big");
+                Post(wizard, "NextButton_Click");
+                Assert.True(Eventually(() => OnWindowThread(wizard, () => wizard.Enabled && wizard.WizardStep3Panel.Visible)));
+                Set(wizard, () => wizard.WizardStep3Panel.SecondaryAdapterCombobox.SelectedItem = Message("ACUNoneSelectedText"));
+                var unplugged = machine.Machine;
+                Adapter(unplugged, OnWindowThread(wizard, () => items[1].SubItems[1].Text)).Remove();
+                machine.Save(unplugged);
+                Post(wizard, "NextButton_Click");
+                Assert.Equal(new[] { Message("ACUTWCreateError") }, Answer(DialogResult.OK));
+                Assert.True(Eventually(() => OnWindowThread(wizard, () => wizard.Enabled)));
                 Assert.Null(Team(machine, "Big"));
             });
         }
@@ -295,6 +319,18 @@ namespace Intel.Network.Tests
                 Apply(form);
                 Assert.Equal(("i64:2000", "i64:1", "i64:1"), ((string)TeamSetting(machine, "CheckTime").Attribute("RegistryValue"), (string)TeamSetting(machine, "ProbePacketType").Attribute("RegistryValue"), (string)TeamSetting(machine, "ConnMonEnabled").Attribute("RegistryValue")));
                 Assert.Equal(("str[]:10.0.0.1|10.0.0.2|10.0.0.3|10.0.0.4", "str[]:10.0.0.5"), ((string)TeamSetting(machine, "ConnMonClients").Attribute("RegistryValue"), (string)TeamSetting(machine, "ConnMonClientsDisabled").Attribute("RegistryValue")));
+
+                // The team is removed outside the program while a change waits.
+                Set(form, () => settings.TeamSettingsListbox.SelectedItem = "Check Time");
+                Set(form, () => number.Value = 3000);
+                var changed = machine.Machine;
+                changed.Root.Elements("IANet_TeamOfAdapters").Remove();
+                machine.Save(changed);
+                Click(form, "DiscardChanges_Click");
+                Answer(DialogResult.Yes);
+                Assert.Equal(new[] { Message("ACUChangeDetectedRefresh") }, Answer(DialogResult.OK));
+                Assert.True(Eventually(() => Node(form, "Team1") == null && Node(form, I350) != null));
+                WaitIdle(form);
             });
         }
 

@@ -23,10 +23,10 @@ namespace Intel.Network.Tests
         });
 
         /// <summary>
-        /// Creates VLANs with the New VLANs dialog; a refused ID leaves the dialog open with the
-        /// provider's message, which is returned.
+        /// Creates VLANs with the New VLANs dialog, clicking Create twice if asked; a refused ID
+        /// leaves the dialog open with the provider's message, which is returned.
         /// </summary>
-        private static string Create(PROSet form, string ids, string name = null, bool untagged = false)
+        private static string Create(PROSet form, string ids, string name = null, bool untagged = false, bool twice = false)
         {
             Post(form.VLANs, "VLANNewButton_Click");
             var dialog = Wait(() => Application.OpenForms.OfType<NewVLANs>().FirstOrDefault());
@@ -40,6 +40,8 @@ namespace Intel.Network.Tests
                     Field<TextBox>(dialog, "NameTextbox").Text = name;
             });
             Click(dialog, "CreateVLANsButton_Click");
+            if(twice)
+                Click(dialog, "CreateVLANsButton_Click");
             string refusal = null;
             Assert.True(Eventually(() => !Application.OpenForms.OfType<NewVLANs>().Any() || (refusal = CloseMessageBoxes().FirstOrDefault()) != null));
             if(refusal != null)
@@ -99,7 +101,7 @@ namespace Intel.Network.Tests
             RunPROSet(form =>
             {
                 OpenTeamingTab(form, I350);
-                Assert.Null(Create(form, "20", "Web"));
+                Assert.Null(Create(form, "20", "Web", twice: true));
                 Assert.Null(Create(form, "30-32,40"));
                 Assert.Null(Create(form, null, "Native", untagged: true));
                 var expected = new[] { "0|Native", "10|Servers", "20|Web", "30|VLAN30", "31|VLAN31", "32|VLAN32", "40|VLAN40" };
