@@ -158,7 +158,7 @@ namespace IAStorIcon
             // succeeded.
             string filePath = Path.Combine(PathProvider.GetUserApplicationDataDirectory(), "IAStorIcon.xml");
 
-            using(var outfile = new StreamWriter(filePath, false))
+            using(var outfile = new StreamWriter(filePath, false, System.Text.Encoding.Unicode))
             {
                 outfile.Write(xml);
                 // Closed before the scheduler reads it, so the file is complete. The later Dispose
