@@ -61,15 +61,15 @@ namespace Intel.Network
             //
             // Find the biggest button width.
             //
-            if (buttonWidthA > buttonWidthB && buttonWidthA > buttonWidthC)
+            if (buttonWidthA >= buttonWidthB && buttonWidthA >= buttonWidthC)
             {
                 headerWidth = buttonWidthA;
             }
-            else if (buttonWidthB > buttonWidthA && buttonWidthB > buttonWidthC)
+            else if (buttonWidthB >= buttonWidthA && buttonWidthB >= buttonWidthC)
             {
                 headerWidth = buttonWidthB;
             }
-            else if (buttonWidthC > buttonWidthA && buttonWidthC > buttonWidthB)
+            else if (buttonWidthC >= buttonWidthA && buttonWidthC >= buttonWidthB)
             {
                 headerWidth = buttonWidthC;
             }
@@ -429,8 +429,12 @@ namespace Intel.Network
                 {
                     string nameStr= (a_cimContentDiagInstance.CimInstanceProperties["TestName"].Value.ToString());
                     // CreateGraphics is called on this worker thread once per test, and the
-                    // Graphics it returns is never disposed.
-                    SizeF nameSize = CreateGraphics().MeasureString(nameStr, myFont);
+                    // Graphics it returns is disposed once the name is measured.
+                    SizeF nameSize;
+                    using (Graphics graphics = CreateGraphics())
+                    {
+                        nameSize = graphics.MeasureString(nameStr, myFont);
+                    }
 
                     if (maxWidth < nameSize.Width)
                     {

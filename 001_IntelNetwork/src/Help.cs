@@ -290,6 +290,7 @@ namespace Intel.Network
                     // match the switch cases in InitializeHelp exactly.
                     osLang = osLangPath.ToString();
                 }
+                core.Close();
             }
 
             return osLang;

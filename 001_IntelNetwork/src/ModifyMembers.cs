@@ -43,6 +43,7 @@ namespace Intel.Network
             // realigned 5 px left of Cancel.
             Font buttonFont = new Font("Intel Clear", 9.749999f);
             Size measureCancel = TextRenderer.MeasureText(ApplyChangesButton.Text, buttonFont);
+            buttonFont.Dispose();
             if (measureCancel.Width >= ApplyChangesButton.Width)
             {
                 PROSet.SetControlWidth(ApplyChangesButton, measureCancel.Width+10);
@@ -146,6 +147,7 @@ namespace Intel.Network
                 m_PROSet.ProgressBarFinished();
                 PROSet.SetControlEnabled(this, true);
                 UseWaitCursor = false;
+                Cursor = Cursors.Default;
                 return;
             }
             #endregion
@@ -227,6 +229,7 @@ namespace Intel.Network
                 this.m_PROSet.m_IntelNetQueryObject.CleanUp();
                 this.m_PROSet.ProgressBarFinished();
                 UseWaitCursor = false;
+                Cursor = Cursors.Default;
                 if (!formFinished)
                 {
                     PROSet.SetControlEnabled(this, true);

@@ -63,7 +63,7 @@ namespace Intel.Network
             InitializeComponent();
 
             // create the tool tip
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
 
             this.MouseEnter += PictureButton_MouseEnter;
             this.MouseLeave += PictureButton_MouseLeave;

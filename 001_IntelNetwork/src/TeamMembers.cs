@@ -24,6 +24,7 @@ namespace Intel.Network {
             // Align button as needed
             Font ButtonFont = new Font("Intel Clear", 9.75F);
             Size NewButtonSize = TextRenderer.MeasureText(this.ModifyMembersButton.Text, ButtonFont);
+            ButtonFont.Dispose();
             // The button only grows, to the measured text width plus 10, and never shrinks below
             // its designer width of 126.
             if (NewButtonSize.Width >= this.ModifyMembersButton.Width)

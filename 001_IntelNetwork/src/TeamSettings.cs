@@ -54,9 +54,11 @@ namespace Intel.Network
             {
                 float newsize = NormalSettingsUseDefaultButton.Font.Size - .75F;
                 PROSet.SetControlFont(NormalSettingsUseDefaultButton, new System.Drawing.Font("Intel Clear", newsize));
+                font.Dispose();
                 font = new System.Drawing.Font("Intel Clear", newsize);
                 size = TextRenderer.MeasureText(NormalSettingsUseDefaultButton.Text, font);
             }
+            font.Dispose();
         }
         public void SetPROSet(PROSet proset)
         {

@@ -130,6 +130,7 @@ namespace Intel.Network
                         PROSet.ComboboxSelectedIndex(PriorityCombobox, PriorityCombobox.FindStringExact(OutputMessages.ACUNoneSelectedText));
                     }
 
+                    m_TeamSettings = null;
                     try
                     {
                         m_TeamSettings = m_PROSet.m_IntelNetQueryObject.GetTeamSettings(m_TeamMiniport, null, null);
@@ -399,7 +400,7 @@ namespace Intel.Network
                 }
             }
 
-            CimInstance RLB = Array.Find(m_TeamSettings, rlb => rlb.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ReceiveLoadBalancing"));
+            CimInstance RLB = Array.Find(m_TeamSettings ?? new CimInstance[0], rlb => rlb.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ReceiveLoadBalancing"));
 
             if (RLB != null && thisPRO100PlusAdapter.Equals(originalPriority) && PriorityComboboxString.Equals(OutputMessages.ACUNoneSelectedText) && (long)RLB.CimInstanceProperties["RegistryValue"].Value == 1)
             {
@@ -498,7 +499,7 @@ namespace Intel.Network
             TraceObj trace = new TraceObj();
             if (m_TeamMiniport == null)
             {
-                PROSet.ComboboxSelectedIndex(TeamCombobox, TeamCombobox.FindStringExact("Unteamed"));
+                PROSet.ComboboxSelectedIndex(TeamCombobox, TeamCombobox.FindStringExact(OutputMessages.ACUUnteamedText));
                 return;
             }
 
