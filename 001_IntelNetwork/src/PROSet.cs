@@ -151,6 +151,12 @@ namespace Intel.Network
 		private bool m_bANSTabLoaded;
 
 		/// <summary>
+		/// The threads the last Apply, Discard, Remove From Team and Remove Team clicks started; a
+		/// click while its button's thread still runs does nothing.
+		/// </summary>
+		private Thread m_ApplyThread, m_DiscardThread, m_RemoveFromTeamThread, m_RemoveTeamThread;
+
+		/// <summary>
 		/// Number of status ticks currently running; AdapterTreeView_AfterSelect waits for it to
 		/// drop to 0.
 		/// </summary>
@@ -1441,8 +1447,13 @@ namespace Intel.Network
 
 		private void ApplyChanges_Click(object sender, EventArgs e)
 		{
+			if (m_ApplyThread != null && m_ApplyThread.IsAlive)
+			{
+				return;
+			}
 			var thread = new Thread(ApplyChangesClickFunction);
 			thread.Start();
+			m_ApplyThread = thread;
 		}
 
 		/// <summary>
@@ -1514,8 +1525,13 @@ namespace Intel.Network
 
 		private void DiscardChanges_Click(object sender, EventArgs e)
 		{
+			if (m_DiscardThread != null && m_DiscardThread.IsAlive)
+			{
+				return;
+			}
 			var thread = new Thread(DiscardChangesClickFunction);
 			thread.Start();
+			m_DiscardThread = thread;
 		}
 
 		/// <summary>
@@ -2649,14 +2665,24 @@ namespace Intel.Network
 
 		private void RemoveFromTeamButton_Click(object sender, EventArgs e)
 		{
+			if (m_RemoveFromTeamThread != null && m_RemoveFromTeamThread.IsAlive)
+			{
+				return;
+			}
 			var thread = new Thread(teaming.RemoveTeamMember);
 			thread.Start();
+			m_RemoveFromTeamThread = thread;
 		}
 
 		private void RemoveTeamButton_Click(object sender, EventArgs e)
 		{
+			if (m_RemoveTeamThread != null && m_RemoveTeamThread.IsAlive)
+			{
+				return;
+			}
 			var thread = new Thread(TeamInfo.RemoveTeam);
 			thread.Start();
+			m_RemoveTeamThread = thread;
 		}
 
 		/// <summary>

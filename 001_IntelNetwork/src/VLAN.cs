@@ -27,6 +27,7 @@ namespace Intel.Network
         public delegate void CheckListViewRemoveItemByKeyDelegate(ListView listview, string key);
 
         private int fullHeight;
+        private Thread m_RemoveThread;
 
         #region VLANs
 
@@ -250,9 +251,14 @@ namespace Intel.Network
         private void VLANRemoveButton_Click(object sender, EventArgs e)
         {
             // Removal runs off the UI thread so the progress bar can update while the VLANs are
-            // removed one by one.
+            // removed one by one. A click while that thread still runs does nothing.
+            if (m_RemoveThread != null && m_RemoveThread.IsAlive)
+            {
+                return;
+            }
             Thread VLANRemoveThread = new Thread(new ThreadStart(RemoveVLANs));
             VLANRemoveThread.Start();
+            m_RemoveThread = VLANRemoveThread;
         }
 
         public void RemoveVLANs()

@@ -151,6 +151,7 @@ namespace Intel.Network.Tests
 
                 Check(form, "20", "22");
                 Click(form.VLANs, "VLANRemoveButton_Click");
+                Click(form.VLANs, "VLANRemoveButton_Click");
                 Assert.Equal(new[] { string.Format(Message("ACUVlanRemoveWarning"), 2) }, Answer(DialogResult.Yes));
                 Assert.True(Eventually(() => Rows(form).Length == 2));
                 WaitIdle(form);
