@@ -188,10 +188,22 @@ namespace Intel.Network
             }
 
             // The designer gives percent widths of 50.25 and 49.75; switching to AutoSize lets
-            // each column fit its longest label or value instead.
-            foreach (ColumnStyle s in AITable.ColumnStyles)
+            // each column fit its longest label or value instead. As the labels are added, this
+            // runs on the table's own thread, since a change lays the table out again.
+            MethodInvoker autoSizeColumns = delegate
             {
-                s.SizeType = SizeType.AutoSize;
+                foreach (ColumnStyle s in AITable.ColumnStyles)
+                {
+                    s.SizeType = SizeType.AutoSize;
+                }
+            };
+            if (AITable.InvokeRequired)
+            {
+                AITable.Invoke(autoSizeColumns);
+            }
+            else
+            {
+                autoSizeColumns();
             }
 
             PROSet.ModifyControlLabel(TemperatureValue, OutputMessages.ACUAITemperatureName +
