@@ -168,14 +168,7 @@ namespace Intel.Network
             // Tests run on a new STA thread so the UI keeps pumping messages. The clipboard calls
             // in RichTextBoxPasteImage need STA. A click while a run is still going does nothing,
             // so one run writes into the box at a time.
-            if (m_TestThread != null && m_TestThread.IsAlive)
-            {
-                return;
-            }
-            Thread CableTestThread = new Thread(new ThreadStart(CableTestFunction));
-            CableTestThread.SetApartmentState(ApartmentState.STA);
-            CableTestThread.Start();
-            m_TestThread = CableTestThread;
+            m_TestThread = PROSet.StartUnlessRunning(m_TestThread, CableTestFunction, ApartmentState.STA);
         }
 
         /// <summary>
@@ -283,14 +276,7 @@ namespace Intel.Network
         /// <param name="e"></param>
         private void ConnectionTestsButton_Click(object sender, EventArgs e)
         {
-            if (m_TestThread != null && m_TestThread.IsAlive)
-            {
-                return;
-            }
-            Thread ConnectionTestThread = new Thread(new ThreadStart(ConnectionTestFunction));
-            ConnectionTestThread.SetApartmentState(ApartmentState.STA);
-            ConnectionTestThread.Start();
-            m_TestThread = ConnectionTestThread;
+            m_TestThread = PROSet.StartUnlessRunning(m_TestThread, ConnectionTestFunction, ApartmentState.STA);
         }
 
         /// <summary>
@@ -380,14 +366,7 @@ namespace Intel.Network
         /// <param name="e"></param>
         private void HWTestButton_Click(object sender, EventArgs e)
         {
-            if (m_TestThread != null && m_TestThread.IsAlive)
-            {
-                return;
-            }
-            Thread HWTestThread = new Thread(new ThreadStart(HWTestFunction));
-            HWTestThread.SetApartmentState(ApartmentState.STA);
-            HWTestThread.Start();
-            m_TestThread = HWTestThread;
+            m_TestThread = PROSet.StartUnlessRunning(m_TestThread, HWTestFunction, ApartmentState.STA);
         }
 
         /// <summary>

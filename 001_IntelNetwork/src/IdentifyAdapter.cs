@@ -88,13 +88,7 @@ namespace Intel.Network
         {
             // BlinkLED runs on its own thread so the dialog stays responsive while it runs. A click
             // while that thread still runs does nothing, so one toggle at a time reads the caption.
-            if (m_BlinkThread != null && m_BlinkThread.IsAlive)
-            {
-                return;
-            }
-            System.Threading.Thread identifyAdapterThread = new System.Threading.Thread(IdentifyAdapterBlink);
-            identifyAdapterThread.Start();
-            m_BlinkThread = identifyAdapterThread;
+            m_BlinkThread = PROSet.StartUnlessRunning(m_BlinkThread, IdentifyAdapterBlink);
         }
 
         private void IdentifyAdapterBlink()

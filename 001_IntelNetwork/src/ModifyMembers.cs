@@ -245,13 +245,7 @@ namespace Intel.Network
         {
             // The worker thread keeps the dialog painting while ApplyChanges drives the progress
             // bar. A click while it still runs does nothing.
-            if (m_ApplyThread != null && m_ApplyThread.IsAlive)
-            {
-                return;
-            }
-            Thread applyChangesThread = new Thread(ApplyChanges);
-            applyChangesThread.Start();
-            m_ApplyThread = applyChangesThread;
+            m_ApplyThread = PROSet.StartUnlessRunning(m_ApplyThread, ApplyChanges);
         }
 
 

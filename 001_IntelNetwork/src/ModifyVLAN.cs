@@ -30,7 +30,7 @@ private Thread m_ModifyThread ;
 /// ModifyingVLAN runs on a separate thread, so the click handler returns at once. Controls are
 /// disabled inside ModifyingVLAN, not here; a click while that thread still runs does nothing.
 /// </summary>
-private void ApplyChangesButton_Click ( object sender , EventArgs e ) { if ( m_ModifyThread != null && m_ModifyThread . IsAlive ) { return ; } Thread t = new Thread ( new ThreadStart ( ModifyingVLAN ) ) ; t . Start ( ) ; m_ModifyThread = t ; }
+private void ApplyChangesButton_Click ( object sender , EventArgs e ) { m_ModifyThread = PROSet . StartUnlessRunning ( m_ModifyThread , ModifyingVLAN ) ; }
 ///<summary>
 /// Apply the changes in the form on the current VLAN
 ///</summary>

@@ -109,13 +109,7 @@ namespace Intel.Network
         /// </summary>
         private void CreateVLANsButton_Click(object sender, EventArgs e)
         {
-            if (m_CreateThread != null && m_CreateThread.IsAlive)
-            {
-                return;
-            }
-            Thread thread = new Thread(new ThreadStart(CreateVLANs));
-            thread.Start();
-            m_CreateThread = thread;
+            m_CreateThread = PROSet.StartUnlessRunning(m_CreateThread, CreateVLANs);
         }
         
         // Autogenerate VLANs with unique VLAN names based on an ID/IDS range and VLAN name assigned to Name Text box

@@ -1447,13 +1447,7 @@ namespace Intel.Network
 
 		private void ApplyChanges_Click(object sender, EventArgs e)
 		{
-			if (m_ApplyThread != null && m_ApplyThread.IsAlive)
-			{
-				return;
-			}
-			var thread = new Thread(ApplyChangesClickFunction);
-			thread.Start();
-			m_ApplyThread = thread;
+			m_ApplyThread = StartUnlessRunning(m_ApplyThread, ApplyChangesClickFunction);
 		}
 
 		/// <summary>
@@ -1525,13 +1519,7 @@ namespace Intel.Network
 
 		private void DiscardChanges_Click(object sender, EventArgs e)
 		{
-			if (m_DiscardThread != null && m_DiscardThread.IsAlive)
-			{
-				return;
-			}
-			var thread = new Thread(DiscardChangesClickFunction);
-			thread.Start();
-			m_DiscardThread = thread;
+			m_DiscardThread = StartUnlessRunning(m_DiscardThread, DiscardChangesClickFunction);
 		}
 
 		/// <summary>
@@ -1911,6 +1899,22 @@ namespace Intel.Network
 				return;
 			}
 			label.Text = "";
+		}
+
+		/// <summary>
+		/// Starts the work of a button on a new thread, unless the thread its last click started
+		/// still runs; a second click then does nothing. Returns the thread now doing the work.
+		/// </summary>
+		public static Thread StartUnlessRunning(Thread lastStarted, ThreadStart work, ApartmentState apartment = ApartmentState.MTA)
+		{
+			if (lastStarted != null && lastStarted.IsAlive)
+			{
+				return lastStarted;
+			}
+			var thread = new Thread(work);
+			thread.SetApartmentState(apartment);
+			thread.Start();
+			return thread;
 		}
 
 		/// <summary>
@@ -2665,24 +2669,12 @@ namespace Intel.Network
 
 		private void RemoveFromTeamButton_Click(object sender, EventArgs e)
 		{
-			if (m_RemoveFromTeamThread != null && m_RemoveFromTeamThread.IsAlive)
-			{
-				return;
-			}
-			var thread = new Thread(teaming.RemoveTeamMember);
-			thread.Start();
-			m_RemoveFromTeamThread = thread;
+			m_RemoveFromTeamThread = StartUnlessRunning(m_RemoveFromTeamThread, teaming.RemoveTeamMember);
 		}
 
 		private void RemoveTeamButton_Click(object sender, EventArgs e)
 		{
-			if (m_RemoveTeamThread != null && m_RemoveTeamThread.IsAlive)
-			{
-				return;
-			}
-			var thread = new Thread(TeamInfo.RemoveTeam);
-			thread.Start();
-			m_RemoveTeamThread = thread;
+			m_RemoveTeamThread = StartUnlessRunning(m_RemoveTeamThread, TeamInfo.RemoveTeam);
 		}
 
 		/// <summary>

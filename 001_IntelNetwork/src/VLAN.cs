@@ -252,13 +252,7 @@ namespace Intel.Network
         {
             // Removal runs off the UI thread so the progress bar can update while the VLANs are
             // removed one by one. A click while that thread still runs does nothing.
-            if (m_RemoveThread != null && m_RemoveThread.IsAlive)
-            {
-                return;
-            }
-            Thread VLANRemoveThread = new Thread(new ThreadStart(RemoveVLANs));
-            VLANRemoveThread.Start();
-            m_RemoveThread = VLANRemoveThread;
+            m_RemoveThread = PROSet.StartUnlessRunning(m_RemoveThread, RemoveVLANs);
         }
 
         public void RemoveVLANs()
