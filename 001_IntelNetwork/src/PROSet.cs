@@ -2839,6 +2839,8 @@ namespace Intel.Network
 				}
 				catch
 				{
+					var trace = new TraceObj();
+					trace.Error("RemoveVLANsOnPort - Failed to remove the VLANs on the port.");
 					return;
 				}
 				finally
@@ -3022,12 +3024,12 @@ namespace Intel.Network
 		public string GetAdapterNameViaRegistryKey(string strAdapterKey)
 		{
 			var strName = "";
-			var adapterClass = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e972-e325-11ce-bfc1-08002be10318}");
+			using var adapterClass = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e972-e325-11ce-bfc1-08002be10318}");
 			if (adapterClass != null)
 			{
 				foreach (var strSubKey in adapterClass.GetSubKeyNames())
 				{
-					var subKey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e972-e325-11ce-bfc1-08002be10318}" + "\\" + strSubKey);
+					using var subKey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e972-e325-11ce-bfc1-08002be10318}" + "\\" + strSubKey);
 					if (subKey != null)
 					{
 						if ((subKey.GetValue("NetCfgInstanceId") != null) 

@@ -51,9 +51,11 @@ namespace Intel.Network
             {
                 float htmpSize = CreateTeamButton.Font.Size - 0.75f;
                 PROSet.SetControlFont(CreateTeamButton, new Font("Intel Clear", htmpSize));
+                createNewTeamFont.Dispose();
                 createNewTeamFont = new Font("Intel Clear", htmpSize);
                 textSize = TextRenderer.MeasureText(CreateTeamButton.Text, createNewTeamFont);
             }
+            createNewTeamFont.Dispose();
 
             if (TeamLabel.Right >= TeamCombobox.Left)
             {
