@@ -139,8 +139,8 @@ namespace Intel.Network
 		{
 			// 18 is the one-line height of the sub-label. A label that wraps within its 185-pixel
 			// maximum width is moved up 3 pixels to fit in the 67-pixel header.
-			int num = 18;
-            if (StepSubLabel.Height > num)
+			int singleLineHeight = 18;
+            if (StepSubLabel.Height > singleLineHeight)
 			{
 				StepSubLabel.Location = new Point(StepSubLabel.Location.X, StepSubLabel.Location.Y - 3);
 			}
@@ -274,24 +274,24 @@ namespace Intel.Network
 				// 3.
 				if ((!m_bFirstTimeOpeningStep3 && (m_bMembersChanged || !TeamModeValueUnchanged())) || (!m_bFirstTimeOpeningStep3 && !TeamNameValueUnchanged()) || m_bFirstTimeOpeningStep3)
 				{
-					bool flag = true;
+					bool bValid = true;
 					// Mode and name are checked separately, so a name-only edit skips the mode
 					// check. Both checks still run so that each can report its own problem.
 					if ((!m_bFirstTimeOpeningStep3 && (m_bMembersChanged || !TeamModeValueUnchanged())) || m_bFirstTimeOpeningStep3)
 					{
 						if (!WizardStep2Panel.ValidateTeamMembersAndMode())
 						{
-							flag = false;
+							bValid = false;
 						}
 					}
 					if ((!m_bFirstTimeOpeningStep3 && (m_bMembersChanged || !TeamNameValueUnchanged())) || m_bFirstTimeOpeningStep3)
 					{
 						if (!WizardStep2Panel.ValidateTeamName())
 						{
-							flag = false;
+							bValid = false;
 						}
 					}
-					if (flag)
+					if (bValid)
 					{
 						// These values are cached only after validation passes. The next
 						// comparison is then against the last accepted values.
@@ -308,10 +308,10 @@ namespace Intel.Network
 				Cursor = Cursors.Default;
 				return;
 			}
-			// flag2 is set only after the team is created and Close has been called. The finally
+			// bTeamCreated is set only after the team is created and Close has been called. The finally
 			// block then leaves the closed form disabled, while any failure re-enables it so the
 			// user can retry.
-			bool flag2 = false;
+			bool bTeamCreated = false;
 			PROSet.SetControlEnabled(this, false);
 			if (WizardStep3Panel.CheckApplyTeamPriorities())
 			{
@@ -331,7 +331,7 @@ namespace Intel.Network
 					{
 						CommonCode.RestartMachine();
 					}
-					flag2 = true;
+					bTeamCreated = true;
 					// Mono closes no disabled dialog.
 					PROSet.SetControlEnabled(this, true);
 					Close();
@@ -347,7 +347,7 @@ namespace Intel.Network
 				finally
 				{
 					m_PROSet.m_IntelNetQueryObject.CleanUp();
-					if (!flag2)
+					if (!bTeamCreated)
 					{
 						PROSet.SetControlEnabled(this, true);
 					}
