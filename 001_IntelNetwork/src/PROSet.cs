@@ -364,17 +364,17 @@ namespace Intel.Network
 			{
 				// A node without a tag starts from default(customTag): both flags false and mState
 				// at the zero value of MINIPORT_STATE, and only the one field is then set.
-				customTag customTag = default(customTag);
-				customTag.bTeam = bTeam;
-				node.Tag = customTag;
+				var tag = default(customTag);
+				tag.bTeam = bTeam;
+				node.Tag = tag;
 			}
 			else
 			{
 				// The cast yields a copy of the boxed struct; the assignment two lines down is
 				// what stores the change on the node.
-				customTag btp = (customTag)node.Tag;
-				btp.bTeam = bTeam;
-				node.Tag = btp;
+				var tag = (customTag)node.Tag;
+				tag.bTeam = bTeam;
+				node.Tag = tag;
 			}
 		}
 
@@ -382,15 +382,15 @@ namespace Intel.Network
 		{
 			if (node.Tag == null)
 			{
-				customTag customTag = default(customTag);
-				customTag.bTeamMember = bTeamMember;
-				node.Tag = customTag;
+				var tag = default(customTag);
+				tag.bTeamMember = bTeamMember;
+				node.Tag = tag;
 			}
 			else
 			{
-				customTag btp = (customTag)node.Tag;
-				btp.bTeamMember = bTeamMember;
-				node.Tag = btp;
+				var tag = (customTag)node.Tag;
+				tag.bTeamMember = bTeamMember;
+				node.Tag = tag;
 			}
 		}
 
@@ -398,15 +398,15 @@ namespace Intel.Network
 		{
 			if (node.Tag == null)
 			{
-				customTag customTag = default(customTag);
-				customTag.mState = mState;
-				node.Tag = customTag;
+				var tag = default(customTag);
+				tag.mState = mState;
+				node.Tag = tag;
 			}
 			else
 			{
-				customTag btp = (customTag)node.Tag;
-				btp.mState = mState;
-				node.Tag = btp;
+				var tag = (customTag)node.Tag;
+				tag.mState = mState;
+				node.Tag = tag;
 			}
 		}
 
@@ -533,7 +533,7 @@ namespace Intel.Network
 		private void PopulateAdapterList()
 		{
             TraceObj trace = new TraceObj();
-            bool flag = true;
+            bool bAdaptersFound = true;
 			// Tab visibility is set before the re-entry guard, so even a rejected call updates it.
 			if (!CommonCode.ANSInstallCheck())
 			{
@@ -557,7 +557,7 @@ namespace Intel.Network
 					m_TeamList = m_IntelNetQueryObject.GetTeamObjects(true, new List<object>());
 					// Drops the remembered parent team if that team no longer exists, so the child
 					// reselect below does not look under a missing key.
-					if (m_strParentSelectedAdapter != null && (m_TeamList.Find((CimInstance x) => ((x.CimInstanceProperties)["Team"].Value).ToString().Equals(m_strParentSelectedAdapter)) == null))
+					if (m_strParentSelectedAdapter != null && (m_TeamList.Find((CimInstance x) => x.CimInstanceProperties["Team"].Value.ToString().Equals(m_strParentSelectedAdapter)) == null))
 					{
 						m_strParentSelectedAdapter = null;
 					}
@@ -565,7 +565,7 @@ namespace Intel.Network
 				m_AdapterObjects = m_IntelNetQueryObject.GetAdapterObjects(false, new List<object>());
 				if (m_AdapterObjects.Count == 0)
 				{
-					flag = false;
+					bAdaptersFound = false;
 				}
 				else
 				{
@@ -576,17 +576,17 @@ namespace Intel.Network
 					{
 						// Adapters with ExtendedStatus bit 1 are not added at top level; they
 						// appear only as children of their team below.
-						if (IsAdapterInState(m_AdapterObjects[i], 1, "ExtendedStatus"))
+						if (IsAdapterInState(m_AdapterObjects[i], Constants.NCS_WMI_STATUS_TEAMED, "ExtendedStatus"))
 						{
 							continue;
 						}
-						TreeViewAddNodes(MiniportTreeView, ((m_AdapterObjects[i].CimInstanceProperties)["Name"].Value).ToString());
+						TreeViewAddNodes(MiniportTreeView, m_AdapterObjects[i].CimInstanceProperties["Name"].Value.ToString());
 					}
 					for (var i = 0; i < m_TeamList.Count(); i++)
 					{
 						var bTeam = true;
-						TreeViewAddNodes(MiniportTreeView, ((m_TeamList[i].CimInstanceProperties)["Team"].Value).ToString(), bTeam);
-						foreach (var strTeamMember in (string[])(m_TeamList[i].CimInstanceProperties)["TeamMembers"].Value)
+						TreeViewAddNodes(MiniportTreeView, m_TeamList[i].CimInstanceProperties["Team"].Value.ToString(), bTeam);
+						foreach (var strTeamMember in (string[])m_TeamList[i].CimInstanceProperties["TeamMembers"].Value)
 						{
 							// An empty member name marks a member whose hardware is missing. Its
 							// name is recovered from the team's member references with
@@ -595,15 +595,15 @@ namespace Intel.Network
 							if (string.IsNullOrEmpty(strTeamMember))
 							{
 								var hwMissingInstance = Array.Find(m_IntelNetQueryObject.ReferencesQuery(m_TeamList[i], "IANet_TeamedMemberAdapter"), 
-									x => ((x.CimInstanceProperties)["AdapterStatus"].Value).ToString().Equals("5"));
+									x => x.CimInstanceProperties["AdapterStatus"].Value.ToString().Equals(Constants.TEAM_MEMBER_STATUS_PHANTOM));
 
 								string strAdapterKey = GetTeamMemberAdapterKey(hwMissingInstance);
 								string strAdapterName = GetAdapterNameViaRegistryKey(strAdapterKey);
-								TreeViewAddChildNodes(MiniportTreeView, strAdapterName, ((m_TeamList[i].CimInstanceProperties)["Team"].Value).ToString());
+								TreeViewAddChildNodes(MiniportTreeView, strAdapterName, m_TeamList[i].CimInstanceProperties["Team"].Value.ToString());
 							}
 							else
 							{
-								TreeViewAddChildNodes(MiniportTreeView, strTeamMember, ((m_TeamList[i].CimInstanceProperties)["Team"].Value).ToString());
+								TreeViewAddChildNodes(MiniportTreeView, strTeamMember, m_TeamList[i].CimInstanceProperties["Team"].Value.ToString());
 							}
 						}
 					}
@@ -617,11 +617,11 @@ namespace Intel.Network
 						{
 							break;
 						}
-						var tempAdapter = m_AdapterObjects.Find(x => ((x.CimInstanceProperties)["Name"].Value).ToString().Equals(node.Text));
-						var tempTeam = m_TeamList.Find(x => ((x.CimInstanceProperties)["Team"].Value).ToString().Equals(node.Text));
+						var tempAdapter = m_AdapterObjects.Find(x => x.CimInstanceProperties["Name"].Value.ToString().Equals(node.Text));
+						var tempTeam = m_TeamList.Find(x => x.CimInstanceProperties["Team"].Value.ToString().Equals(node.Text));
 						if (tempAdapter != null)
 						{
-							if (CommonCode.IsCapabilityPresent(tempAdapter, 74))
+							if (CommonCode.IsCapabilityPresent(tempAdapter, Constants.NCS_ADAPTER_CAP_EXTENDED_DMIX_SUPPORT))
 							{
 								m_strSelectedMiniport = node.Text;
 							}
@@ -650,7 +650,7 @@ namespace Intel.Network
 					}
 					else
 					{
-						flag = false;
+						bAdaptersFound = false;
 					}
 					UseWaitCursor = false;
 				}
@@ -658,7 +658,7 @@ namespace Intel.Network
 			catch
 			{
 				trace.Error("No adapters were found");
-				flag = false;
+				bAdaptersFound = false;
 			}
 			finally
 			{
@@ -668,7 +668,7 @@ namespace Intel.Network
 			}
 			// Reached on an empty adapter list, an empty tree or any exception. It hides the
 			// content and leaves only Refresh enabled.
-			if (!(flag))
+			if (!bAdaptersFound)
 			{
 				SetControlVisible(flowLayoutPanel1, false);
 				SetControlVisible(TabsPanel, false);
@@ -811,7 +811,7 @@ namespace Intel.Network
             // Matching on OriginalDisplayName; the loader thread is started only on a match.
             for (int i = 0; i < m_AdapterObjects.Count; i++)
 			{
-				if ((m_AdapterObjects[i].CimInstanceProperties)["OriginalDisplayName"].Value.ToString().Equals(m_strSelectedMiniport))
+				if (m_AdapterObjects[i].CimInstanceProperties["OriginalDisplayName"].Value.ToString().Equals(m_strSelectedMiniport))
 				{
 					m_SelectedMiniport = m_AdapterObjects[i];
                     Thread thread2 = new Thread(AdapterNamesBoxSelection);
@@ -839,15 +839,15 @@ namespace Intel.Network
 			ModifyControlLabel(MiniportNameLabel, m_strSelectedMiniport);
 			try
 			{
-				foreach (var m_TeamObject in m_TeamList)
+				foreach (var teamObject in m_TeamList)
 				{
-					if (((m_TeamObject.CimInstanceProperties)["Team"].Value).ToString().Equals(m_strSelectedMiniport))
+					if (teamObject.CimInstanceProperties["Team"].Value.ToString().Equals(m_strSelectedMiniport))
 					{
-						m_SelectedMiniport = m_TeamObject;
+						m_SelectedMiniport = teamObject;
 						// Replaces the cached team with a fresh instance. Removing and adding
 						// inside the foreach is only valid because of the break right after;
 						// continuing the enumeration would throw.
-						m_TeamList.Remove(m_TeamObject);
+						m_TeamList.Remove(teamObject);
 						m_SelectedMiniport =
 							m_IntelNetQueryObject.GetUpdatedObject(m_SelectedMiniport);
 						m_TeamList.Add(m_SelectedMiniport);
@@ -913,18 +913,15 @@ namespace Intel.Network
 				thread3.Join();
 				thread4.Join();
 				// A team bound to Hyper-V gets its VLAN panel disabled.
-				if ((bool)((m_SelectedMiniport.CimInstanceProperties)["BoundToHyperV"].Value))
+				if ((bool)m_SelectedMiniport.CimInstanceProperties["BoundToHyperV"].Value)
 				{
 					SetControlEnabled(VLANs.VLANBodyPanel, false);
 				}
 				Help.PrintHelpURLText("TeamANSTabHelp");
 			}
-			var num = AdapterNames.Width + MiddleVerticalPanelBorder.Width + RemoveTeamButtonPanel.Right + 10 + 5;
-			var num2 = panBanner.Height;
-			var height = TabsPanel.Height;
-			var bottom = TeamInfo.Bottom;
+			var minimumWidth = AdapterNames.Width + MiddleVerticalPanelBorder.Width + RemoveTeamButtonPanel.Right + 10 + 5;
 			// MinimumSize uses the same value for width and height.
-			MinimumSize = new Size(num, num);
+			MinimumSize = new Size(minimumWidth, minimumWidth);
 			ProgressBarFinished();
 		}
 
@@ -942,11 +939,11 @@ namespace Intel.Network
 				// been called.
 				if (m_StatusUpdateTimer.Enabled)
 				{
-					if ((AdapterStateCheck(m_SelectedMiniport) & 1L) == 1L)
+					if ((AdapterStateCheck(m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) == Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT)
 					{
 						return;
 					}
-					if ((AdapterStateCheck(m_SelectedMiniport) & 4L) == 4L)
+					if ((AdapterStateCheck(m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT) == Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT)
 					{
 						return;
 					}
@@ -957,23 +954,23 @@ namespace Intel.Network
 						try
 						{
 							m_SelectedMiniport = m_IntelNetQueryObject.GetUpdatedObject(m_SelectedMiniport);
-							var flag = CommonCode.IsDisabled(m_SelectedMiniport);
+							var bDisabled = CommonCode.IsDisabled(m_SelectedMiniport);
 							// Edge-triggered on purpose. The disabled panel is built once, when the
 							// adapter goes from enabled to disabled, and the reselect happens once,
 							// on the way back. Steady states do nothing here.
-							if (flag && m_bIsAdapterPreviouslyEnabled)
+							if (bDisabled && m_bIsAdapterPreviouslyEnabled)
 							{
 								m_bIsAdapterPreviouslyEnabled = false;
 								DisableSelectedAdapter();
 								return;
 							}
-							if ((!flag) && (!m_bIsAdapterPreviouslyEnabled))
+							if ((!bDisabled) && (!m_bIsAdapterPreviouslyEnabled))
 							{
 								m_bIsAdapterPreviouslyEnabled = true;
 								EnableSelectedAdapter();
 							}
-							ModifyControlLabel(AdapterInformation.TemperatureValue, OutputMessages.ACUAITemperatureName + (m_SelectedMiniport.CimInstanceProperties)["TemperatureString"].Value);
-							ModifyControlLabel(AdapterInformation.SpeedValue, OutputMessages.ACUAISpeedName + (m_SelectedMiniport.CimInstanceProperties)["SpeedString"].Value);
+							ModifyControlLabel(AdapterInformation.TemperatureValue, OutputMessages.ACUAITemperatureName + m_SelectedMiniport.CimInstanceProperties["TemperatureString"].Value);
+							ModifyControlLabel(AdapterInformation.SpeedValue, OutputMessages.ACUAISpeedName + m_SelectedMiniport.CimInstanceProperties["SpeedString"].Value);
 							// Shrinks the font 0.75 pt per pass until the temperature label fits
 							// inside the panel, for example 8.25 → 7.5 → 6.75. Speed and EEE labels
 							// are changed too so the three stay the same size.
@@ -985,13 +982,13 @@ namespace Intel.Network
 								SetControlFont(AdapterInformation.SpeedValue, font);
 								SetControlFont(AdapterInformation.SpeedEEEValue, font);
 							}
-							var speed = (ulong)((m_SelectedMiniport.CimInstanceProperties)["Speed"].Value);
-							var eee = (ushort)((m_SelectedMiniport.CimInstanceProperties)["EEE"].Value);
+							var speed = (ulong)m_SelectedMiniport.CimInstanceProperties["Speed"].Value;
+							var eee = (ushort)m_SelectedMiniport.CimInstanceProperties["EEE"].Value;
 							// The EEE suffix is only shown when there is link (speed above 0) and
 							// EEE reports a value above 1.
 							if (speed > 0 && eee > 1)
 							{
-								var eeeString = (string)((m_SelectedMiniport.CimInstanceProperties)["EEEString"].Value);
+								var eeeString = (string)m_SelectedMiniport.CimInstanceProperties["EEEString"].Value;
 								AdapterInformation.SpeedEEEValue.Location = new Point(AdapterInformation.SpeedValue.Right, AdapterInformation.SpeedValue.Top);
 								ModifyControlLabel(AdapterInformation.SpeedEEEValue, "(EEE: " + eeeString + ")");
 								bool move = false;
@@ -1098,10 +1095,9 @@ namespace Intel.Network
 			SetControlVisible(teaming, false);
 			SetControlVisible(RemoveTeamButtonPanel, false);
 			SetControlVisible(RemoveFromTeamButtonPanel, false);
-			var list = new List<CimInstance>();
+			var diagnosticTests = new List<CimInstance>();
 			m_bDCBSettingFound = false;
-			var str = (m_SelectedMiniport.CimInstanceProperties)["OriginalDisplayName"].Value.ToString();
-			m_strSelectedMiniport = ((m_SelectedMiniport.CimInstanceProperties)["OriginalDisplayName"].Value).ToString();
+			m_strSelectedMiniport = m_SelectedMiniport.CimInstanceProperties["OriginalDisplayName"].Value.ToString();
 			ModifyControlLabel(MiniportNameLabel, m_strSelectedMiniport);
 			// With no selected node, it reselects the remembered parent/child pair and returns;
 			// that selection starts the load again.
@@ -1130,12 +1126,12 @@ namespace Intel.Network
 				m_IntelNetQueryObject.CleanUp();
 			}
 			teaming.SetupRemoveFromTeamButton();
-			var strMState = GetMiniportState(MiniportTreeView.SelectedNode);
+			var miniportState = GetMiniportState(MiniportTreeView.SelectedNode);
 			if (m_SelectedMiniport != null)
 			{
 				// Unsupported states are checked before recovery and safe mode. Each shows an
 				// error panel and ends the load without starting the timer.
-				if ((strMState & MINIPORT_STATE.NO_ACU_SUPPORT) == MINIPORT_STATE.NO_ACU_SUPPORT)
+				if ((miniportState & MINIPORT_STATE.NO_ACU_SUPPORT) == MINIPORT_STATE.NO_ACU_SUPPORT)
 				{
 					trace.Info("ACU does not support this adapter");
 					SetControlVisible(TabsPanel, false);
@@ -1160,7 +1156,7 @@ namespace Intel.Network
 					Cursor = Cursors.Default;
 					return;
 				}
-				if ((strMState & MINIPORT_STATE.THIRDPARTY) == MINIPORT_STATE.THIRDPARTY)
+				if ((miniportState & MINIPORT_STATE.THIRDPARTY) == MINIPORT_STATE.THIRDPARTY)
 				{
 					trace.Info("This adapter is not supported by PROSet");
 					SetControlVisible(TabsPanel, false);
@@ -1185,12 +1181,12 @@ namespace Intel.Network
 					Cursor = Cursors.Default;
 					return;
 				}
-				else if (((AdapterStateCheck(m_SelectedMiniport) & 1L) != 1L) 
-					&& ((AdapterStateCheck(m_SelectedMiniport) & 4L) != 4L))
+				else if (((AdapterStateCheck(m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) != Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) 
+					&& ((AdapterStateCheck(m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT) != Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT))
 				{
 					// A disabled adapter still gets the status timer, so re-enabling it outside
 					// this form is picked up.
-					if ((strMState & MINIPORT_STATE.DISABLED) == MINIPORT_STATE.DISABLED)
+					if ((miniportState & MINIPORT_STATE.DISABLED) == MINIPORT_STATE.DISABLED)
 					{
 						trace.Info("This adapter is disabled");
 						DisableSelectedAdapter();
@@ -1203,7 +1199,7 @@ namespace Intel.Network
 						SetControlVisible(AdapterInformation, true);
 						SetControlVisible(adapterSettings, true);
 						// The DCB panel is only offered when capability 65 is present.
-						if (CommonCode.IsCapabilityPresent(m_SelectedMiniport, 65))
+						if (CommonCode.IsCapabilityPresent(m_SelectedMiniport, Constants.SUPPORTS_DCB))
 						{
 							SetControlVisible(dcb, true);
 						}
@@ -1245,10 +1241,10 @@ namespace Intel.Network
 							{
 								// The performance profile is applied before the list is filled so
 								// its dependent settings are prepared first.
-								var forPerformanceProfile = Array.Find(m_AdapterSettingObjects, x => ((x.CimInstanceProperties)["RegistryKeyword"].Value).ToString().Equals("PerformanceProfile"));
+								var forPerformanceProfile = Array.Find(m_AdapterSettingObjects, x => x.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("PerformanceProfile"));
 								if (forPerformanceProfile != null)
 								{
-									var propertyForPerformanceProfile = ((forPerformanceProfile.CimInstanceProperties)["RegistryValue"].Value).ToString();
+									var propertyForPerformanceProfile = forPerformanceProfile.CimInstanceProperties["RegistryValue"].Value.ToString();
 									adapterSettings.AS_SetPerformanceProfileSettings(propertyForPerformanceProfile);
 								}
 								ClearListbox(adapterSettings.ASList);
@@ -1256,10 +1252,10 @@ namespace Intel.Network
 								{
 									// DCB and DCB_Status are kept out of the general list; they
 									// are shown in the DCB panel.
-									if (!((setting.CimInstanceProperties)["RegistryKeyword"].Value).ToString().Equals("DCB") 
-										&& !((setting.CimInstanceProperties)["RegistryKeyword"].Value).ToString().Equals("DCB_Status"))
+									if (!setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("DCB") 
+										&& !setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("DCB_Status"))
 									{
-										ListBoxAddItems(adapterSettings.ASList, ((setting.CimInstanceProperties)["DisplayName"].Value).ToString());
+										ListBoxAddItems(adapterSettings.ASList, setting.CimInstanceProperties["DisplayName"].Value.ToString());
 									}
 								}
 								SetControlEnabled(adapterSettings, true);
@@ -1282,7 +1278,7 @@ namespace Intel.Network
 						{
 							// Uses the array from the settings query above. If that query failed,
 							// the array is null, Array.Find throws, and the DCB error box is shown.
-							var DCBInstance = Array.Find(m_AdapterSettingObjects, x => ((x.CimInstanceProperties)["RegistryKeyword"].Value).ToString().Equals("DCB"));
+							var DCBInstance = Array.Find(m_AdapterSettingObjects, x => x.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("DCB"));
 							if (DCBInstance != null)
 							{
 								dcb.GetDCB(DCBInstance);
@@ -1300,8 +1296,8 @@ namespace Intel.Network
 						m_bAdapterDiagsFound = true;
 						try
 						{
-							list = m_IntelNetQueryObject.GetDiagnosticTests(m_SelectedMiniport, 10);
-							if (list.Count == 0)
+							diagnosticTests = m_IntelNetQueryObject.GetDiagnosticTests(m_SelectedMiniport, 10);
+							if (diagnosticTests.Count == 0)
 							{
 								m_bAdapterDiagsFound = false;
 							}
@@ -1321,7 +1317,7 @@ namespace Intel.Network
 							SetControlVisible(diags, false);
 							// The diagnostics error box is shown only when capability 43 is
 							// present; otherwise the panel is just hidden.
-							if (CommonCode.IsCapabilityPresent(m_SelectedMiniport, 43))
+							if (CommonCode.IsCapabilityPresent(m_SelectedMiniport, Constants.NCS_ADAPTER_CAP_DIAGNOSTIC_SUPPORT))
 							{
 								MessageBox.Show(this, OutputMessages.ACUErrorLoadingDiags, "Intel® PROSet Adapter Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							}
@@ -1337,34 +1333,34 @@ namespace Intel.Network
 			SetControlEnabled(diags.CableTestsButton, true);
 			// Test category ids route tests to buttons: "2" cable, "4" connection, "1" hardware. A
 			// button with no tests stays disabled.
-			m_CableDiag = list.FindAll(x => ((x.CimInstanceProperties)["TestCategoryId"].Value).ToString().Equals("2"));
+			m_CableDiag = diagnosticTests.FindAll(x => x.CimInstanceProperties["TestCategoryId"].Value.ToString().Equals(Constants.CableCategory));
 			if (m_CableDiag.Count == 0)
 			{
 				SetControlEnabled(diags.CableTestsButton, false);
 			}
 			SetControlEnabled(diags.ConnectionTestsButton, true);
-			m_ConnectionDiag = list.FindAll(x => ((x.CimInstanceProperties)["TestCategoryId"].Value).ToString().Equals("4"));
+			m_ConnectionDiag = diagnosticTests.FindAll(x => x.CimInstanceProperties["TestCategoryId"].Value.ToString().Equals(Constants.ConnectionCategory));
 			if (m_ConnectionDiag.Count == 0)
 			{
 				SetControlEnabled(diags.ConnectionTestsButton, false);
 			}
 			SetControlEnabled(diags.HWTestButton, true);
-			m_HWDiag = list.FindAll(x => ((x.CimInstanceProperties)["TestCategoryId"].Value).ToString().Equals("1"));
+			m_HWDiag = diagnosticTests.FindAll(x => x.CimInstanceProperties["TestCategoryId"].Value.ToString().Equals(Constants.HardwareCategory));
 			if (m_HWDiag.Count == 0)
 			{
 				SetControlEnabled(diags.HWTestButton, false);
 			}
 			try
 			{
-				var temp = m_IntelNetQueryObject.GetAdapterWarnings(m_SelectedMiniport, 62);
+				var warnings = m_IntelNetQueryObject.GetAdapterWarnings(m_SelectedMiniport, AdapterWarnings.Warning);
 				// Any of warnings 32, 512 or 256 locks both the VLAN and teaming panels; 2048 or
 				// 32768 locks teaming only. A failed query leaves both enabled.
-				if ((isInState(temp, 32)) || (isInState(temp, 512)) || (isInState(temp, 256)))
+				if ((isInState(warnings, Constants.ADAPTER_WARN_BOUND_TO_HYPERV)) || (isInState(warnings, Constants.ADAPTER_WARN_ISCSI_BOOT_ENABLED)) || (isInState(warnings, Constants.ADAPTER_WARN_LBFO_MEMBER)))
 				{
 					SetControlEnabled(VLANs.VLANBodyPanel, false);
 					SetControlEnabled(teaming.TeamingBodyPanel, false);
 				}
-				if ((isInState(temp, 2048)) || (isInState(temp, 32768)))
+				if ((isInState(warnings, Constants.ADAPTER_WARNING_DCB_OSCONTROLLED)) || (isInState(warnings, Constants.ADAPTER_IS_VIRTUAL_RO_LAA)))
 				{
 					SetControlEnabled(teaming.TeamingBodyPanel, false);
 				}
@@ -1379,22 +1375,19 @@ namespace Intel.Network
 			}
 			SetControlEnabled(IdentifyAdapterButton, true);
 			UseWaitCursor = false;
-			var boolStatusExtend = IsAdapterInState(m_SelectedMiniport, 1, "ExtendedStatus");
-			var num = panBanner.Height;
-			var height = TabsPanel.Height;
-			var bottom = AdapterInformation.Bottom;
-			var num2 = 0;
+			var boolStatusExtend = IsAdapterInState(m_SelectedMiniport, Constants.NCS_WMI_STATUS_TEAMED, "ExtendedStatus");
+			var minimumWidth = 0;
 			// The minimum width ends at whichever button panel is last in the row: Remove From
 			// Team for a team member, Identify Adapter otherwise.
 			if (boolStatusExtend)
 			{
-				num2 = (AdapterNames.Width + MiddleVerticalPanelBorder.Width) + RemoveFromTeamButtonPanel.Right + 10 + 5;
+				minimumWidth = (AdapterNames.Width + MiddleVerticalPanelBorder.Width) + RemoveFromTeamButtonPanel.Right + 10 + 5;
 			}
 			else
 			{
-				num2 = (AdapterNames.Width + MiddleVerticalPanelBorder.Width) + IdentifyAdapterButtonPanel.Right + 10 + 5;
+				minimumWidth = (AdapterNames.Width + MiddleVerticalPanelBorder.Width) + IdentifyAdapterButtonPanel.Right + 10 + 5;
 			}
-			MinimumSize = new Size(num2, num2);
+			MinimumSize = new Size(minimumWidth, minimumWidth);
 			ProgressBarFinished();
 			m_bANSTabLoaded = false;
 			// The status timer stays off when the ACUTimerDisabled debug switch is set.
@@ -1413,11 +1406,11 @@ namespace Intel.Network
 		{
 			if (m_SelectedMiniport != null)
 			{
-				if ((AdapterStateCheck(m_SelectedMiniport) & 1L) == 1L)
+				if ((AdapterStateCheck(m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) == Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT)
 				{
 					return;
 				}
-				if ((AdapterStateCheck(m_SelectedMiniport) & 4L) == 4L)
+				if ((AdapterStateCheck(m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT) == Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT)
 				{
 					return;
 				}
@@ -1425,7 +1418,7 @@ namespace Intel.Network
 				try
 				{
 					m_AdapterSettingObjects = m_IntelNetQueryObject.GetAdapterSettings(m_SelectedMiniport);
-					var Setting = Array.Find(m_AdapterSettingObjects, x => ((x.CimInstanceProperties)["RegistryKeyword"].Value).ToString().Equals("DCB"));
+					var Setting = Array.Find(m_AdapterSettingObjects, x => x.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("DCB"));
 					if (Setting != null)
 					{
 						dcb.GetDCB(Setting);
@@ -1460,8 +1453,7 @@ namespace Intel.Network
 			SetControlEnabled(DiscardChanges, false);
 			if (GetNode_bTeam(MiniportTreeView.SelectedNode))
 			{
-				var iTotalTests = 0;
-				iTotalTests = (3 + teamSettings.m_ModifiedSettingList.Count());
+				var iTotalTests = 3 + teamSettings.m_ModifiedSettingList.Count();
 				ProgressBarStart(iTotalTests);
 				TeamInfo.ApplyTeamInformation();
 				if (teamSettings.m_ModifiedSettingList.Count() != 0)
@@ -1488,11 +1480,11 @@ namespace Intel.Network
 				}
 				return;
 			}
-			if ((AdapterStateCheck(m_SelectedMiniport) & 1L) == 1L)
+			if ((AdapterStateCheck(m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) == Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT)
 			{
 				return;
 			}
-			if ((AdapterStateCheck(m_SelectedMiniport) & 4L) == 4L)
+			if ((AdapterStateCheck(m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT) == Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT)
 			{
 				return;
 			}
@@ -1622,7 +1614,6 @@ namespace Intel.Network
 		private void AdapterRefresh_Click(object sender, EventArgs e)
 		{
             TraceObj trace = new TraceObj();
-            var flag = true;
 			if (ApplyChanges.Enabled)
 			{
 				if (MessageBox.Show(m_strConfigurationChangesLostMsg, "Intel® PROSet Adapter Configuration Utility", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
@@ -1631,7 +1622,7 @@ namespace Intel.Network
 					SetControlEnabled(TabsPanel, false);
 					ActivateAdapterTab();
 					m_RefreshClick = true;
-					RefreshAdapterList(flag);
+					RefreshAdapterList(true);
 					return;
 				}
 			}
@@ -1641,7 +1632,7 @@ namespace Intel.Network
 				SetControlEnabled(TabsPanel, false);
 				ActivateAdapterTab();
 				m_RefreshClick = true;
-				RefreshAdapterList(flag);
+				RefreshAdapterList(true);
 			}
 		}
 		private void AdapterRefresh_MouseEnter(object sender, EventArgs e)
@@ -1700,17 +1691,15 @@ namespace Intel.Network
 		public long AdapterStateCheck(CimInstance InputAdapter)
 		{
             TraceObj trace = new TraceObj();
-            string str = null;
-			str = ((InputAdapter.CimInstanceProperties)["OriginalDisplayName"].Value).ToString();
-			long bitmask = 0;
-			bitmask = CommonCode.GetAdapterStateBitmask(m_IntelNetQueryObject, InputAdapter);
-			if (m_strSelectedMiniport.Equals(str))
+            var strAdapterName = InputAdapter.CimInstanceProperties["OriginalDisplayName"].Value.ToString();
+			var bitmask = CommonCode.GetAdapterStateBitmask(m_IntelNetQueryObject, InputAdapter);
+			if (m_strSelectedMiniport.Equals(strAdapterName))
 			{
-				if ((bitmask & 1L) == 1L)
+				if ((bitmask & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) == Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT)
 				{
 					// A member of a team (ExtendedStatus bit 1) gets Remove From Team instead of
 					// Remove Team while its panels are hidden.
-					if (IsAdapterInState(InputAdapter, 1, "ExtendedStatus"))
+					if (IsAdapterInState(InputAdapter, Constants.NCS_WMI_STATUS_TEAMED, "ExtendedStatus"))
 					{
 						SetControlVisible(RemoveTeamButtonPanel, false);
 						SetControlVisible(RemoveFromTeamButtonPanel, true);
@@ -1738,9 +1727,9 @@ namespace Intel.Network
 				}
 				else
 				{
-					if ((bitmask & 4L) == 4L)
+					if ((bitmask & Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT) == Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT)
 					{
-						if (IsAdapterInState(InputAdapter, 1, "ExtendedStatus"))
+						if (IsAdapterInState(InputAdapter, Constants.NCS_WMI_STATUS_TEAMED, "ExtendedStatus"))
 						{
 							SetControlVisible(RemoveTeamButtonPanel, false);
 							SetControlVisible(RemoveFromTeamButtonPanel, true);
@@ -1766,16 +1755,16 @@ namespace Intel.Network
 						SetControlEnabled(AdapterRefresh, true);
 						Cursor = Cursors.Default;
 					}
-					if ((bitmask & 2L) == 2L)
+					if ((bitmask & Constants.NCS_ADAPTER_STATE_ROLLBACK_MODE_BIT) == Constants.NCS_ADAPTER_STATE_ROLLBACK_MODE_BIT)
 					{
 						// The rollback message is shown at most once per DeviceID for the life of
 						// the form, because the ID is remembered in m_RollbackAdapters before the
 						// box is shown.
-						if (!m_RollbackAdapters.Contains((string)(InputAdapter.CimInstanceProperties["DeviceID"].Value)))
+						if (!m_RollbackAdapters.Contains((string)InputAdapter.CimInstanceProperties["DeviceID"].Value))
 						{
 							var caption = "Intel® PROSet Adapter Configuration Utility";
 							var message = OutputMessages.ACURollbackModeDetected;
-							m_RollbackAdapters.Add((string)(InputAdapter.CimInstanceProperties["DeviceID"].Value));
+							m_RollbackAdapters.Add((string)InputAdapter.CimInstanceProperties["DeviceID"].Value);
 							MessageBox.Show(this, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
 						SetControlEnabled(AdapterRefresh, true);
@@ -1789,18 +1778,17 @@ namespace Intel.Network
 		public bool RecoveryModeCheck(CimInstance InputAdapter)
 		{
             TraceObj trace = new TraceObj();
-            string str = null;
-			str = ((InputAdapter.CimInstanceProperties)["OriginalDisplayName"].Value).ToString();
-			var flag = false;
+            var strAdapterName = InputAdapter.CimInstanceProperties["OriginalDisplayName"].Value.ToString();
+			var bRecoveryMode = false;
 			var guidList = new List<object>();
 			var adapterList = new List<CimInstance>();
 			adapterList.Add(InputAdapter);
 			CommonCode.CheckForRecoveryMode(m_IntelNetQueryObject, guidList, adapterList);
 			if (guidList.Count() > 0)
 			{
-				if (m_strSelectedMiniport.Equals(str))
+				if (m_strSelectedMiniport.Equals(strAdapterName))
 				{
-					if (IsAdapterInState(InputAdapter, 1, "ExtendedStatus"))
+					if (IsAdapterInState(InputAdapter, Constants.NCS_WMI_STATUS_TEAMED, "ExtendedStatus"))
 					{
 						SetControlVisible(RemoveTeamButtonPanel, false);
 						SetControlVisible(RemoveFromTeamButtonPanel, true);
@@ -1825,9 +1813,9 @@ namespace Intel.Network
 					SetControlEnabled(AdapterRefresh, true);
 					Cursor = Cursors.Default;
 				}
-				flag = true;
+				bRecoveryMode = true;
 			}
-			return flag;
+			return bRecoveryMode;
 		}
 
 		/// <summary>
@@ -1835,11 +1823,11 @@ namespace Intel.Network
 		/// </summary>
 		public void IdentifyAdapterButton_Click(object sender, EventArgs e)
 		{
-			if (CommonCode.IsCapabilityPresent(m_SelectedMiniport, 41))
+			if (CommonCode.IsCapabilityPresent(m_SelectedMiniport, Constants.SUPPORTS_IDENTIFY_ADAPTER))
 			{
-				var network = new IdentifyAdapter(this);
-				network.ShowDialog();
-				network.Dispose();
+				var identifyAdapter = new IdentifyAdapter(this);
+				identifyAdapter.ShowDialog();
+				identifyAdapter.Dispose();
 				return;
 			}
 			MessageBox.Show(this, OutputMessages.ACUNoIdentifyAdapterSupport, "Intel® PROSet Adapter Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -2458,7 +2446,7 @@ namespace Intel.Network
 				var oMsgStop = CommonCode.GetStopMessage(Result);
 				if (oMsgStop != null)
 				{
-					MessageBox.Show(this, ((oMsgStop.CimInstanceProperties)["MessageText"].Value).ToString(),
+					MessageBox.Show(this, oMsgStop.CimInstanceProperties["MessageText"].Value.ToString(),
 						strName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					bContinue = false;
 					return;
@@ -2467,27 +2455,27 @@ namespace Intel.Network
 				{
 					var messageType = (uint)message.CimInstanceProperties["MessageType"].Value;
 					var buttons = MessageBoxButtons.OKCancel;
-					if ((messageType & 4u) == 4u)
+					if ((messageType & Constants.MB_YESNO) == Constants.MB_YESNO)
 					{
 						buttons = MessageBoxButtons.YesNo;
 					}
-					var result = MessageBox.Show(this, ((message.CimInstanceProperties)["MessageText"].Value).ToString(), strName, buttons, MessageBoxIcon.Exclamation);
+					var result = MessageBox.Show(this, message.CimInstanceProperties["MessageText"].Value.ToString(), strName, buttons, MessageBoxIcon.Exclamation);
 					if (result == DialogResult.Cancel
 						|| result == DialogResult.No)
 					{
 						bContinue = false;
 						break;
 					}
-					var strErrorCode = ((message.CimInstanceProperties)["ErrorCode"].Value).ToString();
+					var strErrorCode = message.CimInstanceProperties["ErrorCode"].Value.ToString();
 					// Either of these two error codes on an accepted question marks a reboot as
 					// required.
-					if (strErrorCode.Equals(872415240.ToString()))
+					if (strErrorCode.Equals(Constants.DMIX_MESSAGE_REBOOT_GENERIC.ToString()))
 					{
 						bRebootRequired = true;
 					}
 					else
 					{
-						if (strErrorCode.Equals(872415455.ToString()))
+						if (strErrorCode.Equals(Constants.DMIX_MESSAGE_REBOOT_SRIOV.ToString()))
 						{
 							bRebootRequired = true;
 						}
@@ -2495,7 +2483,7 @@ namespace Intel.Network
 				}
 				foreach (var message in CommonCode.GetInformativeMessages(Result))
 				{
-					MessageBox.Show(this, ((message.CimInstanceProperties)["MessageText"].Value).ToString(),
+					MessageBox.Show(this, message.CimInstanceProperties["MessageText"].Value.ToString(),
 						strName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 			}
@@ -2515,7 +2503,7 @@ namespace Intel.Network
 			{
 				Help.PrintHelpURLText("AdapterANSTabHelp");
 			}
-			if (ANSTab.Height != 44)
+			if (ANSTab.Height != Constants.TABS_FULL_HEIGHT)
 			{
 				SetControlVisible(AdapterInformation, false);
 				SetControlVisible(adapterSettings, false);
@@ -2523,7 +2511,7 @@ namespace Intel.Network
 				SetControlVisible(dcb, false);
 				SetControlBackColor(ANSTab, Color.FromArgb(0, 113, 197));
 				SetControlBackColor(AdapterTab, Color.FromArgb(187, 187, 187));
-				SetControlHeight(ANSTab, 44);
+				SetControlHeight(ANSTab, Constants.TABS_FULL_HEIGHT);
 				SetControlTop(ANSTab, 33);
 				SetControlHeight(AdapterTab, 40);
 				SetControlTop(AdapterTab, 9);
@@ -2553,14 +2541,13 @@ namespace Intel.Network
 			ProgressUpdate(OutputMessages.ACULoading);
 			try
 			{
-				var arrayList = new List<object>();
 				m_TeamList.Clear();
-				m_TeamList = m_IntelNetQueryObject.GetTeamObjects(true, arrayList);
-				foreach (var m_TeamObject in m_TeamList)
+				m_TeamList = m_IntelNetQueryObject.GetTeamObjects(true, new List<object>());
+				foreach (var teamObject in m_TeamList)
 				{
-					if (((m_TeamObject.CimInstanceProperties)["Team"].Value).ToString().Equals(m_strSelectedMiniport))
+					if (teamObject.CimInstanceProperties["Team"].Value.ToString().Equals(m_strSelectedMiniport))
 					{
-						m_SelectedMiniport = m_TeamObject;
+						m_SelectedMiniport = teamObject;
 						break;
 					}
 				}
@@ -2591,7 +2578,7 @@ namespace Intel.Network
 		private void AdapterTab_Click(object sender, EventArgs e)
 		{
 			Help.PrintHelpURLText("AdapterTabHelp");
-			if (AdapterTab.Height != 44)
+			if (AdapterTab.Height != Constants.TABS_FULL_HEIGHT)
 			{
 				SetControlVisible(VLANs, false);
 				SetControlVisible(teaming, false);
@@ -2620,7 +2607,7 @@ namespace Intel.Network
 			SetControlVisible(AdapterTab, true);
 			SetControlBackColor(AdapterTab, Color.FromArgb(0, 113, 197));
 			SetControlBackColor(ANSTab, Color.FromArgb(187, 187, 187));
-			SetControlHeight(AdapterTab, 44);
+			SetControlHeight(AdapterTab, Constants.TABS_FULL_HEIGHT);
 			SetControlTop(AdapterTab, 33);
 			SetControlHeight(ANSTab, 40);
 			SetControlTop(ANSTab, 9);
@@ -2648,7 +2635,7 @@ namespace Intel.Network
 		private void AdapterTab_MouseLeave(object sender, EventArgs e)
 		{
 			Cursor = Cursors.Default;
-			if (AdapterTab.Height == 44)
+			if (AdapterTab.Height == Constants.TABS_FULL_HEIGHT)
 			{
 				SetControlBackColor(AdapterTab, Color.FromArgb(0, 113, 197));
 				return;
@@ -2659,7 +2646,7 @@ namespace Intel.Network
 		private void ANSTab_MouseLeave(object sender, EventArgs e)
 		{
 			Cursor = Cursors.Default;
-			if (ANSTab.Height == 44)
+			if (ANSTab.Height == Constants.TABS_FULL_HEIGHT)
 			{
 				SetControlBackColor(ANSTab, Color.FromArgb(0, 113, 197));
 				return;
@@ -2683,25 +2670,24 @@ namespace Intel.Network
 		/// </summary>
 		public bool RemoveWarningMessage(CimMethodResult MethodResult, uint WarningMessage)
 		{
-			var str = false;
+			var bRemoved = false;
 			var value = MethodResult.OutParameters["WarningMessages"].Value;
 			if (value != null)
 			{
 				var objInstanceArray = (CimInstance[])value;
-				var arrayList = new List<CimInstance>();
-				CimInstance[] array = objInstanceArray;
-				foreach (var cimInstance in array)
+				var keptMessages = new List<CimInstance>();
+				foreach (var cimInstance in objInstanceArray)
 				{
 					if ((uint)cimInstance.CimInstanceProperties["ErrorCode"].Value == WarningMessage)
 					{
-						str = true;
+						bRemoved = true;
 						continue;
 					}
-					arrayList.Add(cimInstance);
+					keptMessages.Add(cimInstance);
 				}
-				MethodResult.OutParameters["WarningMessages"].Value = arrayList.ToArray();
+				MethodResult.OutParameters["WarningMessages"].Value = keptMessages.ToArray();
 			}
-			return str;
+			return bRemoved;
 		}
 
 		/// <summary>
@@ -2710,18 +2696,18 @@ namespace Intel.Network
 		public void ResetComboboxDropDownWidth(object sender)
 		{
 			var comboBox = (ComboBox)sender;
-			var drowDownWidth = comboBox.DropDownWidth;
+			var dropDownWidth = comboBox.DropDownWidth;
 			var graphics = comboBox.CreateGraphics();
 			var font = comboBox.Font;
 			foreach (var item in comboBox.Items.Cast<object>().Select(item => item.ToString()))
 			{
-				int num2 = (int)graphics.MeasureString(item, font).Width;
-				if (drowDownWidth < num2)
+				int itemWidth = (int)graphics.MeasureString(item, font).Width;
+				if (dropDownWidth < itemWidth)
 				{
-					drowDownWidth = num2;
+					dropDownWidth = itemWidth;
 				}
 			}
-			comboBox.DropDownWidth = drowDownWidth;
+			comboBox.DropDownWidth = dropDownWidth;
 			graphics.Dispose();
 		}
 
@@ -2734,44 +2720,44 @@ namespace Intel.Network
 		/// </summary>
 		public void UpdateForSettingInt(CimInstance Setting, NumericUpDown NumUpDown, Button button = null)
 		{
-			var num = (long)(Setting.CimInstanceProperties)["RegistryValue"].Value;
-			if (!(bool)(Setting.CimInstanceProperties)["Writable"].Value)
+			var value = (long)Setting.CimInstanceProperties["RegistryValue"].Value;
+			if (!(bool)Setting.CimInstanceProperties["Writable"].Value)
 			{
-				SetNumericUpDownMin(NumUpDown, num);
-				SetNumericUpDownMax(NumUpDown, num);
-				SetNumericUpDownValue(NumUpDown, num);
+				SetNumericUpDownMin(NumUpDown, value);
+				SetNumericUpDownMax(NumUpDown, value);
+				SetNumericUpDownValue(NumUpDown, value);
 				SetControlVisible(NumUpDown.Controls[0], false);
 				SetControlEnabled(button, false);
 				return;
 			}
-			var num2 = (long)(Setting.CimInstanceProperties)["min"].Value;
-			var num3 = (long)(Setting.CimInstanceProperties)["max"].Value;
-			var num4 = (long)(Setting.CimInstanceProperties)["step"].Value;
-			if (num4 == 0L)
+			var min = (long)Setting.CimInstanceProperties["min"].Value;
+			var max = (long)Setting.CimInstanceProperties["max"].Value;
+			var step = (long)Setting.CimInstanceProperties["step"].Value;
+			if (step == 0L)
 			{
-				num4 = 1L;
+				step = 1L;
 			}
-			if (num < num2)
+			if (value < min)
 			{
-				SetNumericUpDownMin(NumUpDown, num);
-			}
-			else
-			{
-				SetNumericUpDownMin(NumUpDown, num2);
-			}
-			if (num > num3)
-			{
-				SetNumericUpDownMax(NumUpDown, num);
+				SetNumericUpDownMin(NumUpDown, value);
 			}
 			else
 			{
-				SetNumericUpDownMax(NumUpDown, num3);
+				SetNumericUpDownMin(NumUpDown, min);
 			}
-			SetNumericUpDownValue(NumUpDown, num);
-			SetNumericUpDownIncrement(NumUpDown, num4);
+			if (value > max)
+			{
+				SetNumericUpDownMax(NumUpDown, value);
+			}
+			else
+			{
+				SetNumericUpDownMax(NumUpDown, max);
+			}
+			SetNumericUpDownValue(NumUpDown, value);
+			SetNumericUpDownIncrement(NumUpDown, step);
 			SetControlVisible(NumUpDown.Controls[0], true);
 			SetNumericUpDownReadOnly(NumUpDown, false);
-			if (num4 > 1L)
+			if (step > 1L)
 			{
 				SetNumericUpDownReadOnly(NumUpDown, true);
 			}
@@ -2782,25 +2768,24 @@ namespace Intel.Network
 		/// </summary>
 		public string RemoveAndGetWarningMessage(CimMethodResult MethodResult, uint WarningMessage)
 		{
-			string function = null;
+			string strWarningMessage = null;
 			var value = MethodResult.OutParameters["WarningMessages"].Value;
 			if (value != null)
 			{
 				var objInstanceArray = (CimInstance[])value;
-				var arrayList = new List<CimInstance>();
-				CimInstance[] array = objInstanceArray;
-				foreach (var cimInstance in array)
+				var keptMessages = new List<CimInstance>();
+				foreach (var cimInstance in objInstanceArray)
 				{
 					if ((uint)cimInstance.CimInstanceProperties["ErrorCode"].Value == WarningMessage)
 					{
-						function = cimInstance.CimInstanceProperties["MessageText"].Value.ToString();
+						strWarningMessage = cimInstance.CimInstanceProperties["MessageText"].Value.ToString();
 						continue;
 					}
-					arrayList.Add(cimInstance);
+					keptMessages.Add(cimInstance);
 				}
-				MethodResult.OutParameters["WarningMessages"].Value = arrayList.ToArray();
+				MethodResult.OutParameters["WarningMessages"].Value = keptMessages.ToArray();
 			}
-			return function;
+			return strWarningMessage;
 		}
 
 		/// <summary>
@@ -2809,19 +2794,19 @@ namespace Intel.Network
 		/// </summary>
 		public bool CheckIfVLANsMoveToTeam(CimMethodResult ciMethodResult)
 		{
-			var flag = false;
+			var bDeclined = false;
 			if (CommonCode.GetStopMessage(ciMethodResult) == null)
 			{
-				var warningMessageMoving = RemoveAndGetWarningMessage(ciMethodResult, 855638173u);
+				var warningMessageMoving = RemoveAndGetWarningMessage(ciMethodResult, Constants.WARNING_MESSAGE_ADAPTER_VLANS_TO_TEAM);
 				if (warningMessageMoving != null)
 				{
 					if (MessageBox.Show(this, warningMessageMoving, OutputMessages.ACUWarningSettingVLANsTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 					{
-						flag = true;
+						bDeclined = true;
 					}
 				}
 			}
-			return flag;
+			return bDeclined;
 		}
 
 		public void RemoveVLANsOnPort(List<CimInstance> AdapterArray, bool bRemoveVLANs)
@@ -2855,27 +2840,27 @@ namespace Intel.Network
 		/// </summary>
 		public bool CheckIfAllTeamMembersDisabled()
 		{
-			var flag = true;
+			var bAllDisabled = true;
 			if (GetNode_bTeam(MiniportTreeView.SelectedNode))
 			{
 				try
 				{
-					var strings = (string[])(m_SelectedMiniport.CimInstanceProperties)["TeamMembers"].Value;
-					for (int i = 0; i < (strings.Length); i++)
+					var strTeamMembers = (string[])m_SelectedMiniport.CimInstanceProperties["TeamMembers"].Value;
+					for (int i = 0; i < strTeamMembers.Length; i++)
 					{
-						var str_TeamMember = strings[i];
-						var cimInstance = m_AdapterObjects.Find(x => ((x.CimInstanceProperties)["OriginalDisplayName"].Value).ToString().Equals(str_TeamMember));
+						var str_TeamMember = strTeamMembers[i];
+						var cimInstance = m_AdapterObjects.Find(x => x.CimInstanceProperties["OriginalDisplayName"].Value.ToString().Equals(str_TeamMember));
 						cimInstance = m_IntelNetQueryObject.GetUpdatedObject(cimInstance);
 						if (!CommonCode.IsDisabled(cimInstance))
 						{
-							flag = false;
+							bAllDisabled = false;
 							break;
 						}
 					}
 				}
 				catch
 				{
-					flag = false;
+					bAllDisabled = false;
 				}
 				finally
 				{
@@ -2884,9 +2869,9 @@ namespace Intel.Network
 			}
 			else
 			{
-				flag = false;
+				bAllDisabled = false;
 			}
-			return flag;
+			return bAllDisabled;
 		}
 
 		/// <summary>
@@ -2895,34 +2880,33 @@ namespace Intel.Network
 		/// </summary>
 		public bool CheckIfAllTeamVLANsDisabled()
 		{
-			var flag = true;
+			var bAllDisabled = true;
 			if (GetNode_bTeam(MiniportTreeView.SelectedNode))
 			{
-				var arrayList = new List<CimInstance>();
-				var arrayList2 = new List<CimInstance>();
+				var teams = new List<CimInstance>();
 				try
 				{
-					arrayList.Add(m_SelectedMiniport);
-					arrayList2 = m_IntelNetQueryObject.GetVlans(arrayList);
-					if (arrayList2.Any())
+					teams.Add(m_SelectedMiniport);
+					var vlans = m_IntelNetQueryObject.GetVlans(teams);
+					if (vlans.Any())
 					{
-						foreach (var cimInstance in arrayList2)
+						foreach (var cimInstance in vlans)
 						{
 							if (!CommonCode.IsDisabled(cimInstance))
 							{
-								flag = false;
+								bAllDisabled = false;
 								break;
 							}
 						}
 					}
 					else
 					{
-						flag = false;
+						bAllDisabled = false;
 					}
 				}
 				catch
 				{
-					flag = false;
+					bAllDisabled = false;
 				}
 				finally
 				{
@@ -2931,23 +2915,23 @@ namespace Intel.Network
 			}
 			else
 			{
-				flag = false;
+				bAllDisabled = false;
 			}
-			return flag;
+			return bAllDisabled;
 		}
 		/// <summary>
 		/// Any failure, including a VLAN ID not in m_VlanList, yields false.
 		/// </summary>
 		public bool CheckIfIndividualVLANDisabled(string strVLANID)
 		{
-			var flag = false;
+			var bDisabled = false;
 			try
 			{
-				var cimInstance = VLANs.m_VlanList.Find(x => ((x.CimInstanceProperties)["VLANID"].Value).ToString().Equals(strVLANID));
+				var cimInstance = VLANs.m_VlanList.Find(x => x.CimInstanceProperties["VLANID"].Value.ToString().Equals(strVLANID));
 				cimInstance = m_IntelNetQueryObject.GetUpdatedObject(cimInstance);
 				if (CommonCode.IsDisabled(cimInstance))
 				{
-					flag = true;
+					bDisabled = true;
 				}
 			}
 			catch
@@ -2957,7 +2941,7 @@ namespace Intel.Network
 			{
 				m_IntelNetQueryObject.CleanUp();
 			}
-			return flag;
+			return bDisabled;
 		}
 
 		private void HelpUpDownArrow_Click(object sender, EventArgs e)
@@ -3004,7 +2988,7 @@ namespace Intel.Network
 			var strKey = "";
 			if (TeamMember != null)
 			{
-				var strComponent = ((TeamMember.CimInstanceProperties)["PartComponent"].Value).ToString();
+				var strComponent = TeamMember.CimInstanceProperties["PartComponent"].Value.ToString();
 				if (strComponent != null)
 				{
 					var strKeyBraceIndex = strComponent.Substring(0, strComponent.IndexOf('}'));
@@ -3024,12 +3008,12 @@ namespace Intel.Network
 		public string GetAdapterNameViaRegistryKey(string strAdapterKey)
 		{
 			var strName = "";
-			using var adapterClass = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e972-e325-11ce-bfc1-08002be10318}");
+			using var adapterClass = Registry.LocalMachine.OpenSubKey(Constants.SYSTEM_KEY);
 			if (adapterClass != null)
 			{
 				foreach (var strSubKey in adapterClass.GetSubKeyNames())
 				{
-					using var subKey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e972-e325-11ce-bfc1-08002be10318}" + "\\" + strSubKey);
+					using var subKey = Registry.LocalMachine.OpenSubKey(Constants.SYSTEM_KEY + "\\" + strSubKey);
 					if (subKey != null)
 					{
 						if ((subKey.GetValue("NetCfgInstanceId") != null) 
@@ -3064,13 +3048,13 @@ namespace Intel.Network
 			var trace = new TraceObj();
 			try
 			{
-				var team = m_TeamList.Find(x => ((x.CimInstanceProperties)["Team"].Value).ToString().Equals(m_strParentSelectedAdapter));
+				var team = m_TeamList.Find(x => x.CimInstanceProperties["Team"].Value.ToString().Equals(m_strParentSelectedAdapter));
 				if (team != null)
 				{
-					var refs = m_IntelNetQueryObject.ReferencesQuery((CimInstance)team, "IANet_TeamedMemberAdapter");
+					var refs = m_IntelNetQueryObject.ReferencesQuery(team, "IANet_TeamedMemberAdapter");
 					if (refs != null)
 					{
-						var hwMissingInstance = Array.Find(refs, x => ((x.CimInstanceProperties)["AdapterStatus"].Value).ToString().Equals("5"));
+						var hwMissingInstance = Array.Find(refs, x => x.CimInstanceProperties["AdapterStatus"].Value.ToString().Equals(Constants.TEAM_MEMBER_STATUS_PHANTOM));
 						if (hwMissingInstance != null)
 						{
 							string strAdapterKey = GetTeamMemberAdapterKey(hwMissingInstance);
@@ -3135,17 +3119,17 @@ namespace Intel.Network
 		/// </summary>
 		public void TreeViewUpdateNodeStatus(TreeNode node)
 		{
-			var strState = GetMiniportState(node);
+			var miniportState = GetMiniportState(node);
 			node.ToolTipText = "";
-			if (strState != 0)
+			if (miniportState != 0)
 			{
-				if ((strState & MINIPORT_STATE.ROLLBACK) == MINIPORT_STATE.ROLLBACK)
+				if ((miniportState & MINIPORT_STATE.ROLLBACK) == MINIPORT_STATE.ROLLBACK)
 				{
 					TreeNodeAppendTooltip(node, OutputMessages.ACURollbackModeTooltip);
 					node.ImageIndex = node.SelectedImageIndex = GREEN_ADAPTER_ICON;
 					SetNode_mState(node, MINIPORT_STATE.ROLLBACK);
 				}
-				if ((strState & MINIPORT_STATE.DISABLED) == MINIPORT_STATE.DISABLED)
+				if ((miniportState & MINIPORT_STATE.DISABLED) == MINIPORT_STATE.DISABLED)
 				{
 					TreeNodeAppendTooltip(node, OutputMessages.ACUDisabledTooltip);
 					node.ImageIndex = node.SelectedImageIndex = GREEN_DOWN_ADAPTER_ICON;
@@ -3154,25 +3138,25 @@ namespace Intel.Network
 				// THIRDPARTY is folded into NO_ACU_SUPPORT in the stored node state, so code that
 				// reads GetNode_mState cannot tell the two apart; GetMiniportState keeps them
 				// distinct.
-				if (((strState & MINIPORT_STATE.NO_ACU_SUPPORT) == MINIPORT_STATE.NO_ACU_SUPPORT)
-					|| ((strState & MINIPORT_STATE.THIRDPARTY) == MINIPORT_STATE.THIRDPARTY))
+				if (((miniportState & MINIPORT_STATE.NO_ACU_SUPPORT) == MINIPORT_STATE.NO_ACU_SUPPORT)
+					|| ((miniportState & MINIPORT_STATE.THIRDPARTY) == MINIPORT_STATE.THIRDPARTY))
 				{
 					TreeNodeAppendTooltip(node, OutputMessages.ACUNoSupportTooltip);
 					SetNode_mState(node, MINIPORT_STATE.NO_ACU_SUPPORT);
 				}
-				if ((strState & MINIPORT_STATE.RECOVERY) == MINIPORT_STATE.RECOVERY)
+				if ((miniportState & MINIPORT_STATE.RECOVERY) == MINIPORT_STATE.RECOVERY)
 				{
 					TreeNodeAppendTooltip(node, OutputMessages.ACURecoveryModeTooltip);
 					node.ImageIndex = node.SelectedImageIndex = YELLOW_BANG_ICON;
 					SetNode_mState(node, MINIPORT_STATE.RECOVERY);
 				}
-				if ((strState & MINIPORT_STATE.SAFE) == MINIPORT_STATE.SAFE)
+				if ((miniportState & MINIPORT_STATE.SAFE) == MINIPORT_STATE.SAFE)
 				{
 					TreeNodeAppendTooltip(node, OutputMessages.ACUSafeModeTooltip);
 					node.ImageIndex = node.SelectedImageIndex = YELLOW_BANG_ICON;
 					SetNode_mState(node, MINIPORT_STATE.SAFE);
 				}
-				if ((strState & MINIPORT_STATE.PHANTOM) == MINIPORT_STATE.PHANTOM)
+				if ((miniportState & MINIPORT_STATE.PHANTOM) == MINIPORT_STATE.PHANTOM)
 				{
 					TreeNodeAppendTooltip(node, OutputMessages.ACUPhantomTooltip);
 					node.ImageIndex = node.SelectedImageIndex = GREY_ADAPTER_ICON;
@@ -3210,17 +3194,17 @@ namespace Intel.Network
 		/// </summary>
 		public MINIPORT_STATE GetMiniportState(TreeNode node)
 		{
-			var temp = MINIPORT_STATE.NORMAL;
+			var state = MINIPORT_STATE.NORMAL;
 			if (node != null)
 			{
 				if (GetNode_bTeam(node))
 				{
-					var team = m_TeamList.Find(x => ((x.CimInstanceProperties)["Team"].Value).ToString().Equals(node.Name));
+					var team = m_TeamList.Find(x => x.CimInstanceProperties["Team"].Value.ToString().Equals(node.Name));
 					if (team != null)
 					{
-						if ((ushort)(team.CimInstanceProperties)["DeviceStatus"].Value == 0)
+						if ((ushort)team.CimInstanceProperties["DeviceStatus"].Value == 0)
 						{
-							temp |= MINIPORT_STATE.DISABLED;
+							state |= MINIPORT_STATE.DISABLED;
 						}
 					}
 				}
@@ -3228,41 +3212,41 @@ namespace Intel.Network
 				{
 					// Adapters are matched on OriginalDisplayName, which is also the text of their
 					// tree node. A rename outside this list would leave the node unmatched.
-					var adapter = m_AdapterObjects.Find(x => ((x.CimInstanceProperties)["OriginalDisplayName"].Value).ToString().Equals(node.Name));
+					var adapter = m_AdapterObjects.Find(x => x.CimInstanceProperties["OriginalDisplayName"].Value.ToString().Equals(node.Name));
 					if (adapter != null)
 					{
 						if (CommonCode.IsDisabled(adapter))
 						{
-							temp |= MINIPORT_STATE.DISABLED;
+							state |= MINIPORT_STATE.DISABLED;
 						}
-						if (!CommonCode.IsCapabilityPresent(adapter, 74) && !CommonCode.IsCapabilityPresent(adapter, 73))
+						if (!CommonCode.IsCapabilityPresent(adapter, Constants.NCS_ADAPTER_CAP_EXTENDED_DMIX_SUPPORT) && !CommonCode.IsCapabilityPresent(adapter, Constants.NCS_ADAPTER_CAP_BASIC_DMIX_SUPPORT))
 						{
-							temp |= MINIPORT_STATE.THIRDPARTY;
+							state |= MINIPORT_STATE.THIRDPARTY;
 						}
-						else if (!CommonCode.IsCapabilityPresent(adapter, 74) && CommonCode.IsCapabilityPresent(adapter, 73))
+						else if (!CommonCode.IsCapabilityPresent(adapter, Constants.NCS_ADAPTER_CAP_EXTENDED_DMIX_SUPPORT) && CommonCode.IsCapabilityPresent(adapter, Constants.NCS_ADAPTER_CAP_BASIC_DMIX_SUPPORT))
 						{
-							temp |= MINIPORT_STATE.NO_ACU_SUPPORT;
+							state |= MINIPORT_STATE.NO_ACU_SUPPORT;
 						}
-						if (IsAdapterInState(adapter, 4))
+						if (IsAdapterInState(adapter, Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT))
 						{
-							temp |= MINIPORT_STATE.SAFE;
+							state |= MINIPORT_STATE.SAFE;
 						}
-						if (IsAdapterInState(adapter, 2))
+						if (IsAdapterInState(adapter, Constants.NCS_ADAPTER_STATE_ROLLBACK_MODE_BIT))
 						{
-							temp |= MINIPORT_STATE.ROLLBACK;
+							state |= MINIPORT_STATE.ROLLBACK;
 						}
-						if (IsAdapterInState(adapter, 1))
+						if (IsAdapterInState(adapter, Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT))
 						{
-							temp |= MINIPORT_STATE.RECOVERY;
+							state |= MINIPORT_STATE.RECOVERY;
 						}
 					}
 					else if (GetNode_bTeamMember(node))
 					{
-						temp |= MINIPORT_STATE.PHANTOM;
+						state |= MINIPORT_STATE.PHANTOM;
 					}
 				}
 			}
-			return temp;
+			return state;
 		}
 
 		/// <summary>
@@ -3282,7 +3266,7 @@ namespace Intel.Network
 				}
 				m_IntelNetQueryObject.CleanUp();
 			}
-			else if (((ulong)(ciAdapter.CimInstanceProperties)[strProperties].Value & (ulong)iAdapterStateBit) == (ulong)iAdapterStateBit)
+			else if (((ulong)ciAdapter.CimInstanceProperties[strProperties].Value & (ulong)iAdapterStateBit) == (ulong)iAdapterStateBit)
 			{
 				boolState = true;
 			}
