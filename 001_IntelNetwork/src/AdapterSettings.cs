@@ -312,8 +312,8 @@ namespace Intel.Network
                 {
                     m_PROSet.ProgressUpdate(OutputMessages.ACUApplyingSettings);
                     CimMethodResult result = m_PROSet.m_IntelNetQueryObject.ValidateAdapterSetting(SettingClass.ModifiedSetting, false, true);
-                    m_PROSet.ProcessErrorMessages(result, DisplayName, out bool setting, out bool rebootRequired);
-                    if (setting)
+                    m_PROSet.ProcessErrorMessages(result, DisplayName, out bool bContinue, out bool rebootRequired);
+                    if (bContinue)
                     {
                         m_PROSet.m_IntelNetQueryObject.SetObject(SettingClass.ModifiedSetting);
                         m_ModifiedSettingList.Remove(SettingClass);

@@ -137,7 +137,7 @@ namespace Intel.Network
             string deviceID = m_PROSet.m_SelectedMiniport.CimInstanceProperties["DeviceID"].Value.ToString();
             // The query selects adapter settings whose ParentId is the selected miniport's
             // DeviceID and whose GroupId is "8".
-            string wqlWhere = m_PROSet.m_IntelNetQueryObject.WQLWhereFormat(new string[] { "ParentId", "GroupId" }, new string[] { deviceID, "8" }, new string[] { "=", "=" }, new string[] { "AND" });
+            string wqlWhere = m_PROSet.m_IntelNetQueryObject.WQLWhereFormat(new string[] { "ParentId", "GroupId" }, new string[] { deviceID, Constants.DCB_GROUP_ID }, new string[] { "=", "=" }, new string[] { "AND" });
             IEnumerable<CimInstance> enumerableObject = m_PROSet.m_IntelNetQueryObject.WQLSelectQuery("IANet_AdapterSetting", wqlWhere, -1);
 
             foreach (CimInstance ciDCBStatusSetting in enumerableObject)
@@ -249,12 +249,11 @@ namespace Intel.Network
                         m_ciDCBStatusExtSettings.Add(ciDCBStatusExtSetting);
                     }
 
-                    int iTmpStringLength = 0;
-                    iTmpStringLength = ciDCBStatusExtSetting.CimInstanceProperties["DisplayName"].Value.ToString().Length;
+                    int iStringLength = ciDCBStatusExtSetting.CimInstanceProperties["DisplayName"].Value.ToString().Length;
 
-                    if (iMaxStringLength < iTmpStringLength)
+                    if (iMaxStringLength < iStringLength)
                     {
-                        iMaxStringLength = iTmpStringLength;
+                        iMaxStringLength = iStringLength;
                     }
                 }
 

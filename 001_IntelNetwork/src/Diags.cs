@@ -185,8 +185,8 @@ namespace Intel.Network
             // Runs the cable tests only when the adapter state has neither bit 1 nor bit 4 set.
             // Otherwise the progress bar still starts and finishes and the closing rule line is
             // still appended, but no title, timestamp or results are written.
-            if (((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & 1L) != 1L) &&
-                ((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & 4L) != 4L))
+            if (((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) != Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) &&
+                ((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT) != Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT))
             {
                 // The box is wiped only when the shared cleared flag is set. The flag is then
                 // reset, so later runs append below earlier output until something sets it again.
@@ -290,8 +290,8 @@ namespace Intel.Network
 
             // This uses the same state check and output layout as the cable run, but over the
             // connection test instances.
-            if (((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & 1L) != 1L) &&
-                ((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & 4L) != 4L))
+            if (((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) != Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) &&
+                ((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT) != Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT))
             {
                 if (m_PROSet.m_bRichTextboxCleared)
                 {
@@ -382,8 +382,8 @@ namespace Intel.Network
 
             // This uses the same state check as the cable run, but over the hardware test
             // instances.
-            if (((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & 1L) != 1L) &&
-                ((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & 4L) != 4L))
+            if (((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) != Constants.NCS_ADAPTER_STATE_RECOVERY_MODE_BIT) &&
+                ((m_PROSet.AdapterStateCheck(m_PROSet.m_SelectedMiniport) & Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT) != Constants.NCS_ADAPTER_STATE_SAFE_MODE_BIT))
             {
                 if (m_PROSet.m_bRichTextboxCleared)
                 {
@@ -452,14 +452,14 @@ namespace Intel.Network
                             // instance, unlike in the cable and connection loops.
                             String nameStr = (a_cimContentDiagInstance.CimInstanceProperties["TestName"].Value.ToString());
 
-                            String temp = nameStr+ "\t" + OutputMessages.Colon;
+                            String nameAndColon = nameStr+ "\t" + OutputMessages.Colon;
 
 
                             // Example: if the widest name measures 87.6, the tab stop is set at
                             // (int)87.6 + 20 = 107 pixels.
                             RichTextBoxSelectionTabs(DiagResultTextBox, (int)maxWidth + 20);
 
-                            RichTextBoxAppendText(DiagResultTextBox, " " + temp + (a_cimContentDiagResultInstance.CimInstanceProperties["Result"].Value.ToString())
+                            RichTextBoxAppendText(DiagResultTextBox, " " + nameAndColon + (a_cimContentDiagResultInstance.CimInstanceProperties["Result"].Value.ToString())
                                 + "\n");
 
                             RichTextBoxSelectionStart(DiagResultTextBox, DiagResultTextBox.TextLength);

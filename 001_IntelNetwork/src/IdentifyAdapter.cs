@@ -70,7 +70,7 @@ namespace Intel.Network
         /// </summary>
         public void AdapterInfo ()
         {
-            TraceObj xmlQuery = new TraceObj();
+            TraceObj trace = new TraceObj();
             this.IAAdapterName.Text = this.m_PROSet.m_strSelectedMiniport;
             // Auto-correct the width of the window so the adapter name is fully visible
             if (this.Width < this.IAAdapterName.DisplayRectangle.Right + 36)
@@ -93,22 +93,22 @@ namespace Intel.Network
 
         private void IdentifyAdapterBlink()
         {
-            TraceObj xmlQuery = new TraceObj();
+            TraceObj trace = new TraceObj();
             try
             {
                 // NotSupported and Dead ports return quietly with no message. Each check queries
                 // the adapter state again.
-                if (((this.m_PROSet.AdapterStateCheck(this.m_PROSet.m_SelectedMiniport)) & (long)(PROSetState.NotSupported)) == ((long)(PROSetState.NotSupported)))
+                if ((this.m_PROSet.AdapterStateCheck(this.m_PROSet.m_SelectedMiniport) & (long)PROSetState.NotSupported) == (long)PROSetState.NotSupported)
                 {
                     return;
                 }
-                if (((this.m_PROSet.AdapterStateCheck(this.m_PROSet.m_SelectedMiniport)) & (long)(PROSetState.Dead)) == ((long)(PROSetState.Dead)))
+                if ((this.m_PROSet.AdapterStateCheck(this.m_PROSet.m_SelectedMiniport) & (long)PROSetState.Dead) == (long)PROSetState.Dead)
                 {
                     return;
                 }
 
                 #region Check for Low Power Adapter
-                string strDeviceID = ((string)this.m_PROSet.m_SelectedMiniport.CimInstanceProperties["DeviceID"].Value).ToString();
+                string strDeviceID = (string)this.m_PROSet.m_SelectedMiniport.CimInstanceProperties["DeviceID"].Value;
                 if (CommonCode.IsLowPower(strDeviceID, this.m_PROSet.m_IntelNetQueryObject))
                 {
                     MessageBox.Show(this, OutputMessages.ACUIDBlocked, OutputMessages.ACUIDTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -142,7 +142,7 @@ namespace Intel.Network
             }
             catch
             {
-                xmlQuery.Error("Unable to blink indicator lights for this port");
+                trace.Error("Unable to blink indicator lights for this port");
                 MessageBox.Show(this, OutputMessages.ACUIDBlinkError, OutputMessages.ACUIDTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -183,7 +183,7 @@ namespace Intel.Network
         /// </summary>
         private void FormIsClosed()
         {
-            TraceObj xmlQuery = new TraceObj();
+            TraceObj trace = new TraceObj();
             try
             {
                 if (IABlinkButton.Text == OutputMessages.ACUIDStopBlinking)
@@ -193,7 +193,7 @@ namespace Intel.Network
             }
             catch
             {
-                xmlQuery.Error("Blink LED failed to stop blinking");
+                trace.Error("Blink LED failed to stop blinking");
             }
             finally
             {

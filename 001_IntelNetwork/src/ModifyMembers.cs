@@ -86,7 +86,7 @@ namespace Intel.Network
         /// </summary>
         public void ApplyChanges()
         {
-            TraceObj xmlQuery = new TraceObj();
+            TraceObj trace = new TraceObj();
             bool validateChange = false;
             bool formFinished = false;
             List<Microsoft.Management.Infrastructure.CimInstance> tmToRemove = new List<Microsoft.Management.Infrastructure.CimInstance>();
@@ -108,9 +108,9 @@ namespace Intel.Network
                 // removal, and every current member is recorded in oldTM.
                 if (!ModifyMembersCheckListView.Items[m_TeamMembersPanel.m_strChildNodesList[i]].Checked)
                 {
-                    Microsoft.Management.Infrastructure.CimInstance obj2 = m_PROSet.m_AdapterObjects.Find(
-                                x => ((string)x.CimInstanceProperties["OriginalDisplayName"].Value).ToString().Equals(m_TeamMembersPanel.m_strChildNodesList[i]));
-                    tmToRemove.Add(obj2);
+                    Microsoft.Management.Infrastructure.CimInstance adapter = m_PROSet.m_AdapterObjects.Find(
+                                x => ((string)x.CimInstanceProperties["OriginalDisplayName"].Value).Equals(m_TeamMembersPanel.m_strChildNodesList[i]));
+                    tmToRemove.Add(adapter);
                 }
                 oldTM.Add(m_TeamMembersPanel.m_strChildNodesList[i]);
             }
@@ -121,9 +121,9 @@ namespace Intel.Network
             {
                 // Every checked item is queued, including existing members. The second column
                 // holds the OriginalDisplayName used for the lookup.
-                Microsoft.Management.Infrastructure.CimInstance obj2 = m_PROSet.m_AdapterObjects.Find(
-                            x => ((string)x.CimInstanceProperties["OriginalDisplayName"].Value).ToString().Equals(ModifyMembersCheckListView.CheckedItems[i].SubItems[1].Text));
-                tmToInclude.Add(obj2);
+                Microsoft.Management.Infrastructure.CimInstance adapter = m_PROSet.m_AdapterObjects.Find(
+                            x => ((string)x.CimInstanceProperties["OriginalDisplayName"].Value).Equals(ModifyMembersCheckListView.CheckedItems[i].SubItems[1].Text));
+                tmToInclude.Add(adapter);
             }
             #endregion
             #region Inform User If They Have Not Changed Team Members List
@@ -131,7 +131,7 @@ namespace Intel.Network
             // Check to see if any of the selected adapters are part of the original team
             foreach (Microsoft.Management.Infrastructure.CimInstance cim_obj in tmToInclude)
             {
-                string originalDisplayName = ((string)cim_obj.CimInstanceProperties["OriginalDisplayName"].Value).ToString();
+                string originalDisplayName = (string)cim_obj.CimInstanceProperties["OriginalDisplayName"].Value;
                 if (oldTM.Contains(originalDisplayName))
                 {
                     validateEmpty = true;
@@ -160,12 +160,12 @@ namespace Intel.Network
                 // Check to see if the vlans are being moved to the team
                 teamVLANMove = m_PROSet.CheckIfVLANsMoveToTeam(result);
 
-                bool exception;
-                // The out value named exception must be true to continue. When it is false, the
+                bool bContinue;
+                // The out value bContinue must be true to continue. When it is false, the
                 // early return still runs the finally cleanup. validateChange decides the restart
                 // below.
-                m_PROSet.ProcessErrorMessages(result, OutputMessages.ACUTMTitle, out exception, out validateChange);
-                if (!exception)
+                m_PROSet.ProcessErrorMessages(result, OutputMessages.ACUTMTitle, out bContinue, out validateChange);
+                if (!bContinue)
                 {
                     return;
                 }
@@ -175,7 +175,7 @@ namespace Intel.Network
                 #region remove old team members
                 for (int i = 0; i < tmToRemove.Count; i++)
                 {
-                    string adapterUsedName = ((string)tmToRemove[i].CimInstanceProperties["OriginalDisplayName"].Value).ToString();
+                    string adapterUsedName = (string)tmToRemove[i].CimInstanceProperties["OriginalDisplayName"].Value;
                     m_PROSet.m_IntelNetQueryObject.RemoveTeamMember(tmToRemove[i]);
                     // The cached instance is swapped for a refreshed copy so m_AdapterObjects
                     // reflects the new state. The node then moves back to the top level of the
@@ -193,7 +193,7 @@ namespace Intel.Network
                 #region add new team members
                 for (int i = 0; i < tmToInclude.Count; i++)
                 {
-                    string adapterObjName = ((string)tmToInclude[i].CimInstanceProperties["OriginalDisplayName"].Value).ToString();
+                    string adapterObjName = (string)tmToInclude[i].CimInstanceProperties["OriginalDisplayName"].Value;
                     // Adapters already in the team are skipped. Only new ones are created and
                     // moved under the team node.
                     if (!oldTM.Contains(adapterObjName))

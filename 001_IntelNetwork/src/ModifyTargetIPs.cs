@@ -100,12 +100,10 @@ namespace Intel.Network
         {
             List<string> _targetipAddressesEnabled = new List<string>();
             List<string> _targetipAddressesDisabled = new List<string>();
-            _targetipAddressesEnabled.Clear();
-            _targetipAddressesDisabled.Clear();
             // Array.Find returns null when no setting has this keyword; that null is passed on to
             // UpdateModifiedSettingList.
-            CimInstance obj1 = Array.Find(m_TeamSettings.m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ConnMonClients"));
-            CimInstance obj2 = Array.Find(m_TeamSettings.m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ConnMonClientsDisabled"));
+            CimInstance enabledClientsSetting = Array.Find(m_TeamSettings.m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ConnMonClients"));
+            CimInstance disabledClientsSetting = Array.Find(m_TeamSettings.m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ConnMonClientsDisabled"));
             foreach(ListViewItem Element in TargetIPAddressCheckListView.Items)
             {
                 if (Element.Checked)
@@ -117,8 +115,8 @@ namespace Intel.Network
                     _targetipAddressesDisabled.Add(Element.SubItems[1].Text);
                 }
             }
-            m_TeamSettings.UpdateModifiedSettingList("RegistryValue", _targetipAddressesEnabled.ToArray(), obj1);
-            m_TeamSettings.UpdateModifiedSettingList("RegistryValue", _targetipAddressesDisabled.ToArray(), obj2);
+            m_TeamSettings.UpdateModifiedSettingList("RegistryValue", _targetipAddressesEnabled.ToArray(), enabledClientsSetting);
+            m_TeamSettings.UpdateModifiedSettingList("RegistryValue", _targetipAddressesDisabled.ToArray(), disabledClientsSetting);
             // The parent list is cleared before refilling so removed or unchecked addresses
             // disappear from it.
             PROSet.ClearListbox(m_TeamSettingCMClass.CMListbox);

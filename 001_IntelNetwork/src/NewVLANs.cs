@@ -177,11 +177,11 @@ namespace Intel.Network
                     outInst = m_PROSet.m_IntelNetQueryObject.ValidateCreateVLAN(intelMyNdisObj, m_PROSet.m_SelectedMiniport, vlanID, vlanName);
                 }
 
-                bool error = false;
+                bool bContinue = false;
                 // Processing continues only when the out flag comes back true. Any other result
                 // returns, and finally still runs.
-                m_PROSet.ProcessErrorMessages(outInst, OutputMessages.ACUVLAN, out error, out bReboot);
-                if (error == false)
+                m_PROSet.ProcessErrorMessages(outInst, OutputMessages.ACUVLAN, out bContinue, out bReboot);
+                if (bContinue == false)
                     return;
 
                 // Create the VLAN(s) and add to the Checklist

@@ -101,7 +101,7 @@ namespace Intel.Network
                     SetForegroundWindow(processWindow);
 
                     if (IsIconic(processWindow))
-                        ShowWindow(processWindow, 9);
+                        ShowWindow(processWindow, Constants.SW_RESTORE_PROSet);
                 }
             }
         }

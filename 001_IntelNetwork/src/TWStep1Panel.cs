@@ -86,12 +86,11 @@ namespace Intel.Network
                 // Read before ProcessErrorMessages so the VLAN decision comes from the raw result.
                 m_bRemoveVLANsOnAdapter = m_PROSet.CheckIfVLANsMoveToTeam(retObj);
 
-                bool bIntelAdapter = false;
-                m_PROSet.ProcessErrorMessages(retObj, OutputMessages.ACUNewTeamWizard, out bIntelAdapter, out bRebootRequired);
+                bool bContinue = false;
+                m_PROSet.ProcessErrorMessages(retObj, OutputMessages.ACUNewTeamWizard, out bContinue, out bRebootRequired);
 
-                // A false bIntelAdapter fails validation, which matches the note that a team needs
-                // at least one supported adapter.
-                if (!bIntelAdapter)
+                // A false bContinue fails validation.
+                if (!bContinue)
                 {
                     bRetValue = false;
                 }

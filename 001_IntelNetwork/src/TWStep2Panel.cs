@@ -85,14 +85,14 @@ namespace Intel.Network
                 // call the WMI method
                 CimMethodResult retObj = m_PROSet.m_IntelNetQueryObject.ValidateNewTeamName(m_TeamName);
 
-                bool bIntelAdapter = false;
+                bool bContinue = false;
 
 
                 // ProcessErrorMessages reports the errors in the result and sets the flags read
-                // below. A false bIntelAdapter fails validation.
-                m_PROSet.ProcessErrorMessages(retObj, OutputMessages.ACUNewTeamWizard, out bIntelAdapter, out bRebootRequired);
+                // below. A false bContinue fails validation.
+                m_PROSet.ProcessErrorMessages(retObj, OutputMessages.ACUNewTeamWizard, out bContinue, out bRebootRequired);
 
-                if (!bIntelAdapter)
+                if (!bContinue)
                 {
                     bRetValue = false;
                 }
@@ -198,18 +198,18 @@ namespace Intel.Network
 
                 //Remove warning messages from results, since they will already have been
                 //handled by dialogs in the team wizard.
-                m_PROSet.RemoveWarningMessage(retObj, 0x3100000D);
+                m_PROSet.RemoveWarningMessage(retObj, Constants.WARNING_MESSAGE_ONE_ADAPTER_TEAM);
                 // Each code is removed separately from the result before ProcessErrorMessages
                 // runs, so those warnings never reach the user a second time.
-                m_PROSet.RemoveWarningMessage(retObj, 0x3300009D);
-                m_PROSet.RemoveWarningMessage(retObj, 0x3300009F);
-                m_PROSet.RemoveWarningMessage(retObj, 0x3300009C);
+                m_PROSet.RemoveWarningMessage(retObj, Constants.WARNING_MESSAGE_ADAPTER_VLANS_TO_TEAM);
+                m_PROSet.RemoveWarningMessage(retObj, Constants.WARNING_MESSAGE_ADAPTER_CONTAINS_DISABLED_VLAN);
+                m_PROSet.RemoveWarningMessage(retObj, Constants.WARNING_MESSAGE_ADAPTER_VLANS_TO_TEAM_DUPLICATE);
 
-                bool bIntelAdapter = false;
+                bool bContinue = false;
 
-                m_PROSet.ProcessErrorMessages(retObj, OutputMessages.ACUNewTeamWizard, out bIntelAdapter, out bRebootRequired);
+                m_PROSet.ProcessErrorMessages(retObj, OutputMessages.ACUNewTeamWizard, out bContinue, out bRebootRequired);
 
-                if (!bIntelAdapter)
+                if (!bContinue)
                 {
                     bRetValue = false;
                 }

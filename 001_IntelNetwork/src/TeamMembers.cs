@@ -77,10 +77,9 @@ namespace Intel.Network {
                 // Member names come from the child nodes of the tree node that is selected. This
                 // needs m_PROSet set through SetPROSet and a selected node, or the catch below
                 // runs.
-                TreeNodeCollection node         = m_PROSet.MiniportTreeView.SelectedNode.Nodes;
-                for (int i = 0; i < node.Count; i++) {
-                    string text = node[i].Text;
-                    m_strChildNodesList.Add(text);
+                TreeNodeCollection childNodes   = m_PROSet.MiniportTreeView.SelectedNode.Nodes;
+                for (int i = 0; i < childNodes.Count; i++) {
+                    m_strChildNodesList.Add(childNodes[i].Text);
                 }
 
                 CimInstance AdapterLbfo = null;
@@ -89,7 +88,7 @@ namespace Intel.Network {
                     CimInstance Adapter =  m_PROSet.m_AdapterObjects.Find(x => x.CimInstanceProperties["OriginalDisplayName"].Value.ToString().Equals(m_strChildNodesList[i]));
                     if ( Adapter == null ) {
                         // Adapter missing, maybe is a phantom adapter
-                        AdapterLbfo =  Array.Find(m_PROSet.m_IntelNetQueryObject.ReferencesQuery(m_PROSet.m_SelectedMiniport, "IANet_TeamedMemberAdapter"), x => x.CimInstanceProperties["AdapterStatus"].Value.ToString().Equals("5"));
+                        AdapterLbfo =  Array.Find(m_PROSet.m_IntelNetQueryObject.ReferencesQuery(m_PROSet.m_SelectedMiniport, "IANet_TeamedMemberAdapter"), x => x.CimInstanceProperties["AdapterStatus"].Value.ToString().Equals(Constants.TEAM_MEMBER_STATUS_PHANTOM));
                         if( AdapterLbfo != null ){
                             // Only 1 phantom adapter found on system
                             PhantomDetectedDisableTeamControls();
@@ -139,7 +138,7 @@ namespace Intel.Network {
                 // Bit 0 of ExtendedStatus must be clear, recovery mode must be off and capability
                 // 36 must be present. Current members were added above as checked items and are
                 // not filtered here.
-                if ((((UInt64)(m_PROSet.m_AdapterObjects[i].CimInstanceProperties["ExtendedStatus"].Value) & 1 << 0) != (1 << 0)) && (!(m_PROSet.RecoveryModeCheck(m_PROSet.m_AdapterObjects[i]))) && CommonCode.IsCapabilityPresent(m_PROSet.m_AdapterObjects[i], 36)) { // Ignore adapters in recovery mode or do not support teaming
+                if ((((UInt64)m_PROSet.m_AdapterObjects[i].CimInstanceProperties["ExtendedStatus"].Value & Constants.NCS_WMI_STATUS_TEAMED) != Constants.NCS_WMI_STATUS_TEAMED) && (!m_PROSet.RecoveryModeCheck(m_PROSet.m_AdapterObjects[i])) && CommonCode.IsCapabilityPresent(m_PROSet.m_AdapterObjects[i], Constants.NCS_ADAPTER_CAP_TEAM_SUPPORT)) { // Ignore adapters in recovery mode or do not support teaming
                     PROSet.CheckListViewAddItems(mmForm.ModifyMembersCheckListView, new ListViewItem(new string[] { "", m_PROSet.m_AdapterObjects[i].CimInstanceProperties["OriginalDisplayName"].Value.ToString() }));
                 }
             }

@@ -58,7 +58,7 @@ namespace Intel.Network
 			// null, so no branch below matches and only the starting values are captured.
 			if (m_strValueSelected == newValue)
 				return;
-            string tempTxt = m_strValueSelected;
+            string previousValue = m_strValueSelected;
             PROSet.SetControlEnabled(ProbesOptionsGroupBox, true);
 
             // The settings must include a ProbePacketType entry, or the lookup returns null and
@@ -83,13 +83,13 @@ namespace Intel.Network
             {
                 // When a team-setting entry is chosen, its value is recorded and the probe packet
                 // type goes back to its starting value.
-                if (tempTxt != null && newValue.Equals(totalCommands[j]) && !tempTxt.Equals(totalCommands[j]))
+                if (previousValue != null && newValue.Equals(totalCommands[j]) && !previousValue.Equals(totalCommands[j]))
                 {
                     m_TeamSettings.UpdateModifiedSettingList("RegistryValue", totalIntCommands[j], command);
                     m_TeamSettings.UpdateModifiedSettingList("RegistryValue", Convert.ToInt64(m_strProbePacketTypeInitialValue), probeMode);
                     break;
                 }
-                else if (tempTxt != null && tempTxt.Equals(totalCommands[j]) && !newValue.Equals(totalCommands[j]))
+                else if (previousValue != null && previousValue.Equals(totalCommands[j]) && !newValue.Equals(totalCommands[j]))
                 {
                     // When leaving a team-setting entry, that setting is set to its possible value
                     // 1, and the probe value matching the new text is recorded.
@@ -111,7 +111,7 @@ namespace Intel.Network
                     }
                     break;
                 }
-                else if (tempTxt != null && j == totalCommands.Length - 1)
+                else if (previousValue != null && j == totalCommands.Length - 1)
                 {
                     // No team-setting entry matched either text, so one probe packet type was
                     // chosen over another.

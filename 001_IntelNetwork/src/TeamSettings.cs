@@ -302,12 +302,12 @@ namespace Intel.Network
             }
 
             // Probe packet types, added to the same dropdown
-            CimInstance NumProbeRetry = Array.Find(m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ProbePacketType"));
-            string[] DescriptionMap2 = (string[])NumProbeRetry.CimInstanceProperties["DescriptionMap"].Value;
-            long[] PossibleValues2 = (long[])NumProbeRetry.CimInstanceProperties["PossibleValues"].Value;
+            CimInstance CimProbePacketType = Array.Find(m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ProbePacketType"));
+            string[] DescriptionMap2 = (string[])CimProbePacketType.CimInstanceProperties["DescriptionMap"].Value;
+            long[] PossibleValues2 = (long[])CimProbePacketType.CimInstanceProperties["PossibleValues"].Value;
             for (int i = 0; i < PossibleValues2.Length; i++)
             {
-                long RegistryValue = (long)NumProbeRetry.CimInstanceProperties["RegistryValue"].Value;
+                long RegistryValue = (long)CimProbePacketType.CimInstanceProperties["RegistryValue"].Value;
                 int index = PROSet.ComboBoxAddItems(teamSettingProbe.ProbesCombobox, DescriptionMap2[i]);
                 // A packet type is selected only if no probe entry was already selected, so an
                 // earlier selection wins.
@@ -315,7 +315,7 @@ namespace Intel.Network
                 {
                     PROSet.ComboboxSelectedIndex(teamSettingProbe.ProbesCombobox, index);
                 }
-                if (PossibleValues2[i] == (long)NumProbeRetry.CimInstanceProperties["DefaultValue"].Value)
+                if (PossibleValues2[i] == (long)CimProbePacketType.CimInstanceProperties["DefaultValue"].Value)
                 {
                     m_ProbeDefaultValue1 = DescriptionMap2[i];
                 }
@@ -327,19 +327,19 @@ namespace Intel.Network
             }
 
             // Probe not writeable or has no probes
-            if (DescriptionMap2.Count<string>() == 0 || !(bool)NumProbeRetry.CimInstanceProperties["Writable"].Value)
+            if (DescriptionMap2.Count<string>() == 0 || !(bool)CimProbePacketType.CimInstanceProperties["Writable"].Value)
             {
                 PROSet.SetControlEnabled(teamSettingProbe.ProbesUseDefaultButton, false);
                 PROSet.SetControlEnabled(teamSettingProbe.ProbesCombobox, false);
             }
 
         // Maximum number of probe retries
-        CimInstance CimProbeNetworkKeyWord = Array.Find(m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("MaxNumProbeRetry"));
+        CimInstance CimMaxNumProbeRetry = Array.Find(m_TeamSettings, setting => setting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("MaxNumProbeRetry"));
             // Throws if MaxNumProbeRetry or ProbePacketType is absent from the team's settings,
             // because the Array.Find results are used without a null check.
-            m_PROSet.UpdateForSettingInt(CimProbeNetworkKeyWord, teamSettingProbe.ProbesNumericUpDown, teamSettingProbe.ProbesUseDefaultButton);
+            m_PROSet.UpdateForSettingInt(CimMaxNumProbeRetry, teamSettingProbe.ProbesNumericUpDown, teamSettingProbe.ProbesUseDefaultButton);
             // For example a default of 3 shows as "3" followed by the localized probes word.
-            m_ProbeDefaultValue2 = CimProbeNetworkKeyWord.CimInstanceProperties["DefaultValue"].Value.ToString();
+            m_ProbeDefaultValue2 = CimMaxNumProbeRetry.CimInstanceProperties["DefaultValue"].Value.ToString();
             PROSet.ModifyControlLabel(teamSettingProbe.ProbesDefaultValue2, m_ProbeDefaultValue2 + " " + OutputMessages.ACUProbes);
 
         }
@@ -606,7 +606,7 @@ namespace Intel.Network
         public void ApplyTeamSettings()
         {
             Intel.PROSet.CommonInterface.TraceObj trace = new Intel.PROSet.CommonInterface.TraceObj();
-            Boolean TempChanged = false;
+            Boolean bRebootRequired = false;
             m_bTeamSettingsRebootRequired = false; 
 
             // Iterates over a snapshot (ToList) because entries are removed from
@@ -621,7 +621,7 @@ namespace Intel.Network
                 {
                     // Don't apply change if validate method does not return 0. Don't remove the entry unless the method passes. 
 
-                    Boolean setting = false;
+                    Boolean bContinue = false;
                     switch (SettingClass.ModifiedSetting.CimSystemProperties.ClassName.ToString())
                     {
                         case "IANet_TeamSettingEnum":
@@ -632,7 +632,7 @@ namespace Intel.Network
                             Boolean AdapterSettingFlags = false;
                             Boolean RebootRequired = true;
                             tempMethodResult = m_PROSet.m_IntelNetQueryObject.ValidateTeamSetting(SettingClass.ModifiedSetting, AdapterSettingFlags, RebootRequired);
-                            m_PROSet.ProcessErrorMessages(tempMethodResult, DisplayName, out setting, out TempChanged);
+                            m_PROSet.ProcessErrorMessages(tempMethodResult, DisplayName, out bContinue, out bRebootRequired);
 
                             break;
                         case "IANet_TeamSettingInt":
@@ -641,17 +641,17 @@ namespace Intel.Network
                             Boolean AdapterSettingFlags2 = false;
                             Boolean RebootRequired2 = true;
                             tempMethodResult = m_PROSet.m_IntelNetQueryObject.ValidateTeamSetting(SettingClass.ModifiedSetting, AdapterSettingFlags2, RebootRequired2);
-                            m_PROSet.ProcessErrorMessages(tempMethodResult, DisplayName, out setting, out TempChanged);
+                            m_PROSet.ProcessErrorMessages(tempMethodResult, DisplayName, out bContinue, out bRebootRequired);
                             break;
                     }
                     // An entry is written with SetObject and removed from the pending list only
                     // when ProcessErrorMessages reports success, so a rejected change stays
                     // pending and can be retried or discarded.
-                    if (setting)
+                    if (bContinue)
                     {
                         m_PROSet.m_IntelNetQueryObject.SetObject(SettingClass.ModifiedSetting);
                         m_ModifiedSettingList.Remove(SettingClass);
-                        if (TempChanged)
+                        if (bRebootRequired)
                         {
                             m_bTeamSettingsRebootRequired = true;
                         }

@@ -99,7 +99,7 @@ namespace Intel.Network
 
         private void VLANNewButtonClickFunction()
         {
-            TraceObj m_Trace = new TraceObj();
+            TraceObj trace = new TraceObj();
 
             try
             {
@@ -109,31 +109,31 @@ namespace Intel.Network
                 if (!PROSet.GetNode_bTeam(m_PROSet.MiniportTreeView.SelectedNode))
                 {
                     ulong warnings = m_PROSet.m_IntelNetQueryObject.GetAdapterWarnings(
-                        m_PROSet.m_SelectedMiniport, 62UL);
+                        m_PROSet.m_SelectedMiniport, AdapterWarnings.Warning);
 
                     // Hyper-V
-                    if (PROSet.isInState(warnings, 32UL))
+                    if (PROSet.isInState(warnings, Constants.ADAPTER_WARN_BOUND_TO_HYPERV))
                     {
                         PROSet.SetControlEnabled(VLANBodyPanel, false);
                         PROSet.SetControlEnabled(m_PROSet.teaming.TeamingBodyPanel, false);
                     }
 
                     // iSCSI
-                    else if (PROSet.isInState(warnings, 512UL))
+                    else if (PROSet.isInState(warnings, Constants.ADAPTER_WARN_ISCSI_BOOT_ENABLED))
                     {
                         PROSet.SetControlEnabled(VLANBodyPanel, false);
                         PROSet.SetControlEnabled(m_PROSet.teaming.TeamingBodyPanel, false);
                     }
 
                     // LBFO
-                    else if (PROSet.isInState(warnings, 256UL))
+                    else if (PROSet.isInState(warnings, Constants.ADAPTER_WARN_LBFO_MEMBER))
                     {
                         PROSet.SetControlEnabled(VLANBodyPanel, false);
                         PROSet.SetControlEnabled(m_PROSet.teaming.TeamingBodyPanel, false);
                     }
 
                     // adapter is a team member
-                    else if (PROSet.isInState(warnings, 4096UL))
+                    else if (PROSet.isInState(warnings, Constants.ADAPTER_PORT_MEMBER_OF_TEAM))
                     {
                         PROSet.SetControlEnabled(VLANBodyPanel, false);
                     }
@@ -161,7 +161,7 @@ namespace Intel.Network
             }
             catch
             {
-                m_Trace.Error("Failed to open New VLANs form upon New button click in the VLANs panel.");
+                trace.Error("Failed to open New VLANs form upon New button click in the VLANs panel.");
             }
             finally
             {
@@ -201,7 +201,7 @@ namespace Intel.Network
 
         public void GetVLANs()
         {
-            TraceObj m_Trace = new TraceObj();
+            TraceObj trace = new TraceObj();
 
             PROSet.SetControlVisible(VLANNewButton, true);
             PROSet.SetControlVisible(LoadingVLANInfoLabel, true);
@@ -239,7 +239,7 @@ namespace Intel.Network
                 // just the list.
                 PROSet.SetControlVisible(m_PROSet.VLANs, false);
                 MessageBox.Show(this, OutputMessages.ACUVlanGetError, "Intel® PROSet Adapter Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                m_Trace.Error("No VLANs were found");
+                trace.Error("No VLANs were found");
             }
             finally
             {
@@ -257,7 +257,7 @@ namespace Intel.Network
 
         public void RemoveVLANs()
         {
-            TraceObj m_Trace = new TraceObj();
+            TraceObj trace = new TraceObj();
 
             // Double-check that we're allowed to remove stuff right now
             if (!PROSet.GetNode_bTeam(m_PROSet.MiniportTreeView.SelectedNode) &&
@@ -345,7 +345,7 @@ namespace Intel.Network
                             // Try to refresh the object if it wasn't available before
                             m_PROSet.m_IntelNetQueryObject.GetUpdatedObject(RemoveVlanObj);
                             MessageBox.Show(this, OutputMessages.ACUVlanRemoveError, "Intel® PROSet Adapter Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            m_Trace.Error("Error occured trying to remove VLAN" + ((CimProperty)(RemoveVlanObj.CimInstanceProperties["VLANName"])).Value.ToString());
+                            trace.Error("Error occured trying to remove VLAN" + ((CimProperty)(RemoveVlanObj.CimInstanceProperties["VLANName"])).Value.ToString());
                             continue;
                         }
                         catch
@@ -527,7 +527,7 @@ namespace Intel.Network
 
         private void VLANsHelpIcon_Click(object sender, EventArgs e)
         {
-            TraceObj m_Trace = new TraceObj();
+            TraceObj trace = new TraceObj();
             // For a team, the help topic depends only on the BoundToHyperV property. The warning
             // query is used for adapters only.
             if (PROSet.GetNode_bTeam(m_PROSet.MiniportTreeView.SelectedNode))
@@ -551,29 +551,29 @@ namespace Intel.Network
                     // The same warning checks, in the same order, as the New button, so the help
                     // topic matches the reason the panel was disabled.
                     ulong warnings = m_PROSet.m_IntelNetQueryObject.GetAdapterWarnings(
-                        m_PROSet.m_SelectedMiniport, 62UL);
+                        m_PROSet.m_SelectedMiniport, AdapterWarnings.Warning);
 
-                    if (PROSet.isInState(warnings, 32UL))
+                    if (PROSet.isInState(warnings, Constants.ADAPTER_WARN_BOUND_TO_HYPERV))
                     {
                         m_PROSet.HelpPanelUp("VLANsPanelHyperV");
                         PROSet.SetControlEnabled(VLANBodyPanel, false);
                         PROSet.SetControlEnabled(m_PROSet.teaming.TeamingBodyPanel, false);
                     }
 
-                    else if (PROSet.isInState(warnings, 512UL))
+                    else if (PROSet.isInState(warnings, Constants.ADAPTER_WARN_ISCSI_BOOT_ENABLED))
                     {
                         m_PROSet.HelpPanelUp("VLANsPanelISCSI");
                         PROSet.SetControlEnabled(VLANBodyPanel, false);
                         PROSet.SetControlEnabled(m_PROSet.teaming.TeamingBodyPanel, false);
                     }
-                    else if (PROSet.isInState(warnings, 256UL))
+                    else if (PROSet.isInState(warnings, Constants.ADAPTER_WARN_LBFO_MEMBER))
                     {
                         m_PROSet.HelpPanelUp("VLANsPanelLBFO");
                         PROSet.SetControlEnabled(VLANBodyPanel, false);
                         PROSet.SetControlEnabled(m_PROSet.teaming.TeamingBodyPanel, false);
                     }
 
-                    else if (PROSet.isInState(warnings, 4096UL))
+                    else if (PROSet.isInState(warnings, Constants.ADAPTER_PORT_MEMBER_OF_TEAM))
                     {
                         m_PROSet.HelpPanelUp("VLANsPanelAdapterTeamed");
                         PROSet.SetControlEnabled(VLANBodyPanel, false);
@@ -587,7 +587,7 @@ namespace Intel.Network
                 catch
                 {
                     // On failure, no help panel opens and the body stays as it was.
-                    m_Trace.Error("Failed to get adapter warnings - GetAdapterWarnings");
+                    trace.Error("Failed to get adapter warnings - GetAdapterWarnings");
                 }
 
                 finally
