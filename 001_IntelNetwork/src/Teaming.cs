@@ -49,10 +49,10 @@ namespace Intel.Network
             Size textSize = TextRenderer.MeasureText(CreateTeamButton.Text, createNewTeamFont);
             while (textSize.Width >= CreateTeamButton.Width)
             {
-                float htmpSize = CreateTeamButton.Font.Size - 0.75f;
-                PROSet.SetControlFont(CreateTeamButton, new Font("Intel Clear", htmpSize));
+                float fontSize = CreateTeamButton.Font.Size - 0.75f;
+                PROSet.SetControlFont(CreateTeamButton, new Font("Intel Clear", fontSize));
                 createNewTeamFont.Dispose();
-                createNewTeamFont = new Font("Intel Clear", htmpSize);
+                createNewTeamFont = new Font("Intel Clear", fontSize);
                 textSize = TextRenderer.MeasureText(CreateTeamButton.Text, createNewTeamFont);
             }
             createNewTeamFont.Dispose();

@@ -294,7 +294,7 @@ namespace Intel.Network
                 // Validation is sent once for the whole batch: the first checked VLAN's object
                 // plus every checked ID. If nothing is checked, indexing RemoveVlanList[0] throws
                 // and the user sees the remove error box.
-                RemoveVlanObj = m_VlanList.Find(x => ((CimProperty)(x.CimInstanceProperties["VLANID"])).Value.ToString().Equals(RemoveVlanList[0]));
+                RemoveVlanObj = m_VlanList.Find(x => x.CimInstanceProperties["VLANID"].Value.ToString().Equals(RemoveVlanList[0]));
                 Result = m_PROSet.m_IntelNetQueryObject.ValidateRemoveVLANs(RemoveVlanObj, RemoveVlanList.ToArray());
 
                 bool reboot = false;
@@ -327,7 +327,7 @@ namespace Intel.Network
                 foreach (ListViewItem Item in VLANListview.CheckedItems)
                 {
                     VLANID = Item.SubItems[1].Text;
-                    RemoveVlanObj = m_VlanList.Find(x => ((CimProperty)(x.CimInstanceProperties["VLANID"])).Value.ToString().Equals(VLANID));
+                    RemoveVlanObj = m_VlanList.Find(x => x.CimInstanceProperties["VLANID"].Value.ToString().Equals(VLANID));
 
                     try
                     {
@@ -345,7 +345,7 @@ namespace Intel.Network
                             // Try to refresh the object if it wasn't available before
                             m_PROSet.m_IntelNetQueryObject.GetUpdatedObject(RemoveVlanObj);
                             MessageBox.Show(this, OutputMessages.ACUVlanRemoveError, "Intel® PROSet Adapter Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            trace.Error("Error occured trying to remove VLAN" + ((CimProperty)(RemoveVlanObj.CimInstanceProperties["VLANName"])).Value.ToString());
+                            trace.Error("Error occured trying to remove VLAN" + RemoveVlanObj.CimInstanceProperties["VLANName"].Value.ToString());
                             continue;
                         }
                         catch
