@@ -215,7 +215,7 @@ namespace Intel.Network
                         foreach (Microsoft.Management.Infrastructure.CimInstance a_cimCableDiagResultInstance in m_PROSet.m_IntelNetQueryObject.RunDiagnosticTest(m_PROSet.m_SelectedMiniport, a_cimCableDiagInstance))
                         {
                         //Test results are shown here
-                        if ((UInt16)(a_cimCableDiagResultInstance.CimInstanceProperties["ResultType"].Value) == 1)
+                        if ((UInt16)a_cimCableDiagResultInstance.CimInstanceProperties["ResultType"].Value == Constants.DIAG_PASSED)
                         {
                             // The box is ReadOnly, so it is unlocked only for the paste and locked
                             // again at once. If the order changes, the image will not be inserted.
@@ -315,7 +315,7 @@ namespace Intel.Network
                         foreach (Microsoft.Management.Infrastructure.CimInstance a_cimConnectionDiagResultInstance in m_PROSet.m_IntelNetQueryObject.RunDiagnosticTest(m_PROSet.m_SelectedMiniport, a_cimConnectionDiagInstance))
                         {
                         //Test results are shown here
-                        if ((UInt16)(a_cimConnectionDiagResultInstance.CimInstanceProperties["ResultType"].Value) == 1)
+                        if ((UInt16)a_cimConnectionDiagResultInstance.CimInstanceProperties["ResultType"].Value == Constants.DIAG_PASSED)
                         {
                             RichTextBoxReadOnly(DiagResultTextBox, false);
                             RichTextBoxPasteImage(DiagResultTextBox, Properties.Resources.OK);
@@ -431,7 +431,7 @@ namespace Intel.Network
                         {
 
                             //Test results are shown here
-                            if ((UInt16)(a_cimContentDiagResultInstance.CimInstanceProperties["ResultType"].Value) == 1)
+                            if ((UInt16)a_cimContentDiagResultInstance.CimInstanceProperties["ResultType"].Value == Constants.DIAG_PASSED)
                             {
                                 RichTextBoxReadOnly(DiagResultTextBox, false);
                                 RichTextBoxPasteImage(DiagResultTextBox, Properties.Resources.OK);

@@ -122,7 +122,7 @@ namespace Intel.Network
                 // Every checked item is queued, including existing members. The second column
                 // holds the OriginalDisplayName used for the lookup.
                 Microsoft.Management.Infrastructure.CimInstance adapter = m_PROSet.m_AdapterObjects.Find(
-                            x => ((string)x.CimInstanceProperties["OriginalDisplayName"].Value).Equals(ModifyMembersCheckListView.CheckedItems[i].SubItems[1].Text));
+                            x => ((string)x.CimInstanceProperties["OriginalDisplayName"].Value).Equals(ModifyMembersCheckListView.CheckedItems[i].SubItems[Constants.ADAPTER_NAME_SUB_ITEM].Text));
                 tmToInclude.Add(adapter);
             }
             #endregion

@@ -74,7 +74,7 @@ namespace Intel.Network
                 {
                     // Duplicates are found by exact text match on the address column, so only
                     // identical strings are caught.
-                    if (Element.SubItems[1].Text == IPTextbox.Text)
+                    if (Element.SubItems[Constants.IPADDRESS_SUB_ITEM].Text == IPTextbox.Text)
                     {
                         MessageBox.Show(this, OutputMessages.ACUTargetIPExists, OutputMessages.ACUTargetIPTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -108,11 +108,11 @@ namespace Intel.Network
             {
                 if (Element.Checked)
                 {
-                    _targetipAddressesEnabled.Add(Element.SubItems[1].Text);
+                    _targetipAddressesEnabled.Add(Element.SubItems[Constants.IPADDRESS_SUB_ITEM].Text);
                 }
                 else
                 {
-                    _targetipAddressesDisabled.Add(Element.SubItems[1].Text);
+                    _targetipAddressesDisabled.Add(Element.SubItems[Constants.IPADDRESS_SUB_ITEM].Text);
                 }
             }
             m_TeamSettings.UpdateModifiedSettingList("RegistryValue", _targetipAddressesEnabled.ToArray(), enabledClientsSetting);

@@ -40,17 +40,17 @@ PROSet . SetControlEnabled ( this , false ) ; this . Cursor = Cursors . WaitCurs
 if ( m_PROSet . CheckIfAllTeamMembersDisabled ( ) || m_PROSet . CheckIfAllTeamVLANsDisabled ( ) ) { MessageBox . Show ( this , OutputMessages . ACUVLANsTeamMembersDisabled , OutputMessages . ACUModifyExistingVLAN , MessageBoxButtons . OK , MessageBoxIcon . Error ) ; return ; }
 // The original ID text is the lookup key. If no instance matches, oObject stays null and the first
 // use below throws, which the catch reports as a modify error.
-CimInstance oObject = null ; oObject = m_vlanPanel . m_VlanList . Find ( delegate ( CimInstance x ) { return x . CimInstanceProperties [ "VLANID" ] . Value . ToString ( ) . Equals ( m_VLANID ) ; } ) ; CimMethodResult MethodResult = null ; //get the new names/ids for validation
+CimInstance oObject = m_vlanPanel . m_VlanList . Find ( delegate ( CimInstance x ) { return x . CimInstanceProperties [ "VLANID" ] . Value . ToString ( ) . Equals ( m_VLANID ) ; } ) ; CimMethodResult MethodResult = null ; //get the new names/ids for validation
 // An untagged VLAN is validated with ID 0. Convert.ToInt64 throws on non-digit or overflowing ID
 // text, and that also ends in the catch.
-string strNewVLANName = ModifyNameTextbox . Text ; string strNewVLANID = ModifyIDTextbox . Text ; m_PROSet . ProgressUpdate ( OutputMessages . ACUModifyingVLAN ) ; m_PROSet . ProgressBarStart ( 1 ) ; if ( VLANModifyUntaggedCheckBox . Checked ) { MethodResult = m_PROSet . m_IntelNetQueryObject . ValidateModifyVLAN ( oObject , Convert . ToInt64 ( 0 ) , strNewVLANName ) ; } else { MethodResult = m_PROSet . m_IntelNetQueryObject . ValidateModifyVLAN ( oObject , Convert . ToInt64 ( strNewVLANID ) , strNewVLANName ) ; }
+string strNewVLANName = ModifyNameTextbox . Text ; string strNewVLANID = ModifyIDTextbox . Text ; m_PROSet . ProgressUpdate ( OutputMessages . ACUModifyingVLAN ) ; m_PROSet . ProgressBarStart ( 1 ) ; if ( VLANModifyUntaggedCheckBox . Checked ) { MethodResult = m_PROSet . m_IntelNetQueryObject . ValidateModifyVLAN ( oObject , 0L , strNewVLANName ) ; } else { MethodResult = m_PROSet . m_IntelNetQueryObject . ValidateModifyVLAN ( oObject , Convert . ToInt64 ( strNewVLANID ) , strNewVLANName ) ; }
 // If validation fails, this returns with vlanApplied still false, so the finally block re-enables
 // the form for another try.
 bool ValidateResult = false ; m_PROSet . ProcessErrorMessages ( MethodResult , OutputMessages . ACUVLAN , out ValidateResult , out prevRestartRequired ) ; if ( false == ValidateResult ) { return ; }
 if ( strNewVLANName != null && strNewVLANName != m_VLANName ) { oObject . CimInstanceProperties [ "VLANName" ] . Value = strNewVLANName ; }
 // The properties are edited only when the text differs from the loaded values, and only once
 // validation has accepted them, so a refused change leaves the cached VLAN as it was.
-if ( strNewVLANID != null && strNewVLANID != m_VLANID ) { if ( VLANModifyUntaggedCheckBox . Checked ) { oObject . CimInstanceProperties [ "VLANNumber" ] . Value = Convert . ToInt64 ( 0 ) ; } else { oObject . CimInstanceProperties [ "VLANNumber" ] . Value = Convert . ToInt64 ( strNewVLANID ) ; } }
+if ( strNewVLANID != null && strNewVLANID != m_VLANID ) { if ( VLANModifyUntaggedCheckBox . Checked ) { oObject . CimInstanceProperties [ "VLANNumber" ] . Value = 0L ; } else { oObject . CimInstanceProperties [ "VLANNumber" ] . Value = Convert . ToInt64 ( strNewVLANID ) ; } }
 // Apply the settings
 m_PROSet . m_IntelNetQueryObject . SetObject ( oObject ) ; CimInstance updatedObject = m_PROSet . m_IntelNetQueryObject . GetUpdatedObject ( oObject ) ; m_vlanPanel . m_VlanList . Remove ( oObject ) ; m_vlanPanel . m_VlanList . Add ( updatedObject ) ; m_PROSet . ProgressBarRunning ( ) ; //This deletes the old entry and only adds it back if it was successful
 // List items are keyed by the VLAN ID string. The old row is removed by the original ID and a new

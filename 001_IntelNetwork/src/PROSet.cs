@@ -1661,12 +1661,12 @@ namespace Intel.Network
 		/// </summary>
 		public void UpdateSpeedTempIcons(CimInstance AdapterName)
 		{
-			if ((uint)AdapterName.CimInstanceProperties["Temperature"].Value == 2)
+			if ((uint)AdapterName.CimInstanceProperties["Temperature"].Value == Constants.ADAPTER_TEMPERATURE_NORMAL)
 			{
 				SetSpeedTempIcon(AdapterInformation.TempPicture, Resources.greenlink);
 			}
-			else if ((uint)AdapterName.CimInstanceProperties["Temperature"].Value == 0
-				|| (uint)AdapterName.CimInstanceProperties["Temperature"].Value == 1)
+			else if ((uint)AdapterName.CimInstanceProperties["Temperature"].Value == Constants.ADAPTER_TEMPERATURE_NOT_SUPPORTED
+				|| (uint)AdapterName.CimInstanceProperties["Temperature"].Value == Constants.ADAPTER_TEMPERATURE_NOT_AVAILABLE)
 			{
 				SetControlVisible(AdapterInformation.TempPanel, false);
 			}
@@ -1674,7 +1674,7 @@ namespace Intel.Network
 			{
 				SetSpeedTempIcon(AdapterInformation.TempPicture, Resources.red_circle);
 			}
-			if ((ulong)AdapterName.CimInstanceProperties["Speed"].Value == 0)
+			if ((ulong)AdapterName.CimInstanceProperties["Speed"].Value == Constants.ADAPTER_SPEED_NOT_AVAILABLE)
 			{
 				SetSpeedTempIcon(AdapterInformation.SpeedPicture, Resources.off);
 				return;

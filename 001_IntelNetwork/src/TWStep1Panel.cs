@@ -72,7 +72,7 @@ namespace Intel.Network
             foreach (System.Windows.Forms.ListViewItem Adapter in this.MemberAdaptersCheckListView.CheckedItems)
             {
                 // Find the adapter using the LVI 'Name'
-                CimInstance MemberAdapter = m_PROSet.m_AdapterObjects.Find(x => x.CimInstanceProperties["OriginalDisplayName"].Value.ToString().Equals(Adapter.SubItems[1].Text));
+                CimInstance MemberAdapter = m_PROSet.m_AdapterObjects.Find(x => x.CimInstanceProperties["OriginalDisplayName"].Value.ToString().Equals(Adapter.SubItems[Constants.ADAPTER_NAME_SUB_ITEM].Text));
 
                 //Add the adapter to the list of selected adapters
                 m_MemberAdapterList.Add(MemberAdapter);
@@ -182,7 +182,7 @@ namespace Intel.Network
             foreach (System.Windows.Forms.ListViewItem Adapter in this.MemberAdaptersCheckListView.CheckedItems)
             {
                 //Add the adapter name to the list of adapters
-                m_TeamMembersListStr.Add(Adapter.SubItems[1].Text);
+                m_TeamMembersListStr.Add(Adapter.SubItems[Constants.ADAPTER_NAME_SUB_ITEM].Text);
             }
         }
 
@@ -201,7 +201,7 @@ namespace Intel.Network
             foreach (System.Windows.Forms.ListViewItem Adapter in this.MemberAdaptersCheckListView.CheckedItems)
             {
                 //Add the adapter name to the list of adapters
-                memberList.Add(Adapter.SubItems[1].Text);
+                memberList.Add(Adapter.SubItems[Constants.ADAPTER_NAME_SUB_ITEM].Text);
             }
 
             //if the members did not change

@@ -437,7 +437,7 @@ namespace Intel.Network
                     // Receive load balancing switched on (RegistryValue 1) together with no
                     // primary is refused before any validation call. The method then returns
                     // false, so the priority controls are not refreshed.
-                    if (rlbInstance != null && strNewPrimary.Equals(OutputMessages.ACUNoneSelectedText) && (((Int64)rlbInstance.CimInstanceProperties["RegistryValue"].Value) == 1))
+                    if (rlbInstance != null && strNewPrimary.Equals(OutputMessages.ACUNoneSelectedText) && ((Int64)rlbInstance.CimInstanceProperties["RegistryValue"].Value == Constants.TEAM_SETTING_RLB_ENABLED_REGISTRY_VALUE))
                     {
                         MessageBox.Show(this, OutputMessages.ACURLBEnabled, "Intel® PROSet Adapter Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         // error               

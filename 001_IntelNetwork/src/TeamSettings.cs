@@ -288,7 +288,7 @@ namespace Intel.Network
             }
 
             //disable group box if disable is selected
-            if ((long)m_SelectedTeamSetting.CimInstanceProperties["RegistryValue"].Value == 0)
+            if ((long)m_SelectedTeamSetting.CimInstanceProperties["RegistryValue"].Value == Constants.DISABLED_INT)
             {
                 PROSet.SetControlEnabled(teamSettingProbe.ProbesOptionsGroupBox, false);
             }
@@ -768,7 +768,7 @@ namespace Intel.Network
             CimInstance SettingIn = Array.Find(m_TeamSettings, probe => probe.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ProbeEnabled"));
             if (SettingIn != null)
             {
-                if ((long)SettingIn.CimInstanceProperties["RegistryValue"].Value == 0)
+                if ((long)SettingIn.CimInstanceProperties["RegistryValue"].Value == Constants.DISABLED_INT)
                 {
                     PROSet.SetControlEnabled(teamSettingProbe.ProbesOptionsGroupBox, false);
                 }
@@ -784,7 +784,7 @@ namespace Intel.Network
             CimInstance SettingIn = Array.Find(m_TeamSettings, probe => probe.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ConnMonEnabled"));
             if (SettingIn != null)
             {
-                if ((long)SettingIn.CimInstanceProperties["RegistryValue"].Value == 0)
+                if ((long)SettingIn.CimInstanceProperties["RegistryValue"].Value == Constants.DISABLED_INT)
                 {
                     PROSet.SetControlEnabled(teamSettingConnectionMonitoring.CMNumericUpDown, false);
                     PROSet.SetControlEnabled(teamSettingConnectionMonitoring.CMListbox, false);

@@ -404,7 +404,7 @@ namespace Intel.Network
 
             CimInstance RLB = Array.Find(m_TeamSettings ?? new CimInstance[0], rlb => rlb.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("ReceiveLoadBalancing"));
 
-            if (RLB != null && thisPRO100PlusAdapter.Equals(originalPriority) && PriorityComboboxString.Equals(OutputMessages.ACUNoneSelectedText) && (long)RLB.CimInstanceProperties["RegistryValue"].Value == 1)
+            if (RLB != null && thisPRO100PlusAdapter.Equals(originalPriority) && PriorityComboboxString.Equals(OutputMessages.ACUNoneSelectedText) && (long)RLB.CimInstanceProperties["RegistryValue"].Value == Constants.TEAM_SETTING_RLB_ENABLED_REGISTRY_VALUE)
             {
                 MessageBox.Show(this, OutputMessages.ACURLBEnabled, "Intel® PROSet Adapter Configuration Utility",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);

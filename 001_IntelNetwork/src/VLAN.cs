@@ -288,7 +288,7 @@ namespace Intel.Network
                 foreach (ListViewItem Item in VLANListview.CheckedItems)
                 {
                     // Column 1 holds the VLANID text, matching how rows are built in GetVLANs.
-                    RemoveVlanList.Add(Item.SubItems[1].Text);
+                    RemoveVlanList.Add(Item.SubItems[Constants.VLAN_ID_SUB_ITEM].Text);
                 }
 
                 // Validation is sent once for the whole batch: the first checked VLAN's object
@@ -326,7 +326,7 @@ namespace Intel.Network
             {
                 foreach (ListViewItem Item in VLANListview.CheckedItems)
                 {
-                    VLANID = Item.SubItems[1].Text;
+                    VLANID = Item.SubItems[Constants.VLAN_ID_SUB_ITEM].Text;
                     RemoveVlanObj = m_VlanList.Find(x => x.CimInstanceProperties["VLANID"].Value.ToString().Equals(VLANID));
 
                     try
@@ -458,7 +458,7 @@ namespace Intel.Network
                 // This loop runs at most once here. With nothing checked, vlanID stays "".
                 foreach (var item in VLANListview.CheckedItems)
                 {
-                    vlanID = ((ListViewItem)item).SubItems[1].Text;
+                    vlanID = ((ListViewItem)item).SubItems[Constants.VLAN_ID_SUB_ITEM].Text;
                 }
 
                 // checks for a team member or a team
