@@ -22,7 +22,7 @@ namespace IAStorIcon
 		{
 			management = new StorageManagementBase();
 			// The poller gets the management object by reference and polls every 3 seconds.
-			Poller = new StoragePolling(ref @management, TimeSpan.FromSeconds(3));
+			Poller = new StoragePolling(ref management, TimeSpan.FromSeconds(3));
         }
 
         /// <summary>

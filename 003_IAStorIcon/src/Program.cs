@@ -68,7 +68,7 @@ namespace IAStorIcon
         {
             // check if the icon is already registered.
             using var process = Process.Start(new ProcessStartInfo {
-                FileName = PathProvider.GetSchedulerTaskDirectoryPath(),
+                FileName = PathProvider.GetSchedulerTaskPath(),
                 Arguments = @"/QUERY /FO LIST /TN IaStorIcon /V",
                 WindowStyle = ProcessWindowStyle.Hidden,
                 CreateNoWindow = true,
@@ -92,7 +92,7 @@ namespace IAStorIcon
                 if(query.Contains("IAStorIcon"))
                 {
                     using var process2 = Process.Start(new ProcessStartInfo {
-                        FileName = PathProvider.GetSchedulerTaskDirectoryPath(),
+                        FileName = PathProvider.GetSchedulerTaskPath(),
                         Arguments = @"/DELETE /TN IAStorIcon /F",
                         WindowStyle = ProcessWindowStyle.Hidden,
                         CreateNoWindow = true,
@@ -171,7 +171,7 @@ namespace IAStorIcon
                     {
                         // /F replaces an existing task with the same name.
                         using(var process2 = Process.Start(new ProcessStartInfo {
-                            FileName = PathProvider.GetSchedulerTaskDirectoryPath(),
+                            FileName = PathProvider.GetSchedulerTaskPath(),
                             Arguments = $@"/CREATE /TN ""IAStorIcon"" /XML ""{filePath}"" /F",
                             WindowStyle = ProcessWindowStyle.Hidden,
                             CreateNoWindow = true,

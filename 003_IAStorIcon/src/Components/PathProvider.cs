@@ -8,7 +8,7 @@ namespace Components
         /// <summary>
         /// The full path of the task scheduler's command.
         /// </summary>
-        public static string GetSchedulerTaskDirectoryPath() =>
+        public static string GetSchedulerTaskPath() =>
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "schtasks.exe");
 
         /// <summary>
